@@ -1,0 +1,1506 @@
+using System;
+using System.Xml.Linq;
+using System.IO;
+using CxModel;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Reflection;
+using System.Collections;
+using unvell.ReoGrid;
+using unvell.ReoGrid.DataFormat;
+using CxReportDesigner.Models.DataModels;
+using CxModel.Model;
+
+namespace CxReportDesigner.Business
+{
+    public class DataWriteHelper : DataWriteBase
+    {
+        string _designFilename;
+        double _sumZoneHeight;
+
+        public double SumZoneHeight
+        {
+            get { return _sumZoneHeight; }
+            set { _sumZoneHeight = value + 4d; }
+        }
+
+        int reportTitleCount = 0;
+        int pageHeaderCount = 0;
+        int tableCount = 0;
+        int textCount = 0;
+        int childCount = 0;
+        int reportDetailCount = 0;
+        int dataInfoCount = 0;
+        int HDFtableCount = 0;
+        int headerCount = 0;
+        int footerCount = 0;
+        bool _skipScript = false;
+
+        XDocument _document;
+        private readonly ReportDesignerData _reportData;
+        XElement _dataSourcesElement;
+        XElement _reportPageElement;
+        Hashtable newGuids;
+        int aggregateIndex;
+
+        public DataWriteHelper(ReportDesignerData myReportDesignerData, string designFilename)
+            : base()
+        {
+
+            newGuids = new Hashtable();
+            hdfSource = string.Empty;
+            pageSize = string.Empty;
+            aggregateIndex = 1;
+            _designFilename = designFilename;
+            _document = new XDocument();
+            this._reportData = myReportDesignerData;
+            ResetCounters();
+        }
+        private void ResetCounters()
+        {
+            childCount = 0;
+            pageHeaderCount = 0;
+            tableCount = 0;
+            textCount = 0;
+            reportDetailCount = 0;
+            dataInfoCount = 0;
+            HDFtableCount = 0;
+            headerCount = 0;
+        }
+
+        public XElement AddRoot()
+        {
+
+            XElement root = new XElement(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35738));
+
+            AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35754), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35786));
+
+            this.AddBoolAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35802), _reportData.DoublePass);
+            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35826), System.DateTime.Now.ToString(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35866)));
+            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35906), System.DateTime.Now.ToString(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35866)));
+
+            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35948), this.GetDesignerVersion());
+
+            string dateRange = _reportData.DataRange;
+            if (dateRange == null)
+            {
+                dateRange = "";
+            }
+            string dataSourcesNames = new ReportDataHelper().GetDataSourcesNames(_reportData);
+            if (dataSourcesNames == null)
+            {
+                dataSourcesNames = "";
+            }
+            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36002), dateRange);
+            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36040), dataSourcesNames);
+            _document.Add(root);
+
+            _dataSourcesElement = AddDataSources(root);
+
+            AddReportPage(root);
+
+            if (!_skipScript)
+            {
+                AddScript(root);
+            }
+
+            return root;
+        }
+
+        private void AddScript(XElement root)
+        {
+            string js = _reportData.Script ?? "";
+            if (!string.IsNullOrEmpty(js))
+            {
+                XElement x2 = this.AddChildElement(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36078));
+                x2.Value = _reportData.Script ?? "";
+            }
+        }
+        private XElement AddDataSources(XElement root)
+        {
+            if (_reportData.ParameterClass != null && !string.IsNullOrEmpty(_reportData.ParameterClass.ReportDataPath))
+            {
+                _reportData.TableDataSources.Clear();
+                new ReportDataHelper().AddTableDataSources(_reportData);
+            }
+
+            XElement dataSources = this.AddChildElement(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36102));
+            foreach (var ds in _reportData.TableDataSources)
+            {
+                XElement xds = this.AddChildElement(dataSources, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36126));
+                Type t = ds.GetType();
+                AddPropertyAttributes(t, xds, ds);
+
+                foreach (var c in ds.Columns)
+                {
+                    XElement xc = this.AddChildElement(xds, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(6948));
+                    this.AddAttribute(xc, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), c.Name);
+                    this.AddAttribute(xc, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36160), c.DataType);
+                }
+            }
+            foreach (var p in _reportData.Parameters)
+            {
+                XElement xp = this.AddChildElement(dataSources, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36180));
+                this.AddAttribute(xp, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), p.Name);
+                this.AddAttribute(xp, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36160), p.DataType);
+            }
+            foreach (Relation r in _reportData.Relations)
+            {
+                XElement xr = this.AddChildElement(dataSources, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36202));
+                Type t = r.GetType();
+                AddPropertyAttributes(t, xr, r);
+            }
+
+            foreach (var item in _reportData.Aggregates)
+            {
+                XElement xr = this.AddChildElement(dataSources, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36222));
+                copyAggregate(xr, item);
+            }
+
+            return dataSources;
+        }
+
+        private void copyAggregate(XElement dataSources, jAggregate item)
+        {
+            if (dataSources == null)
+            {
+                return;
+            }
+
+            if (item == null)
+            {
+                return;
+            }
+            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), item.Name);
+            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36236), item.Expression);
+            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36260), item.Evaluator);
+            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36282), item.EvaluateCondition);
+            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36320), item.PrintOn);
+        }
+
+        private void AddPropertyAttributes(Type t, XElement xds, object s)
+        {
+            PropertyInfo[] pis = t.GetProperties();
+            foreach (PropertyInfo pi in pis)
+            {
+                string key = pi.Name;
+                object value = pi.GetValue(s, null);
+                if (value != null && key != uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36338))
+                {
+                    this.AddAttribute(xds, key, value);
+                }
+            }
+        }
+
+        private void AddReportPage(XElement root)
+        {
+            _reportPageElement = AddChildElement(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36356));
+
+            AddAttribute(_reportPageElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), GetReportPageName(_reportData.ReportPageName));
+            AddAttribute(_reportPageElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(9350), _reportData.Landscape);
+
+            SetPaperSize(_reportPageElement, _reportData.Landscape, _reportData.IsA3);
+
+            AddAttribute(_reportPageElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36380), _reportData.RawPaperSize);
+            AddAttribute(_reportPageElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36408), _reportData.Watermark_Font);
+
+            AddTopBands(_reportPageElement);
+            AddMainBands(_reportPageElement);
+
+            AddPageFooterBand(_reportPageElement);
+        }
+
+        private string GetReportPageName(string reportPageName)
+        {
+            string result = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36440);
+
+            if (!string.IsNullOrEmpty(reportPageName))
+            {
+                result = reportPageName.Trim()
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1318), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36460), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36466), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36472), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36478), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(2840), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(2846), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35416), "")
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36484), "")
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36490), "")
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36496), "")
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36502), "")
+                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36508), "");
+
+                string rg = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36514);
+                result = System.Text.RegularExpressions.Regex.Replace(result, rg, "");
+
+                Regex rgNum = new Regex(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36642));
+                if (rgNum.IsMatch(result))
+                {
+                    result = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36678) + result;
+                }
+            }
+
+            return result;
+        }
+
+        private void AddMainBands(XElement xc2)
+        {
+            unvell.ReoGrid.Worksheet sheet = _reportData.MainWorkbook.Worksheets[0];
+            if (sheet == null)
+            {
+                return;
+            }
+
+            for (var i = 0; i < sheet.Rows; i++)
+            {
+                var cellData = (sheet.GetCellData(i, 0) ?? "").ToString();
+                var lastStr = cellData.Split('_').LastOrDefault();
+
+                ZoneRow zonerow = _reportData.ZoneRows.Find(p => p.ID == i);
+
+                if (cellData == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(25146))
+                {
+                    AddTableBand(xc2, sheet, ref i);
+                }
+                else if (cellData == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(25130))
+                {
+                    AddDataInfoBand(xc2, sheet, ref i);
+                }
+                else if (cellData == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(25138))
+                {
+                    AddHdfTableBand(xc2, sheet, ref i);
+                }
+                else if (lastStr.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24936)) || string.IsNullOrEmpty(lastStr) && string.IsNullOrEmpty(zonerow.Zone.Name))
+                {
+                    var findRowIndex = _reportData.ZoneRows.Find(p => p.Zone?.ID == zonerow.Zone.ID && p.ZoneType == ZoneType.MainRow);
+                    if (findRowIndex != null)
+                    {
+                        i = findRowIndex.ID;
+                        AddDataBand(zonerow, xc2, sheet, ref i);
+                    }
+                }
+                else if (!string.IsNullOrEmpty(cellData) && zonerow.ZoneType == ZoneType.MainRow)
+                {
+                    AddDataBand(zonerow, xc2, sheet, ref i);
+                }
+
+            }
+            if (_reportData.IsRowFill)
+            {
+                AddFillRows(xc2, sheet);
+            }
+        }
+
+        private void AddDataBand(ZoneRow label, XElement reportPage, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        {
+            int _rowNumber = rowNumber;
+            Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
+            ushort rowHeight = wsTopLeft.GetRowHeight(rowNumber);
+            XElement xdata = AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36684));
+            reportDetailCount++;
+
+            string zoneName = "";
+            var zonerow = _reportData.ZoneRows.Find(p => p.ID == _rowNumber);
+            if (zonerow != null)
+            {
+                zoneName = zonerow.DistintID;
+            }
+
+            string resultName = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(30604) + zoneName;
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), resultName);
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), SumZoneHeight);
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), rowHeight);
+
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+
+
+            if (zoneInfo != null)
+            {
+                if (zoneInfo.从新页开始)
+                {
+                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36762), true);
+                }
+                if (zoneInfo.允许跨页断行)
+                {
+                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                }
+                if (zoneInfo.子项明细为空)
+                {
+                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36810), true);
+                }
+
+                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36850), zoneInfo.SourceName);
+
+                var mainConnstaintName = zoneInfo.SourceName + zoneInfo.SourceNameXh;
+
+                if (!newGuids.ContainsKey(mainConnstaintName))
+                {
+                    newGuids.Add(mainConnstaintName, resultName);
+                }
+                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35516), GetFilterExpression(zoneInfo?.dataFilter));
+                if (zoneInfo.IsHeadRow)
+                {
+                    var findRowIndex = _reportData.ZoneRows.Find(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow);
+                    AddHeaderBand(xdata, wsTopLeft, findRowIndex.ID);
+                }
+                if (zoneInfo.数据区不显示)
+                {
+                    xdata.Attribute(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728)).Remove();
+                    if (string.IsNullOrEmpty(zoneInfo.数据区不显示选项) || zoneInfo.数据区不显示选项 == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(34482))
+                    {
+                        AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36874), false);
+                    }
+                    else if (zoneInfo.数据区不显示选项 == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35052))
+                    {
+                        AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36874), true);
+                    }
+                }
+                else
+                {
+                    AddRowsUntilNextLabel(xdata, wsTopLeft, ref rowNumber);
+                    if (zoneInfo.数据源为空标题显示)
+                    {
+                        AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36874), true);
+                    }
+                }
+                var findRowIndex2 = _reportData.ZoneRows.Find(p => p.ID == _rowNumber);
+                if (findRowIndex2 != null)
+                {
+                    foreach (Zone zone in findRowIndex2.Zone.ChildRow.OrderBy(p => _reportData.ZoneRows.Find(x => x.Zone.ID == p.ID)?.ID))
+                    {
+                        var findRowIndex = _reportData.ZoneRows.Find(p => p.Zone?.ID == zone.ID && p.ZoneType == ZoneType.MainRow);
+                        if (findRowIndex != null)
+                        {
+                            rowNumber = findRowIndex.ID;
+                            AddDataBand(findRowIndex, xdata, wsTopLeft, ref rowNumber);
+                        }
+                    }
+                }
+                if (zoneInfo.IsFootRow)
+                {
+                    var findRowIndex = _reportData.ZoneRows.FirstOrDefault(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.FootRow);
+                    if (findRowIndex != null)
+                    {
+                        rowNumber = findRowIndex.ID;
+                        AddFooterBand(xdata, zoneInfo, wsTopLeft, ref rowNumber);
+                    }
+                }
+            }
+        }
+
+        private void AddTableBand(XElement reportPage, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        {
+            int _rowNumber = rowNumber;
+            ushort addheight = 0;
+            XElement xdata = AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36922));
+            tableCount++;
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36958) + tableCount);
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
+
+            if (zoneInfo != null)
+            {
+                if (zoneInfo.允许跨页断行)
+                {
+                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                }
+                List<ZoneRow> zoneRowTablePageHeader = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageHeaderRow).ToList();
+                foreach (var firstRow in zoneRowTablePageHeader)
+                {
+                    AddRowCells(xdata, wsTopLeft, firstRow.ID);
+                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                    rowNumber = firstRow.ID;
+                }
+                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+
+            }
+        }
+
+        private void AddDataInfoBand(XElement reportPage, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        {
+            int rownum = rowNumber;
+            ushort addheight = 0;
+            XElement xdata = AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36986));
+            dataInfoCount++;
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37022) + dataInfoCount);
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+
+            Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == rownum)?.Zone;
+
+            if (zoneInfo != null)
+            {
+                if (zoneInfo.允许跨页断行)
+                {
+                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                }
+                List<ZoneRow> zoneRowTablePageHeader = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageRow).ToList();
+                foreach (var firstRow in zoneRowTablePageHeader)
+                {
+                    AddRowCells(xdata, wsTopLeft, firstRow.ID);
+
+                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                    rowNumber = firstRow.ID;
+                }
+                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+
+            }
+        }
+        private void AddHdfTableBand(XElement reportPage, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        {
+            int rownum = rowNumber;
+            ushort addheight = 0;
+            XElement xdata = AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37050));
+            HDFtableCount++;
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37088) + HDFtableCount);
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+
+            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == rownum)?.Zone;
+
+            if (zoneInfo != null)
+            {
+                if (zoneInfo.允许跨页断行)
+                {
+                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                }
+                List<ZoneRow> zoneRowTableTableRow = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.TableRow).ToList();
+                foreach (var firstRow in zoneRowTableTableRow)
+                {
+                    AddRowCells(xdata, wsTopLeft, firstRow.ID);
+
+                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                }
+                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+
+            }
+        }
+
+        private void AddHeaderBand(XElement xdata, unvell.ReoGrid.Worksheet wsTopLeft, int rowNumber)
+        {
+            int _rowNumber = rowNumber;
+            ushort addheight = 0;
+            XElement xdata2 = AddChildElement(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37118));
+            headerCount++;
+            AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37150) + headerCount);
+            AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), SumZoneHeight);
+
+
+            SumZoneHeight += addheight;
+            AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+
+            AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
+
+            if (zoneInfo != null)
+            {
+                if (zoneInfo.允许跨页断行)
+                {
+                    AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                }
+                if (zoneInfo.标题每页显示)
+                {
+                    AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37174), true);
+                }
+                List<ZoneRow> zoneRowTableHeadRow = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow).ToList();
+                foreach (var firstRow in zoneRowTableHeadRow)
+                {
+                    AddRowCells(xdata2, wsTopLeft, firstRow.ID);
+
+                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                }
+                AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+            }
+        }
+
+        private void AddFooterBand(XElement xdata, Zone zoneInfo, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        {
+            int _rowNumber = rowNumber;
+            ushort addheight = 0;
+            XElement FooterBand = AddChildElement(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37212));
+            footerCount++;
+            AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(30470) + zoneInfo.DistintID);
+            AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), SumZoneHeight);
+
+
+            SumZoneHeight += addheight;
+            AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+
+            AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            Zone zoneInfo2 = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
+            if (zoneInfo2 != null)
+            {
+                if (zoneInfo2.允许跨页断行)
+                {
+                    AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                }
+                if (zoneInfo2.脚注每页显示)
+                {
+                    AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37174), true);
+                }
+                List<ZoneRow> zoneRowsFooter = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo2.ID && p.ZoneType == ZoneType.FootRow).ToList();
+                foreach (var firstRow in zoneRowsFooter)
+                {
+                    AddRowCells(FooterBand, wsTopLeft, firstRow.ID);
+
+                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                    rowNumber = firstRow.ID;
+                }
+                AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+
+            }
+        }
+
+        private void AddRowsUntilNextLabel(XElement xdata, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber, string zonetype = "", double zoneHeight = 0)
+        {
+            AddRowCells(xdata, wsTopLeft, rowNumber, zonetype, zoneHeight);
+            if (wsTopLeft.RowCount - 1 >= rowNumber + 1)
+            {
+                string firstCell4CellData = (wsTopLeft.GetCellData(rowNumber + 1, 0) ?? "").ToString();
+                if (string.IsNullOrEmpty(firstCell4CellData))
+                {
+                    rowNumber = rowNumber + 1;
+                    AddRowsUntilNextLabel(xdata, wsTopLeft, ref rowNumber, zonetype, zoneHeight);
+                }
+            }
+        }
+
+        private void AddFillRows(XElement xc2, unvell.ReoGrid.Worksheet currentWorksheet)
+        {
+            int height = this._reportData.FillRowHeight;
+            string lines = string.Empty;
+            var columnHeader = xc2.Elements(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36684)).LastOrDefault()?.Elements(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37244)).LastOrDefault();
+            if (columnHeader != null)
+            {
+                lines = columnHeader.Attribute(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268)).Value;
+            }
+
+            Action<XElement> actText = (XElement xChildBand) =>
+            {
+                double Left = 0;
+                double Width = 0;
+                for (int j = 1; j < currentWorksheet.ColumnCount; j++)
+                {
+                    Width = currentWorksheet.GetColumnWidth(j);
+                    XElement xElement3 = base.AddChildElement(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37244));
+                    this.textCount++;
+                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492) + this.textCount);
+                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382), Left);
+                    Left += Width;
+                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), Width);
+                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), height);
+                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492), "");
+                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+                    if (j == currentWorksheet.ColumnCount - 1)
+                    {
+                        base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268), lines);
+                    }
+                    else
+                    {
+                        base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(6164));
+                    }
+                }
+            };
+
+            Func<XElement, XElement> addChildBand = delegate (XElement xColumnFooterBand)
+            {
+                XElement xElement = base.AddChildElement(xColumnFooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38332));
+                this.childCount++;
+                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38354) + this.childCount);
+                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
+                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), height);
+                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(39394), true);
+                actText(xElement);
+                return xElement;
+            };
+
+            if (xc2.Element(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36986)) != null)
+            {
+                XElement xChildBand = xc2.Element(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36986));
+                addChildBand(xChildBand);
+            }
+            else if (xc2.Element(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37050)) != null)
+            {
+                XElement xDetailBand = xc2.Element(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37050));
+                addChildBand(xDetailBand);
+            }
+            else
+            {
+                XElement xChildBand = this.AddChildElement(xc2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36986));
+                this.dataInfoCount++;
+                base.AddAttribute(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37022) + this.dataInfoCount);
+                base.AddAttribute(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
+                base.AddAttribute(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), this.SumZoneHeight);
+                base.AddAttribute(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+                addChildBand(xChildBand);
+            }
+        }
+
+        private void AddRowsWithHeight(XElement xdata, unvell.ReoGrid.Worksheet wsTopLeft, bool canGrow, ref int rowNumber, double zoneHeight = 0)
+        {
+
+            var rowHeight = wsTopLeft.GetRowHeight(rowNumber);
+
+            AddRowCells(xdata, wsTopLeft, rowNumber);
+
+
+            SumZoneHeight += rowHeight;
+
+            if (wsTopLeft.RowCount - 1 >= rowNumber + 1)
+            {
+                /// 得到下一行第一列单元格
+                string firstCell4CellData = (wsTopLeft.GetCellData(rowNumber + 1, 0) ?? "").ToString();
+                /// 如果为空，就会判断子集明细行
+                if (string.IsNullOrEmpty(firstCell4CellData))
+                {
+                    rowNumber = rowNumber + 1;
+                    AddRowsWithHeight(xdata, wsTopLeft, canGrow, ref rowNumber, zoneHeight);
+                }
+
+            }
+        }
+
+        private string GetFilterExpression(CxModel.DataFilter text)
+        {
+            string result = "";
+            if (text != null)
+            {
+                if (text.UseExpresstionMode)
+                {
+                    result = text.Expresstion;
+                }
+                else
+                {
+                    string ch = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37296);
+                    if (text.FilterIsAnd)
+                    {
+                        ch = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37304);
+                    }
+                    string dataFilter = "";
+
+                    foreach (CxModel.Filter f in text.Filters)
+                    {
+                        if (f.IsChecked)
+                        {
+                            dataFilter = dataFilter + f.Value + ch;
+                        }
+                    }
+                    if (dataFilter.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37312)))
+                    {
+                        dataFilter = dataFilter.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37312), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37304));
+                    }
+                    if (dataFilter.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37322)))
+                    {
+                        dataFilter = dataFilter.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37322), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37296));
+                    }
+                    if (dataFilter.EndsWith(ch))
+                    {
+                        result = dataFilter.Remove(dataFilter.Length - 2, 2);
+                    }
+                    else
+                    {
+                        result = dataFilter;
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 添加数据带和列属性
+        /// </summary>
+        /// <param name="band"></param>
+        /// <param name="rowNumber"></param>
+        private void AddRowCells(XElement band, unvell.ReoGrid.Worksheet wsTopLeft, int rowNumber, string zonetype = "", double zoneHeight = 0)
+        {
+
+            int _rowNumber = rowNumber;
+            bool canGrow = false;
+            bool growToBottom = false;
+            if (zonetype == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24936) || zonetype == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944))
+            {
+                var zoneRowLable = _reportData.TopRows.Find(p => p.ID == _rowNumber);
+                canGrow = zoneRowLable.自动扩大;
+                growToBottom = zoneRowLable.填充至底部;
+            }
+            else if (zonetype == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37330))
+            {
+
+                var zoneRowLable = _reportData.FootRows.Find(p => p.ID == _rowNumber);
+                canGrow = zoneRowLable.自动扩大;
+                growToBottom = zoneRowLable.填充至底部;
+            }
+            else
+            {
+                var zoneRowLable = _reportData.ZoneRows.Find(p => p.ID == _rowNumber);
+                canGrow = zoneRowLable.自动扩大;
+                growToBottom = zoneRowLable.填充至底部;
+            }
+
+
+            double yheight = GetMergedOffsetHeight(wsTopLeft, _rowNumber) + zoneHeight;
+
+            double rowheight = wsTopLeft.GetRowHeight(_rowNumber);
+            double xwidth = 0;
+            for (int column = 1; column < wsTopLeft.ColumnCount; column++)
+            {
+                var mergedRange = wsTopLeft.CheckMergedRange(RangePosition.FromCellPosition(_rowNumber, column, _rowNumber, column));
+
+                if (mergedRange.EndRow > mergedRange.Row)
+                {
+                    rowheight = 0;
+                    for (int i = mergedRange.Row; i < mergedRange.EndRow + 1; i++)
+                    {
+                        rowheight += wsTopLeft.GetRowHeight(i);
+                    }
+                }
+                else
+                {
+                    rowheight = wsTopLeft.GetRowHeight(_rowNumber);
+                }
+
+                unvell.ReoGrid.Cell cell = wsTopLeft.GetCell(_rowNumber, column);
+                if (cell == null)
+                {
+                    wsTopLeft.SetCellData(_rowNumber, column, "");
+                    cell = wsTopLeft.GetCell(_rowNumber, column);
+                }
+                if (cell != null)
+                {
+
+                    int secWidth = wsTopLeft.GetColumnWidth(column);
+                    /// 容错处理，如果当前是合并列，就获取合并列的宽度
+                    if (cell.IsMergedCell && wsTopLeft.IsValidCell(_rowNumber, column))
+                    {
+                        secWidth = 0;
+                        var count = cell.GetColspan();
+                        for (int i = 0; i < count; i++)
+                        {
+                            secWidth += wsTopLeft.GetColumnWidth(column + i);
+                        }
+
+                        column = column + count - 1;
+                    }
+
+
+                    if (!cell.IsValidCell)
+                    {
+                        xwidth += secWidth;
+                        continue;
+                    }
+
+                    string rowValue3 = string.Empty;
+                    if (!string.IsNullOrEmpty(cell.DisplayText))
+                    {
+                        rowValue3 = cell.DisplayText.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37338), ""); ///不知道为什么有这种空格
+                    }
+
+                    if (rowValue3.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37344)))
+                    {
+                        _skipScript = true;
+                        XElement xColumnHeader = this.AddChildElement(band, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37358));
+                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492) + textCount);
+                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382), xwidth);
+                        if (yheight > 0)
+                        {
+                            this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), yheight);
+                        }
+
+                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), secWidth);
+
+                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), rowheight);
+                        var nonUniformPos = wsTopLeft.GetRangeBorders(wsTopLeft.CheckMergedRange(cell.PositionAsRange),
+                            BorderPositions.All, true);
+                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268), GetBorderLines(nonUniformPos));
+                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37394));
+                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492), rowValue3.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37344), ""));
+                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37406), rowValue3.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37344), "").Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37430), "").Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37436), ""));
+                        return;
+                    }
+                    else
+                    {
+                        XElement label2 = this.AddChildElement(band, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37244));
+                        ///字段数量
+                        this.textCount++;
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492) + textCount);
+                        var xh = xwidth;
+                        if (cell.CustomMargin)
+                        {
+                            xh += cell.LeftMargin;
+                        }
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382), xh);
+                        ///设置X坐标
+                        xwidth += secWidth;
+                        ///设置Y坐标
+                        var ys = yheight;
+                        if (cell.CustomMargin)
+                        {
+                            ys += cell.TopMargin;
+                        }
+                        if (ys > 0)
+                        {
+                            this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), ys);
+                        }
+                        ///设置宽度
+                        double zhk = secWidth;
+                        if (cell.CustomMargin)
+                        {
+                            zhk = zhk - cell.LeftMargin - cell.RightMargin;
+                        }
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), zhk);
+                        ///设置高度
+                        var ks = rowheight;
+                        if (cell.CustomMargin)
+                        {
+                            ks = ks - cell.TopMargin - cell.BottomMargin;
+                        }
+
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), ks);
+
+                        var nonUniformPos = wsTopLeft.GetRangeBorders(wsTopLeft.CheckMergedRange(cell.PositionAsRange),
+                            BorderPositions.All, true);
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268), GetBorderLines(nonUniformPos));
+
+
+                        SetCellText(label2, cell);
+                        bool cellCanGrow = canGrow;
+                        if (cell.ForbidToGrow)
+                        {
+                            cellCanGrow = false;
+                        }
+                        bool cellGrowToBottom = growToBottom;
+                        if (cell.ForbidToGrowBottom)
+                        {
+                            cellGrowToBottom = false;
+                        }
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), cellCanGrow);
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37442), cellGrowToBottom);
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37470), _reportData.HideZeros);
+
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37492), "");
+                        ///如果存在自定的填充范围的标记，就根据标记进行处理
+                        if (cell.CustomPadding)
+                        {
+
+                            this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37522), cell.GetCellPadding());
+                        }
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37540), cell.AutoFillTotalPages);
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37580), cell.Json);
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37592), GetHorizontalAlignment(cell));
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37614), GetVerticalAlignment(cell));
+                        var fontText = cell.Style.FontName + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37636) + cell.Style.FontSize + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37644);
+                        string fontStyle = string.Empty;
+                        if (cell.Style.Bold)
+                        {
+                            fontStyle += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37652);
+                        }
+                        if (cell.Style.Underline)
+                        {
+                            fontStyle += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37666);
+                        }
+                        if (cell.Style.Italic)
+                        {
+                            fontStyle += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37690);
+                        }
+                        if (!string.IsNullOrEmpty(fontStyle))
+                        {
+                            fontText += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37708) + fontStyle.TrimEnd(',');
+                        }
+
+                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(18826), fontText);
+                    }
+                }
+            }
+        }
+
+        private void SetCellText(XElement label2, unvell.ReoGrid.Cell cell)
+        {
+            string text = string.Empty;
+            if (string.IsNullOrEmpty(cell.DisplayText))
+            {
+                this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492), text);
+                return;
+            }
+            text = cell.DisplayText;
+            if (cell.DataFormat == CellDataFormatFlag.DateTime)
+            {
+                DateTimeDataFormatter.DateTimeFormatArgs dateTimeFormatArgs = (DateTimeDataFormatter.DateTimeFormatArgs)cell.DataFormatArgs;
+                string str2 = dateTimeFormatArgs.Format;
+                str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37728), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37740), text));
+                str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37770), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37776), text));
+                str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37808), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37814), text));
+                str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37842), "");
+                if (str2.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37848)))
+                {
+                    str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37848), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37854), text));
+                }
+                if (str2.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37884)))
+                {
+                    str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37884), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37854), text));
+                }
+                if (str2.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37892)))
+                {
+                    str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37892), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37900), text));
+                }
+                if (str2.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37934)))
+                {
+                    str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37934), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37942), text));
+                }
+                text = str2;
+            }
+            if (this.ETable)
+            {
+                if (this.hdfSource.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36484))
+                    || this.hdfSource.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36478)) || this.hdfSource.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37976))
+                    || this.hdfSource.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37982)))
+                {
+                    text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37430) + this.hdfSource + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37436);
+                }
+                else
+                {
+                    text = this.hdfSource;
+                }
+                this.ETable = false;
+            }
+
+            this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492), text);
+        }
+
+        private string WrapWithIndent(string s, short? j)
+        {
+            if (!j.HasValue)
+            {
+                return s;
+            }
+            if (string.IsNullOrEmpty(s))
+            {
+                return "";
+            }
+            string addStr = "";
+            for (int i = 0; i < (int)j; i++)
+            {
+                addStr += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(19224);
+            }
+            return uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37988) + addStr + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38020) + s + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38030);
+        }
+
+        private double GetMergedOffsetHeight(unvell.ReoGrid.Worksheet currentWorksheet, int rowNumber)
+        {
+            double rtn = 0.0;
+            var cellToCheck = currentWorksheet.GetCell(rowNumber, 0);
+            double height = 0;
+            var mergedRange = currentWorksheet.GetMergedCellOfRange(cellToCheck);
+            if (cellToCheck != null && cellToCheck.InsideMergedRange)
+            {
+                for (int i = mergedRange.PositionAsRange.StartPos.Row; i < rowNumber; i++)
+                {
+                    height = currentWorksheet.GetRowHeight(i);
+                    rtn += height;
+                }
+            }
+
+            return rtn;
+        }
+
+        private void ParseAggregateLabel(string name, string printOn)
+        {
+
+
+            Regex rg1 = new Regex(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38038));
+            Regex rg2 = new Regex(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38072));
+            Regex rgChinese = new Regex(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38110));
+            if (!rg1.IsMatch(name) && !rg2.IsMatch(name))
+            {
+                return;
+            }
+            Func<string, string> addAggregate = str =>
+            {
+                string currentZoneName2 = string.Empty;
+                string args = string.Empty;
+                bool flag = false;
+                bool flag2 = false;
+                if (rg1.IsMatch(str))
+                {
+                    args = rg1.Match(str).Groups[1].Value;
+                    flag = true;
+                }
+                else if (rg2.IsMatch(str))
+                {
+                    args = rg2.Match(str).Groups[1].Value;
+                    flag2 = true;
+                }
+
+                string[] array = args.Split(',');
+                if ((flag && array.Count() < 2) || (flag2 && array.Count() < 3))
+                {
+                    return "";
+                }
+
+                XElement xReportPage = this.AddChildElement(this._dataSourcesElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36222));
+                currentZoneName2 = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(39428) + this.aggregateIndex.ToString();
+                this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), currentZoneName2);
+                this.aggregateIndex = this.aggregateIndex + 1;
+                string sourceName = str;
+                if (flag)
+                {
+                    sourceName = array[1];
+                }
+                else if (flag2)
+                {
+                    sourceName = array[array.Length - 1];
+                }
+                this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36236), sourceName);
+                if (flag2)
+                {
+                    string condition = string.Empty;
+                    for (int k = 1; k < array.Count() - 1; k++)
+                    {
+                        condition = string.Concat(condition, array[k], uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36490));
+                    }
+
+                    condition = condition.TrimEnd(',').Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37842), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(39442));
+                    this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36282), condition);
+                }
+                if (this.newGuids.ContainsKey(array[0]))
+                {
+                    this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36260), this.newGuids[array[0]].ToString());
+                }
+                this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36320), printOn);
+                return currentZoneName2;
+            };
+            string text = string.Empty;
+            Hashtable hashtable = new Hashtable();
+            string[] seperators = new string[4]
+            {
+                uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38148),
+                uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38162),
+                uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38176),
+                uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38190)
+            };
+            string[] array2 = name.Split(seperators, StringSplitOptions.RemoveEmptyEntries);
+            foreach (string si in array2)
+            {
+                if (!rgChinese.IsMatch(si))
+                {
+                    text = si;
+                    if (!si.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38204)))
+                    {
+                        text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38204) + si;
+                    }
+                    string[] seperators2 = new string[1]
+                    {
+                        uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38030)
+                    };
+                    string[] array3 = text.Split(seperators2, StringSplitOptions.RemoveEmptyEntries);
+                    if (array3.Count() > 1)
+                    {
+                        text = array3[0] + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38030);
+                    }
+
+                    if (!hashtable.ContainsKey(text))
+                    {
+                        string currentZone = addAggregate(text);
+                        if (!string.IsNullOrEmpty(currentZone))
+                        {
+                            hashtable.Add(text, currentZone);
+                        }
+                    }
+                }
+            }
+            hdfSource = name;
+            foreach (string dd in hashtable.Keys)
+            {
+                hdfSource = hdfSource.Replace(dd, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37430) + hashtable[dd].ToString() + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37436));
+            }
+            ETable = true;
+        }
+
+
+        private bool ETable = false;
+        private string hdfSource;
+        private string pageSize;
+
+        private void AddTopBands(XElement xReportPage)
+        {
+            string cellString = string.Empty;
+            unvell.ReoGrid.Worksheet currentWorksheet = this._reportData.TopWorkbook.Worksheets[0];
+            for (int i = 0; i < currentWorksheet.Rows; i++)
+            {
+                var cellx = currentWorksheet.GetMergedCellOfRange(currentWorksheet.GetCell(i, 0));
+                cellString = cellx.DisplayText;
+                if (cellString == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24936))
+                {
+                    if (string.IsNullOrEmpty(this._reportData.TitleShowCondition) || this._reportData.TitleShowCondition == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(34184))
+                    {
+                        this.AddReportTitleBand(xReportPage, currentWorksheet, ref i);
+                    }
+                    else if (this._reportData.TitleShowCondition == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(34196))
+                    {
+                    }
+                    else if (this._reportData.TitleShowCondition == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(33900))
+                    {
+                        this.AddTitlePageHeaderBand(xReportPage, currentWorksheet, ref i);
+                    }
+                }
+                else if (cellString == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944) && this._reportData.NoShowPageTop == false)
+                {
+                    this.AddPageHeaderBand(xReportPage, currentWorksheet, ref i);
+                }
+            }
+        }
+        private void AddReportTitleBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
+        {
+            XElement xPageHeaderBand = this.AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38216));
+            this.reportTitleCount++;
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38250) + this.reportTitleCount);
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            int firstRow = rowNumber;
+            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24936));
+            int lastRow = rowNumber;
+            ushort rowsHeight = 0;
+            for (int i = firstRow; i <= lastRow; i++)
+            {
+                rowsHeight += currentWorksheet.GetRowHeight(i);
+            }
+
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)rowsHeight);
+        }
+
+        private void AddPageHeaderBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
+        {
+            XElement xPageHeaderBand = this.AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38276));
+            this.pageHeaderCount++;
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38308) + this.pageHeaderCount);
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            int firstRow = rowNumber;
+            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944));
+            int lastRow = rowNumber;
+            ushort rowsHeight = 0;
+            for (int i = firstRow; i <= lastRow; i++)
+            {
+                rowsHeight += currentWorksheet.GetRowHeight(i);
+            }
+
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)rowsHeight);
+        }
+        private void AddTitlePageHeaderBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
+        {
+            XElement xPageHeaderBand = this.AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38276));
+            this.pageHeaderCount++;
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38308) + this.pageHeaderCount);
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            int firstRow = rowNumber;
+            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944));
+            ushort heightToAdd = 0;
+            for (int i = firstRow; i <= rowNumber; i++)
+            {
+                heightToAdd += currentWorksheet.GetRowHeight(i);
+            }
+            if (!this._reportData.NoShowPageTop && currentWorksheet.RowCount - 1 >= rowNumber + 1)
+            {
+                rowNumber = rowNumber + 1;
+                AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944), heightToAdd);
+            }
+            int lastRow = rowNumber;
+
+            heightToAdd = 0;
+            for (int i = firstRow; i <= lastRow; i++)
+            {
+                heightToAdd += currentWorksheet.GetRowHeight(i);
+            }
+
+            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)heightToAdd);
+        }
+        private XElement AddChildBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, int rowIndex, bool hasPageHeader = false, bool extraOption = false)
+        {
+            XElement xReportPage = this.AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38332));
+            this.childCount++;
+            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38354) + this.childCount);
+            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), this.SumZoneHeight);
+            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), currentWorksheet.GetRowHeight(rowIndex));
+            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            this.AddRowCells(xReportPage, currentWorksheet, rowIndex);
+            return xReportPage;
+        }
+
+        private void AddPageFooterBand(XElement xReportPage)
+        {
+
+            unvell.ReoGrid.Worksheet currentWorksheet = this._reportData.FootWorkbook.Worksheets[0];
+            if (currentWorksheet == null)
+            {
+                return;
+            }
+
+            double cellHeight = 0;
+            XElement xReportPage2 = this.AddChildElement(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38368));
+            this.AddAttribute(xReportPage2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38400));
+            this.AddAttribute(xReportPage2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), this.SumZoneHeight);
+            this.AddAttribute(xReportPage2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
+            for (int i = 0; i < currentWorksheet.Rows; i++)
+            {
+                cellHeight += currentWorksheet.GetRowHeight(i);
+                AddRowCells(xReportPage2, currentWorksheet, i, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37330));
+            }
+            this.AddAttribute(xReportPage2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)cellHeight);
+        }
+
+        private void SetPaperSize(XElement reportPage, bool isLandscape, bool isA3)
+        {
+            if (isLandscape)
+            {
+                if (isA3)
+                {
+                    AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38426), 420);
+                    AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38450), 295);
+                    return;
+                }
+                AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38426), 297);
+                AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38450), 208);
+
+                return;
+            }
+            if (isA3)
+            {
+                AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38426), 297);
+                AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38450), 418);
+                return;
+            }
+            AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38426), 210);
+            AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38450), 295);
+        }
+
+        private string GetFontText(CxModel.CellContentInfo font)
+        {
+            if (font == null)
+                return "";
+            string resultFont = "";
+            if (font.FontName != null)
+                resultFont = resultFont + font.FontName + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37636);
+            resultFont = resultFont + font.FontName + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38476);
+            if (font.IsBold)
+                resultFont += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38488);
+            return resultFont;
+        }
+
+        private string GetVerticalAlignText(CxModel.VerticalPosition? position)
+        {
+            if (!position.HasValue)
+                return "";
+            string alignText = "";
+            CxModel.VerticalPosition? value = position;
+            if (value.HasValue)
+            {
+                switch (value.GetValueOrDefault())
+                {
+                    case CxModel.VerticalPosition.TopAlign:
+                        alignText = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704);
+                        break;
+                    case CxModel.VerticalPosition.MiddleAlign:
+                        alignText = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                        break;
+                    case CxModel.VerticalPosition.BottonSAlign:
+                        alignText = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38532);
+                        break;
+                }
+            }
+            return alignText;
+        }
+
+        private string GetHorizontalAlignText(CxModel.HorizontalPosition? position)
+        {
+            if (!position.HasValue)
+                return "";
+            string text = "";
+            CxModel.HorizontalPosition? value = position;
+            if (value.HasValue)
+            {
+                switch (value.GetValueOrDefault())
+                {
+                    case CxModel.HorizontalPosition.LeftAlign:
+                        text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382);
+                        break;
+                    case CxModel.HorizontalPosition.CenterAlign:
+                        text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                        break;
+                    case CxModel.HorizontalPosition.RightAlign:
+                        text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38548);
+                        break;
+                }
+            }
+            return text;
+        }
+
+        private string GetBorderLines(RangeBorderInfoSet borders)
+        {
+            string rtn = "";
+            if (borders.Left.Style == BorderLineStyle.Solid)
+            {
+                rtn += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38562);
+            }
+            if (borders.Right.Style == BorderLineStyle.Solid)
+            {
+                rtn += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38578);
+            }
+            if (borders.Top.Style == BorderLineStyle.Solid)
+            {
+                rtn += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38596);
+            }
+            if (borders.Bottom.Style == BorderLineStyle.Solid)
+            {
+                rtn += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38610);
+            }
+            if (rtn.EndsWith(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37636)))
+            {
+                rtn = rtn.Remove(rtn.Length - 2, 2);
+            }
+            if (rtn.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382))
+                && rtn.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38548)) && rtn.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704)) && rtn.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38532)))
+            {
+                rtn = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(6164);
+            }
+            else if (rtn == "")
+            {
+                rtn = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(17128);
+            }
+            return rtn;
+        }
+
+        private string GetHorizontalAlignment(unvell.ReoGrid.Cell cell)
+        {
+            string alignment = "";
+            unvell.ReoGrid.ReferenceCellStyle style = cell.Style;
+            switch (style.HAlign)
+            {
+                case unvell.ReoGrid.ReoGridHorAlign.General:
+                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382);
+                    break;
+                case unvell.ReoGrid.ReoGridHorAlign.Left:
+                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382);
+                    break;
+                case unvell.ReoGrid.ReoGridHorAlign.Center:
+                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                    break;
+                case unvell.ReoGrid.ReoGridHorAlign.Right:
+                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38548);
+                    break;
+                default:
+                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                    break;
+            }
+            return alignment;
+        }
+
+        private string GetVerticalAlignment(unvell.ReoGrid.Cell cell)
+        {
+            string wrAlignment = "";
+
+            unvell.ReoGrid.ReferenceCellStyle style = cell.Style;
+
+            switch (style.VAlign)
+            {
+                case unvell.ReoGrid.ReoGridVerAlign.General:
+                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704);
+                    break;
+                case unvell.ReoGrid.ReoGridVerAlign.Top:
+                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704);
+                    break;
+                case unvell.ReoGrid.ReoGridVerAlign.Middle:
+
+                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                    break;
+                case unvell.ReoGrid.ReoGridVerAlign.Bottom:
+
+                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38532);
+                    break;
+                default:
+                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                    break;
+            }
+
+            return wrAlignment;
+        }
+
+        private string GetBorderPositionText(BorderPositions position)
+        {
+            string rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(17128);
+            switch (position)
+            {
+                case BorderPositions.None:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(17128);
+                    break;
+                case BorderPositions.Top:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704);
+                    break;
+                case BorderPositions.Bottom:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38532);
+                    break;
+                case BorderPositions.Left:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382);
+                    break;
+                case BorderPositions.Right:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38548);
+                    break;
+                case BorderPositions.InsideHorizontal:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38630);
+                    break;
+                case BorderPositions.InsideVertical:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38666);
+                    break;
+                case BorderPositions.Slash:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38698);
+                    break;
+                case BorderPositions.Backslash:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38712);
+                    break;
+                case BorderPositions.LeftRight:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38734);
+                    break;
+                case BorderPositions.TopBottom:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38756);
+                    break;
+                case BorderPositions.Outside:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38778);
+                    break;
+                case BorderPositions.InsideAll:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38796);
+                    break;
+                case BorderPositions.All:
+                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(6164);
+                    break;
+            }
+
+            return rtnCellPos;
+        }
+
+        public void SaveDocument(string path)
+        {
+            AddRoot();
+
+            _document.Save(path);
+        }
+        private string GetDesignerVersion()
+        {
+            string dllFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38818));
+            if (!File.Exists(dllFile))
+            {
+                return "";
+            }
+            var versionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(dllFile);
+
+            string _version = versionInfo.ProductVersion;
+            return _version;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using CxModel;
+
+namespace CxReportDesigner.Business
+{
+    /// <summary>
+    /// 数据转换类
+    /// </summary>
+    public class DataTransformHelper
+    {
+    }
+}

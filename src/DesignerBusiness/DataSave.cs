@@ -1,0 +1,52 @@
+using CxModel;
+using System.IO;
+using unvell.ReoGrid.IO;
+using unvell.ReoGrid;
+using Newtonsoft.Json;
+using CxModel.XMLEntity;
+
+namespace CxReportDesigner.Business
+{
+    /// <summary>
+    /// 保存操作类
+    /// </summary>
+    public class DataSave
+    {
+        /// <summary>
+        /// 保存对象
+        /// </summary>
+        public void SaveCxrp(ReportDesignerData myReportDesignerData,string path)
+        {
+            if (!Directory.Exists(path))
+            {
+                try
+                {
+                    Directory.CreateDirectory(path);
+                }
+                catch { }
+            }
+            myReportDesignerData.TopWorkbook.Save(Path.Combine(path,"Top.DWG"), FileFormat.ReoGridFormat);
+            myReportDesignerData.MainWorkbook.Save(Path.Combine(path, "Main.DWG"), FileFormat.ReoGridFormat);
+            myReportDesignerData.FootWorkbook.Save(Path.Combine(path, "Foot.DWG"), FileFormat.ReoGridFormat);
+            SaveDesignData(Path.Combine(path, "Designer.Json"), myReportDesignerData);
+            ZipHelper.CompressionFile(path, path + ".Cxrp", "<zip-password>", null);
+            //压缩文件
+            if (Directory.Exists(path))
+            {
+                Directory.Delete(path, true);//删除文件夹
+            }
+        }
+
+        private void SaveDesignData(string fileName,ReportDesignerData designerData)
+        {
+            if (!File.Exists(fileName))
+            {
+                FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
+                fs.Close();
+            }
+            JsonSerializerSettings setting = new JsonSerializerSettings();
+            setting.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
+            File.WriteAllText(fileName, JsonConvert.SerializeObject(designerData, setting));
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CxReportDesigner.Models.OtherModels
+{
+    public class EvaluatorItem
+    {
+        public string Display { get; set; }
+        public string Value { get; set; }
+    }
+}

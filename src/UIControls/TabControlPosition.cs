@@ -1,0 +1,8 @@
+namespace unvell.UIControls
+{
+	public enum TabControlPosition
+	{
+		Top,
+		Bottom
+	}
+}
