@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace CxReportDesigner
+namespace CxModel.Enum
 {
     /// <summary>
     /// 带区操作类型

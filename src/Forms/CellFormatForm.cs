@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using RuntimeGuard;
+using Startup;
 
 namespace CxReportDesigner.Forms
 {
@@ -13,7 +13,7 @@ namespace CxReportDesigner.Forms
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CellFormatForm()
         {
-            ModuleInitializer.Initialize();
+            StartupHook.Initialize();
             InitializeComponent();
         }
 

@@ -8,6 +8,7 @@ using unvell.ReoGrid;
 using CxReportDesigner.Business;
 using CxReportDesigner.Forms;
 using CxModel.Model;
+using CxModel.Enum;
 
 
 namespace CxReportDesigner.Forms

@@ -8,6 +8,7 @@ using unvell.ReoGrid.Actions;
 using unvell.ReoGrid.Events;
 using unvell.ReoGrid.Rendering;
 using unvell.ReoGrid.Editor.LangRes;
+using PropertyPages;
 
 namespace unvell.ReoGrid.Editor.PropertyPages
 {
@@ -47,7 +48,7 @@ namespace unvell.ReoGrid.Editor.PropertyPages
 
 			attr.Add(CellAttribute.Json, txtJson.Text);
 
-			return new ApplyPagePropertiesAction(this.Grid.CurrentWorksheet.SelectionRange, chkForbidToGrowBottom.Checked, chkForbidToGrow.Checked, attr);
+			return new ReportDesigner.Actions.SetCellLayoutAction(this.Grid.CurrentWorksheet.SelectionRange, chkForbidToGrowBottom.Checked, chkForbidToGrow.Checked, attr);
 
 
 		}
