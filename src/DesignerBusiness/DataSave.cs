@@ -25,11 +25,11 @@ namespace CxReportDesigner.Business
                 }
                 catch { }
             }
-            myReportDesignerData.TopWorkbook.Save(Path.Combine(path,"Top.DWG"), FileFormat.ReoGridFormat);
-            myReportDesignerData.MainWorkbook.Save(Path.Combine(path, "Main.DWG"), FileFormat.ReoGridFormat);
-            myReportDesignerData.FootWorkbook.Save(Path.Combine(path, "Foot.DWG"), FileFormat.ReoGridFormat);
-            SaveDesignData(Path.Combine(path, "Designer.Json"), myReportDesignerData);
-            ZipHelper.CompressionFile(path, path + ".Cxrp", "<zip-password>", null);
+            myReportDesignerData.TopWorkbook.Save(Path.Combine(path,"TopWorkbook.rgf"), FileFormat.ReoGridFormat);
+            myReportDesignerData.MainWorkbook.Save(Path.Combine(path, "MainWorkbook.rgf"), FileFormat.ReoGridFormat);
+            myReportDesignerData.FootWorkbook.Save(Path.Combine(path, "FootWorkbook.rgf"), FileFormat.ReoGridFormat);
+            SaveDesignData(Path.Combine(path, "ReportInfo.xml"), myReportDesignerData);
+            ZipHelper.CompressionFile(path, path + ".Cxrp", "123", null);
             //压缩文件
             if (Directory.Exists(path))
             {

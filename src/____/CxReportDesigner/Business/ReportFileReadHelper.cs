@@ -62,7 +62,7 @@ namespace CxReportDesigner.Business
 			//设置标题显示条件
 			if (string.IsNullOrEmpty(LoadData.TitleShowCondition))
 			{
-				LoadData.TitleShowCondition = "(Page = 'FirstPageTop') or all('ZyReportReportNum' in parameters)";
+				LoadData.TitleShowCondition = "第一页";
 			}
 		}
 
