@@ -1005,10 +1005,7 @@ namespace CxReportDesigner.Views
                         }
                     }
                 }
-                if (currentGrid == mainGrid)
-                {
-                    this.RefreshZoneRows();
-                }
+                this.RefreshZoneRows();
                 if (currentGrid == topGrid)
                 {
                     this.TopRowsHeightChanged(worksheet, null);
@@ -2283,6 +2280,7 @@ namespace CxReportDesigner.Views
                 s1.VAlign = ReoGridVerAlign.Middle;
                 s1.HAlign = ReoGridHorAlign.Center;
                 this.TopRowsHeightChanged(worksheet, null);
+                this.RefreshTopRows(ZoneType.HeadRow);
             }
             else
             {
@@ -2308,6 +2306,7 @@ namespace CxReportDesigner.Views
                     {
                         worksheet.DeleteRows(row, 1);
                     }
+                    this.RefreshTopRows(ZoneType.HeadRow);
                 }
             }
         }
@@ -2333,6 +2332,7 @@ namespace CxReportDesigner.Views
                 s1.VAlign = ReoGridVerAlign.Middle;
                 s1.HAlign = ReoGridHorAlign.Right;
                 this.TopRowsHeightChanged(worksheet, null);
+                this.RefreshTopRows(ZoneType.PageBrowsRow);
             }
             else
             {
@@ -2358,7 +2358,25 @@ namespace CxReportDesigner.Views
                     {
                         worksheet.DeleteRows(i, 1);
                     }
+                    this.RefreshTopRows(ZoneType.PageBrowsRow);
                 }
+            }
+        }
+
+        /// <summary>
+        /// 顶部表格增删行后：新行挂上行对象，TopRows 按行号重建（导出按行号查找）
+        /// </summary>
+        /// <param name="zoneType">新行的行类型</param>
+        private void RefreshTopRows(ZoneType zoneType)
+        {
+            Worksheet worksheet = topGrid.CurrentWorksheet;
+            designerData.TopRows.Clear();
+            for (int i = 0; i < worksheet.RowCount; i++)
+            {
+                ZoneRow zoneRow = worksheet.Cells[i, 0].Tag as ZoneRow ?? new ZoneRow { ZoneType = zoneType };
+                zoneRow.ID = i;
+                worksheet.Cells[i, 0].Tag = zoneRow;
+                designerData.TopRows.Add(zoneRow);
             }
         }
         #endregion

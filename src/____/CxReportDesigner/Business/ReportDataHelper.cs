@@ -70,7 +70,7 @@ namespace CxReportDesigner.Business
                 }
             }
 
-            string filePath = Path.Combine(reportDesignerData.ParameterClass.BaseZyPath, @"配置文件\帮助类配置.xml");
+            string filePath = Path.Combine(reportDesignerData.ParameterClass.BaseZyPath, @"配置文件/帮助类配置.xml");
             var xDocument = XDocument.Load(filePath);
 
             var configItems = xDocument.Root?.Element("HelpDataSources")?.Elements("HelpDataSource");
