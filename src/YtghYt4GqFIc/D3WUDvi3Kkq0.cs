@@ -932,7 +932,7 @@ namespace CxReportDesigner.Views
                     {
                         count = mcell.PositionAsRange.Rows;
                     }
-                    RangePosition po = new unvell.ReoGrid.RangePosition(mcell.Row, 0, count, newRowNum);
+                    RangePosition po = new unvell.ReoGrid.RangePosition(mcell.Row, 0, count, 1);
                     worksheet.Ranges[po].Merge();
                 }
                 else
@@ -1435,7 +1435,7 @@ namespace CxReportDesigner.Views
                             addrowcount += 1;
                         }
                         this.InsertZoneRow(worksheet, newZone, AddRowIndex, ZoneType.MainRow);
-                        AddRowIndex = this.zoneHelper.GetLevelLastIndex(oldZoneRow.Zone);//新行插入在其子结下的末尾
+                        AddRowIndex = this.zoneHelper.GetSameLevelLastIndex(this.zoneHelper.GetZoneRow(oldZoneRow.Zone, ZoneType.MainRow).ID, oldZoneRow.Zone);//新行插入在其子结下的末尾
                         AddRowIndex += addrowcount;
                         if (newZone.IsFootRow)
                         {
@@ -1453,6 +1453,7 @@ namespace CxReportDesigner.Views
                             this.InsertZoneRow(worksheet, newZone, AddRowIndex, ZoneType.TableRow);
                         }
                         this.zoneHelper.AddParentZone(oldZoneRow.Zone, newZone);
+                        this.ResetZoneIndent(worksheet, newZone);
                         this.RefreshAll();
                     }
                 }
@@ -1552,6 +1553,26 @@ namespace CxReportDesigner.Views
                         }
                         this.RefreshAll();
                     }
+                }
+            }
+        }
+        /// <summary>
+        /// 重设带区及其子级的缩进和行名称
+        /// </summary>
+        private void ResetZoneIndent(Worksheet worksheet, CxModel.Model.Zone zone)
+        {
+            foreach (CxModel.Model.Zone child in zone.ChildRow)
+            {
+                child.StartSpace = zone.StartSpace + Business.ZoneHelper.space;
+                this.ResetZoneIndent(worksheet, child);
+            }
+            for (int i = 0; i < worksheet.RowCount; i++)
+            {
+                ZoneRow zoneRow = worksheet.Cells[i, 0].Tag as ZoneRow;
+                string text = worksheet.Cells[i, 0].DisplayText;
+                if (zoneRow?.Zone == zone && !string.IsNullOrEmpty(text))
+                {
+                    worksheet.SetCellData(i, 0, zone.StartSpace + text.TrimStart());
                 }
             }
         }
@@ -2121,7 +2142,7 @@ namespace CxReportDesigner.Views
                             for (int j = 0; j < worksheet.RowCount; j++)
                             {
                                 unvell.ReoGrid.ReferenceCellStyle s1 = worksheet.Cells[j, cell.Column].Style;
-                                worksheet.Cells[j, cell.Column + i].Style = s1;
+                                worksheet.Cells[j, cell.Column + i + 1].Style = s1;
                                 worksheet.SetCellData(j, cell.Column + i + 1, "");
                             }
                         }
@@ -2532,14 +2553,14 @@ namespace CxReportDesigner.Views
             this.addChildZoneMenuItem.Name = "toolStripMenuItem18";
             this.addChildZoneMenuItem.Size = new System.Drawing.Size(180, 22);
             this.addChildZoneMenuItem.Text = "增加子级节点";
-            this.addChildZoneMenuItem.Click += new System.EventHandler(this.AddSameLevelZone_Click);
+            this.addChildZoneMenuItem.Click += new System.EventHandler(this.AddChildZone_Click);
             //
             // toolStripMenuItem19
             //
             this.addSiblingZoneMenuItem.Name = "toolStripMenuItem19";
             this.addSiblingZoneMenuItem.Size = new System.Drawing.Size(180, 22);
             this.addSiblingZoneMenuItem.Text = "增加同级节点";
-            this.addSiblingZoneMenuItem.Click += new System.EventHandler(this.AddChildZone_Click);
+            this.addSiblingZoneMenuItem.Click += new System.EventHandler(this.AddSameLevelZone_Click);
             //
             // toolStripMenuItem21
             //

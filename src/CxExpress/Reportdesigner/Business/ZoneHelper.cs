@@ -107,7 +107,7 @@ namespace CxReportDesigner.Business
                 NewZone.SetParentZone(_zone);
                 NewZone.StartSpace = _zone.StartSpace + ZoneHelper.space;
                 _zone.ChildRow.Insert(index, NewZone);
-                CxModel.Model.Zone _newzone = zone.Clone();
+                CxModel.Model.Zone _newzone = zone;
                 _newzone.SetParentZone(NewZone);
                 _newzone.StartSpace = NewZone.StartSpace + ZoneHelper.space;
                 NewZone.ChildRow.Add(_newzone);
@@ -117,7 +117,7 @@ namespace CxReportDesigner.Business
             {
                 int index = this.myReportDesignerData.Zones.FindIndex(p => p.ID == zone.ID);
                 this.myReportDesignerData.Zones.Insert(index, NewZone);
-                CxModel.Model.Zone _newzone = zone.Clone();
+                CxModel.Model.Zone _newzone = zone;
                 _newzone.SetParentZone(NewZone);
                 _newzone.StartSpace = NewZone.StartSpace + ZoneHelper.space;
                 NewZone.ChildRow.Add(_newzone);
