@@ -386,16 +386,16 @@ namespace CxReportDesigner
             this.toolStrip.Items.Add(new ToolStripLabel("列宽"));
             this.toolStrip.Items.Add(new ToolStripControlHost(this.numColWidth));
             // 
-            // 停靠面板：右侧数据源与公共参数，底部单元格表达式与数据过滤
+            // 停靠面板：右侧数据源与公共参数，左侧单元格表达式与数据过滤（两者按 274x577 的竖长面板设计）
             // 
             this.pnlRight = new Panel { Dock = DockStyle.Right, Width = 240 };
             this.pnlRightBottom = new Panel { Dock = DockStyle.Fill };
             this.pnlRightTop = new Panel { Dock = DockStyle.Top, Height = 320 };
             this.pnlRight.Controls.Add(this.pnlRightBottom);
             this.pnlRight.Controls.Add(this.pnlRightTop);
-            this.pnlBottom = new Panel { Dock = DockStyle.Bottom, Height = 260 };
+            this.pnlBottom = new Panel { Dock = DockStyle.Left, Width = 560 };
             this.pnlBottomLeft = new Panel { Dock = DockStyle.Fill };
-            this.pnlBottomRight = new Panel { Dock = DockStyle.Right, Width = 300 };
+            this.pnlBottomRight = new Panel { Dock = DockStyle.Right, Width = 280 };
             this.pnlBottom.Controls.Add(this.pnlBottomLeft);
             this.pnlBottom.Controls.Add(this.pnlBottomRight);
             // 

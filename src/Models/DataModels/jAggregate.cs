@@ -58,7 +58,7 @@ namespace CxReportDesigner.Models.DataModels
             string numberPart = "";
             if (!string.IsNullOrEmpty(this.Name))
             {
-                Regex regex = new Regex(@"(\d*)(.*)");
+                Regex regex = new Regex(@"(\d*)$");
                 if (regex.IsMatch(this.Name))
                 {
                     Match match = regex.Match(this.Name);

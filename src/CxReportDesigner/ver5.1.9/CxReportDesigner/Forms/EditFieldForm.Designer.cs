@@ -242,14 +242,14 @@ namespace CxReportDesigner.Forms
             // 
             // ExampleColumn
             // 
-            this.ExampleColumn.DataPropertyName = "Example";
+            this.ExampleColumn.DataPropertyName = "Content";
             this.ExampleColumn.HeaderText = "示例";
             this.ExampleColumn.Name = "ExampleColumn";
             this.ExampleColumn.ReadOnly = true;
             // 
             // IsDoubleColumn
             // 
-            this.IsDoubleColumn.DataPropertyName = "IsDouble";
+            this.IsDoubleColumn.DataPropertyName = "SystemVariables";
             this.IsDoubleColumn.HeaderText = "IsDoubleColumn";
             this.IsDoubleColumn.Name = "IsDoubleColumn";
             this.IsDoubleColumn.ReadOnly = true;

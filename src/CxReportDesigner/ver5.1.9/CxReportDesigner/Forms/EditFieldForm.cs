@@ -386,7 +386,7 @@ namespace CxReportDesigner.Forms
             var aggregate = new jAggregate();
             aggregate.Init(GetAggregateName());
             AggregateForm aggregateForm = new AggregateForm();
-            aggregateForm.CurrentAction = "insert";
+            aggregateForm.CurrentAction = "新增";
             aggregateForm.Aggregate = aggregate.CopyBySelf();
             aggregateForm.jReportDesignerData = myReportDesignerData;
             aggregateForm.ShowDialog();
@@ -470,7 +470,7 @@ namespace CxReportDesigner.Forms
                 return;
             }
             AggregateForm aggregateForm = new AggregateForm();
-            aggregateForm.CurrentAction = "update";
+            aggregateForm.CurrentAction = "修改";
             aggregateForm.OldName = aggregate.Name;
             aggregateForm.Aggregate = aggregate.CopyBySelf();
             aggregateForm.jReportDesignerData = myReportDesignerData;
