@@ -11,9 +11,9 @@ namespace CxReportDesigner.Tests
     public static class ModalDialogs
     {
         /// <summary>
-        /// 下一个满足条件的可见窗体出现后执行 action（约 5 秒内未出现则放弃）
+        /// 下一个满足条件的可见窗体出现后执行 action（约 5 秒内未出现则放弃）；返回的定时器可提前停止等待
         /// </summary>
-        public static void OnOpen(Func<Form, bool> match, Action<Form> action)
+        public static Timer OnOpen(Func<Form, bool> match, Action<Form> action)
         {
             int ticks = 0;
             Timer timer = new Timer { Interval = 50 };
@@ -26,20 +26,25 @@ namespace CxReportDesigner.Tests
                 if (form != null) action(form);
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>
-        /// 下一个消息框出现后记下它的文字并以 result 关闭；返回取该文字的函数（未出现时为 null）
+        /// 下一个消息框出现后记下它的文字并以 result 关闭；返回取该文字并停止等待的函数（未出现时为 null）
         /// </summary>
         public static Func<string> AnswerMessageBox(DialogResult result = DialogResult.OK)
         {
             string text = null;
-            OnOpen(f => f.GetType().Name == "MessageBoxForm", f =>
+            Timer timer = OnOpen(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                 f.DialogResult = result;
             });
-            return () => text;
+            return () =>
+            {
+                timer.Stop();
+                return text;
+            };
         }
     }
 }

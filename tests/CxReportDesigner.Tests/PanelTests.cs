@@ -67,5 +67,158 @@ namespace CxReportDesigner.Tests
                 Assert.StartsWith("SUMIF(数据区, 条件, 字段)", example);
             }
         }
+
+        [Fact]
+        public void FieldTreeListsBandAndParentSourcesAndInsertsFieldIntoCell()
+        {
+            using (var session = new DesignerSession())
+            {
+                BindSource(session, 0, "单位工程");
+                ModalDialogs.OnOpen(f => f is RangeForm, f =>
+                {
+                    ((RangeForm)f).SetSource("分部分项", Find(session.Form.ReportData.ViewDataSources, "分部分项"));
+                    DesignerSession.Invoke(f, "btnOK_Click", null, EventArgs.Empty);
+                });
+                DesignerSession.Invoke(session.Form.Designer, "AddChildZone_Click", null, EventArgs.Empty);
+                session.Click(session.Main, 1, 2);
+
+                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
+                var tree = Get<TreeView>(form, "tvDbField");
+                Assert.Equal(new[] { "分部分项", "单位工程" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(4, tree.Nodes[1].Nodes.Count);
+                tree.SelectedNode = tree.Nodes[1].Nodes[2];
+                DesignerSession.Invoke(form, "tvDbField_MouseDoubleClick", null, null);
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Hj");
+                DesignerSession.Invoke(form, "AddMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("#单位工程[Mc]#,#分部分项[Hj]#", Cell(session, 1, 2));
+            }
+        }
+
+        [Fact]
+        public void FieldFilterMatchesNameOrCaption()
+        {
+            using (var session = new DesignerSession())
+            {
+                BindSource(session, 0, "分部分项");
+                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
+                var tree = Get<TreeView>(form, "tvDbField");
+                Get<TextBox>(form, "FilterFieldTextBox").Text = "名称";
+                Assert.Equal(new[] { "Xmmc" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Get<TextBox>(form, "FilterFieldTextBox").Text = "GCL";
+                Assert.Equal(new[] { "Gcl" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void TypingInExpressionBoxWritesClickedCellOnlyWhileFocused()
+        {
+            using (var session = new DesignerSession())
+            {
+                session.Click(session.Main, 0, 3);
+                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
+                var box = Get<TextBox>(form, "exTextbox");
+                box.Text = "不写入";
+                Assert.Null(Cell(session, 0, 3));
+                box.Focus();
+                box.Text = "合计：";
+                Assert.Equal("合计：", Cell(session, 0, 3));
+            }
+        }
+
+        /// <summary>
+        /// 聚合窗体显示（已载入分组与打印位置）后
+        /// </summary>
+        private static bool IsShownAggregateForm(Form f)
+        {
+            return f is AggregateForm && Get<ComboBox>(f, "cmbPrintOn").Items.Count > 0;
+        }
+
+        /// <summary>
+        /// 在打开的聚合窗体中填写（name 为 null 时保留默认名称）并按确定；返回显示的错误（无则为 null）
+        /// </summary>
+        private static string FillAggregate(Form f, string name)
+        {
+            if (name != null) Get<TextBox>(f, "txtName").Text = name;
+            Get<TextBox>(f, "txtExpression").Text = "SUM(分部分项,[分部分项.Hj])";
+            Get<ComboBox>(f, "cmbEvaluator").SelectedIndex = 0;
+            Get<ComboBox>(f, "cmbPrintOn").SelectedIndex = 0;
+            Func<string> message = ModalDialogs.AnswerMessageBox();
+            DesignerSession.Invoke(f, "btnSure_Click", null, EventArgs.Empty);
+            return message();
+        }
+
+        private static void AggregateDialog(EditFieldForm form, string button, Action<Form> action)
+        {
+            ModalDialogs.OnOpen(IsShownAggregateForm, action);
+            DesignerSession.Invoke(form, button, null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void AggregatesAddEditDeleteAndInsertIntoCell()
+        {
+            using (var session = new DesignerSession())
+            {
+                BindSource(session, 0, "分部分项");
+                session.Click(session.Main, 0, 2);
+                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
+                var tree = Get<TreeView>(form, "treeView1");
+                var aggregates = session.Form.ReportData.Aggregates;
+
+                AggregateDialog(form, "AddAggregateButton_Click", f => FillAggregate(f, null));
+                AggregateDialog(form, "AddAggregateButton_Click", f => FillAggregate(f, null));
+                Assert.Equal(new[] { "聚合集设置1", "聚合集设置2" }, aggregates.Select(a => a.Name));
+                Assert.Equal("ZoneRow" + session.Form.ReportData.ZoneRows[0].DistintID, aggregates[0].Evaluator);
+
+                tree.SelectedNode = tree.Nodes[0];
+                AggregateDialog(form, "btnEdit_Click", f => FillAggregate(f, "合计"));
+                Assert.Equal("合计", aggregates[0].Name);
+                Assert.Equal("合计", tree.Nodes[0].Text);
+
+                tree.SelectedNode = tree.Nodes[1];
+                Func<string> question = ModalDialogs.AnswerMessageBox(DialogResult.Yes);
+                DesignerSession.Invoke(form, "btnDelete_Click", null, EventArgs.Empty);
+                Assert.Equal("确定要删除选中的聚合对象么？", question());
+                Assert.Equal(new[] { "合计" }, aggregates.Select(a => a.Name));
+                Assert.Single(tree.Nodes);
+
+                tree.SelectedNode = tree.Nodes[0];
+                DesignerSession.Invoke(form, "treeView1_MouseDoubleClick", null, null);
+                Assert.Equal("#合计#", Cell(session, 0, 2));
+            }
+        }
+
+        [Fact]
+        public void AggregateFormRejectsEmptyAndUsedNamesAndStaysOpen()
+        {
+            using (var session = new DesignerSession())
+            {
+                BindSource(session, 0, "分部分项");
+                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
+                var tree = Get<TreeView>(form, "treeView1");
+                AggregateDialog(form, "AddAggregateButton_Click", f => FillAggregate(f, "合计"));
+                var errors = new List<string>();
+                Action<Form, string> reject = (f, name) =>
+                {
+                    errors.Add(FillAggregate(f, name));
+                    Assert.True(f.Visible && f.DialogResult == DialogResult.None);
+                };
+
+                AggregateDialog(form, "AddAggregateButton_Click", f =>
+                {
+                    reject(f, "");
+                    reject(f, " 合计");
+                    FillAggregate(f, "小计");
+                });
+                tree.SelectedNode = tree.Nodes[1];
+                AggregateDialog(form, "btnEdit_Click", f =>
+                {
+                    reject(f, "合计");
+                    FillAggregate(f, "小计");
+                });
+
+                Assert.Equal(new[] { "请输入名称", "名称不能重复", "名称不能重复" }, errors);
+                Assert.Equal(new[] { "合计", "小计" }, session.Form.ReportData.Aggregates.Select(a => a.Name));
+            }
+        }
     }
 }
