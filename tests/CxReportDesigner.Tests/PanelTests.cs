@@ -38,6 +38,21 @@ namespace CxReportDesigner.Tests
             session.Form.Designer.UpdZoneRowSource(new CellPosition(row, 1), vds.Name, vds);
         }
 
+        /// <summary>
+        /// 第 0 行带区绑定“单位工程”，再用增加子级节点的窗体为它加一个“分部分项”子带区
+        /// </summary>
+        private static void AddChildBand(DesignerSession session, bool headRow)
+        {
+            BindSource(session, 0, "单位工程");
+            ModalDialogs.OnOpen(f => f is RangeForm, f =>
+            {
+                ((RangeForm)f).SetSource("分部分项", Find(session.Form.ReportData.ViewDataSources, "分部分项"));
+                Get<CheckBox>(f, "chkHeadRow").Checked = headRow;
+                DesignerSession.Invoke(f, "btnOK_Click", null, EventArgs.Empty);
+            });
+            DesignerSession.Invoke(session.Form.Designer, "AddChildZone_Click", null, EventArgs.Empty);
+        }
+
         private static object Cell(DesignerSession session, int row, int col)
         {
             return session.Main.CurrentWorksheet.GetCellData(row, col);
@@ -73,13 +88,7 @@ namespace CxReportDesigner.Tests
         {
             using (var session = new DesignerSession())
             {
-                BindSource(session, 0, "单位工程");
-                ModalDialogs.OnOpen(f => f is RangeForm, f =>
-                {
-                    ((RangeForm)f).SetSource("分部分项", Find(session.Form.ReportData.ViewDataSources, "分部分项"));
-                    DesignerSession.Invoke(f, "btnOK_Click", null, EventArgs.Empty);
-                });
-                DesignerSession.Invoke(session.Form.Designer, "AddChildZone_Click", null, EventArgs.Empty);
+                AddChildBand(session, false);
                 session.Click(session.Main, 1, 2);
 
                 var form = Get<EditFieldForm>(session.Form, "editFieldForm");
@@ -122,6 +131,86 @@ namespace CxReportDesigner.Tests
                 box.Focus();
                 box.Text = "合计：";
                 Assert.Equal("合计：", Cell(session, 0, 3));
+            }
+        }
+
+        [Fact]
+        public void PublicParameterDoubleClickWritesClickedCell()
+        {
+            using (var session = new DesignerSession())
+            {
+                session.Click(session.Top, 0, 2);
+                var form = Get<PublicFieldsForm>(session.Form, "publicFieldsForm");
+                var list = Get<ListBox>(form, "lstParameters");
+                Assert.Equal(new[] { "工程名称", "建设单位", "编制日期" }, list.Items.Cast<string>());
+                list.SelectedIndex = 1;
+                DesignerSession.Invoke(form, "lstParameters_DoubleClick", list, EventArgs.Empty);
+                Assert.Equal("#建设单位#", session.Top.CurrentWorksheet.GetCellData(0, 2));
+            }
+        }
+
+        /// <summary>
+        /// 导出报表定义并取数据带的 Filter
+        /// </summary>
+        private static string ExportedFilter(DesignerSession session)
+        {
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                session.Form.ExportReport(file);
+                return System.Xml.Linq.XDocument.Load(file).Descendants("DataBand").Single().Attribute("Filter").Value;
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void BandFiltersAndExpressionModeAreExportedAsBandFilter()
+        {
+            using (var session = new DesignerSession())
+            {
+                BindSource(session, 0, "人材机汇总");
+                var form = Get<SourceOptionForm>(session.Form, "sourceOptionForm");
+                var filters = Get<CheckedListBox>(form, "checkedListBox");
+                Assert.Equal(new[] { "人工", "材料", "机械" }, filters.Items.Cast<string>());
+                filters.SetItemChecked(0, true);
+                filters.SetItemChecked(2, true);
+                Get<RadioButton>(form, "rbOR").Checked = true;
+                Assert.Equal("[人材机汇总.Lb] == \"人工\"||[人材机汇总.Lb] == \"机械\"", ExportedFilter(session));
+
+                session.Click(session.Main, 0, 3);
+                Assert.Equal(new[] { 0, 2 }, filters.CheckedIndices.Cast<int>());
+                Assert.True(Get<RadioButton>(form, "rbOR").Checked);
+                Get<CheckBox>(form, "cbExpressionMode").Checked = true;
+                Get<TextBox>(form, "textBoxCild").Text = "[人材机汇总.Hj] > 0";
+                Assert.False(filters.Enabled);
+                Assert.Equal("[人材机汇总.Hj] > 0", ExportedFilter(session));
+            }
+        }
+
+        [Fact]
+        public void SecondClickOpensBandColumnListAndPickWritesCellAndHeaderCaption()
+        {
+            using (var session = new DesignerSession())
+            {
+                AddChildBand(session, true);
+                session.Click(session.Main, 2, 2);
+                var bounds = (System.Drawing.Rectangle)typeof(ReoGridControl).GetMethod("CellBounds", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(session.Main, new object[] { 2, 2 });
+                var e = new MouseEventArgs(MouseButtons.Left, 1, bounds.Right - 3, bounds.Y + bounds.Height / 2, 0);
+                DesignerSession.Invoke(session.Main, "OnMouseDown", e);
+                DesignerSession.Invoke(session.Main, "OnMouseUp", e);
+
+                var body = Assert.IsType<ListViewDropdownCell>(session.Main.CurrentWorksheet.GetCell(2, 2).Body);
+                var list = Get<ListView>(body, "_ListView");
+                Assert.True(list.Visible);
+                Assert.Equal(8, list.Items.Count);
+                list.Items[2].Selected = true;
+                DesignerSession.Invoke(body, "ListView_Click", list, EventArgs.Empty);
+                Assert.Equal("(Xmbm)", Cell(session, 2, 2));
+                Assert.Equal("[项目编码]", Cell(session, 1, 2));
+                Assert.False(list.Visible);
             }
         }
 
