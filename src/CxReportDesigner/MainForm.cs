@@ -172,6 +172,7 @@ namespace CxReportDesigner
             this.editFieldForm.Init();
             this.sourceOptionForm._DesignerForm = this.Designer;
             this.sourceOptionForm.myReportDesignerData = data;
+            this.sourceOptionForm.ActionSourceOption(null);
 
             this.mnuTitleRow.Checked = data.HaveTitle;
             this.mnuPageTopRow.Checked = data.HavePageTop;

@@ -277,6 +277,22 @@ namespace CxReportDesigner.Tests
         }
 
         [Fact]
+        public void NewReportEmptiesFieldAggregateAndFilterPanels()
+        {
+            using (var session = new DesignerSession())
+            {
+                BindSource(session, 0, "分部分项");
+                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
+                AggregateDialog(form, "AddAggregateButton_Click", f => FillAggregate(f, null));
+
+                session.Form.NewReport();
+                Assert.Empty(Get<TreeView>(form, "tvDbField").Nodes);
+                Assert.Empty(Get<TreeView>(form, "treeView1").Nodes);
+                Assert.Empty(Get<CheckedListBox>(Get<SourceOptionForm>(session.Form, "sourceOptionForm"), "checkedListBox").Items);
+            }
+        }
+
+        [Fact]
         public void AggregateFormRejectsEmptyAndUsedNamesAndStaysOpen()
         {
             using (var session = new DesignerSession())

@@ -74,6 +74,8 @@ namespace CxReportDesigner.Forms
             {
                 BindFuncGridView(funcTypes[0].TypeName);
             }
+            tvDbField.Nodes.Clear();
+            LoadAggregateTree();
             //获得失去焦点事件的输入框
             exTextbox.GotFocus += ExTextbox_GotFocus;
             exTextbox.LostFocus += ExTextbox_LostFocus;
