@@ -4,10 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CxModel;
-using CxModel.Model;
 using CxReportDesigner.Details;
 using CxReportDesigner.Forms;
-using CxReportDesigner.Models.DataModels;
 using unvell.ReoGrid;
 using Xunit;
 
