@@ -74,6 +74,8 @@ namespace CxReportDesigner.Forms
             {
                 BindFuncGridView(funcTypes[0].TypeName);
             }
+            tvDbField.Nodes.Clear();
+            LoadAggregateTree();
             //获得失去焦点事件的输入框
             exTextbox.GotFocus += ExTextbox_GotFocus;
             exTextbox.LostFocus += ExTextbox_LostFocus;
@@ -386,7 +388,7 @@ namespace CxReportDesigner.Forms
             var aggregate = new jAggregate();
             aggregate.Init(GetAggregateName());
             AggregateForm aggregateForm = new AggregateForm();
-            aggregateForm.CurrentAction = "insert";
+            aggregateForm.CurrentAction = "新增";
             aggregateForm.Aggregate = aggregate.CopyBySelf();
             aggregateForm.jReportDesignerData = myReportDesignerData;
             aggregateForm.ShowDialog();
@@ -470,7 +472,7 @@ namespace CxReportDesigner.Forms
                 return;
             }
             AggregateForm aggregateForm = new AggregateForm();
-            aggregateForm.CurrentAction = "update";
+            aggregateForm.CurrentAction = "修改";
             aggregateForm.OldName = aggregate.Name;
             aggregateForm.Aggregate = aggregate.CopyBySelf();
             aggregateForm.jReportDesignerData = myReportDesignerData;
