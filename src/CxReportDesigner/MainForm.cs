@@ -262,7 +262,19 @@ namespace CxReportDesigner
         {
             using (CellFormatForm form = new CellFormatForm())
             {
-                form.ShowDialog(this);
+                if (form.ShowDialog(this) != DialogResult.OK) return;
+                Worksheet worksheet = CurrentReogrid.CurrentWorksheet;
+                RangePosition range = worksheet.SelectionRange;
+                for (int r = range.Row; r <= range.EndRow; r++)
+                {
+                    for (int c = range.Col; c <= range.EndCol; c++)
+                    {
+                        ReferenceCellStyle style = worksheet.Cells[r, c].Style;
+                        style.Bold = form.IsBold;
+                        style.Italic = form.IsItalic;
+                        style.Underline = form.IsUnderline;
+                    }
+                }
             }
         }
 

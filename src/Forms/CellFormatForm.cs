@@ -45,6 +45,39 @@ namespace CxReportDesigner.Forms
         }
 
         /// <summary>
+        /// 粗体
+        /// </summary>
+        public bool IsBold => this.boldCheckBox.Checked;
+
+        /// <summary>
+        /// 斜体
+        /// </summary>
+        public bool IsItalic => this.italicCheckBox.Checked;
+
+        /// <summary>
+        /// 下划线
+        /// </summary>
+        public bool IsUnderline => this.underlineCheckBox.Checked;
+
+        /// <summary>
+        /// 确定：关闭并应用所选格式
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OkButton_Click(object sender, System.EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// 取消：关闭，不做更改
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CancelButton_Click(object sender, System.EventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
         /// 释放资源
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -354,6 +387,7 @@ namespace CxReportDesigner.Forms
             this.okButton.TabIndex = 3;
             this.okButton.Text = StringResources.StringTable.Get(2852);
             this.okButton.UseVisualStyleBackColor = true;
+            this.okButton.Click += this.OkButton_Click;
             // 
             // cancelButton
             // 
@@ -363,6 +397,7 @@ namespace CxReportDesigner.Forms
             this.cancelButton.TabIndex = 4;
             this.cancelButton.Text = StringResources.StringTable.Get(26256);
             this.cancelButton.UseVisualStyleBackColor = true;
+            this.cancelButton.Click += this.CancelButton_Click;
             // 
             // lockGroupBox
             // 

@@ -1043,7 +1043,7 @@ namespace CxReportDesigner.Views
             for (int i = 0; i < worksheet.Rows; i++)
             {
                 RowHeader re = worksheet.GetRowHeader(i);
-                string tag = re.Text;
+                string tag = (worksheet.GetCellData(i, 0) ?? "").ToString();
                 switch (tag)
                 {
                     case "表格页面行":
@@ -2274,7 +2274,7 @@ namespace CxReportDesigner.Views
                 worksheet.SetCellData(0, 0, "表格页头行");
                 this.ApplyTextWrap(topGrid);
                 worksheet.SetRowsHeight(0, 1, 120);
-                RangePosition range = new RangePosition(0, 1, 1, worksheet.ColumnCount);
+                RangePosition range = new RangePosition(0, 1, 1, worksheet.ColumnCount - 1);
                 worksheet.Ranges[range].Merge();
                 unvell.ReoGrid.ReferenceCellStyle s1 = worksheet.Cells[0, 1].Style;
                 s1.Bold = true;
