@@ -389,9 +389,9 @@ namespace CxReportDesigner
             // toolStrip
             // 
             this.toolStrip = new System.Windows.Forms.ToolStrip();
-            this.numRowHeight = new NumericUpDown { Maximum = ushort.MaxValue, Width = 60 };
+            this.numRowHeight = new NumericUpDown { Maximum = ushort.MaxValue, MinimumSize = new System.Drawing.Size(60, 0) };
             this.numRowHeight.ValueChanged += new System.EventHandler(this.numRowHeight_ValueChanged);
-            this.numColWidth = new NumericUpDown { Maximum = ushort.MaxValue, Width = 60 };
+            this.numColWidth = new NumericUpDown { Maximum = ushort.MaxValue, MinimumSize = new System.Drawing.Size(60, 0) };
             this.numColWidth.ValueChanged += new System.EventHandler(this.numColWidth_ValueChanged);
             this.toolStrip.Items.Add(new ToolStripLabel("行高"));
             this.toolStrip.Items.Add(new ToolStripControlHost(this.numRowHeight));

@@ -61,7 +61,7 @@ namespace unvell.ReoGrid.PropertyPages
 			// 
 			// btnOK
 			// 
-			this.btnOK.Location = new System.Drawing.Point(280, 8);
+			this.btnOK.Location = new System.Drawing.Point(460, 8);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 25);
 			this.btnOK.Text = "确定";
@@ -70,7 +70,7 @@ namespace unvell.ReoGrid.PropertyPages
 			// btnCancel
 			// 
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnCancel.Location = new System.Drawing.Point(365, 8);
+			this.btnCancel.Location = new System.Drawing.Point(545, 8);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(75, 25);
 			this.btnCancel.Text = "取消";
@@ -79,7 +79,7 @@ namespace unvell.ReoGrid.PropertyPages
 			// 
 			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnCancel;
-			this.ClientSize = new System.Drawing.Size(460, 460);
+			this.ClientSize = new System.Drawing.Size(640, 430);
 			this.Controls.Add(this.pnlButtons);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
