@@ -263,7 +263,19 @@ namespace CxReportDesigner
         {
             using (CellFormatForm form = new CellFormatForm())
             {
-                form.ShowDialog(this);
+                if (form.ShowDialog(this) != DialogResult.OK) return;
+                Worksheet worksheet = CurrentReogrid.CurrentWorksheet;
+                RangePosition range = worksheet.SelectionRange;
+                for (int r = range.Row; r <= range.EndRow; r++)
+                {
+                    for (int c = range.Col; c <= range.EndCol; c++)
+                    {
+                        ReferenceCellStyle style = worksheet.Cells[r, c].Style;
+                        style.Bold = form.IsBold;
+                        style.Italic = form.IsItalic;
+                        style.Underline = form.IsUnderline;
+                    }
+                }
             }
         }
 
@@ -378,9 +390,9 @@ namespace CxReportDesigner
             // toolStrip
             // 
             this.toolStrip = new System.Windows.Forms.ToolStrip();
-            this.numRowHeight = new NumericUpDown { Maximum = ushort.MaxValue, Width = 60 };
+            this.numRowHeight = new NumericUpDown { Maximum = ushort.MaxValue, MinimumSize = new System.Drawing.Size(60, 0) };
             this.numRowHeight.ValueChanged += new System.EventHandler(this.numRowHeight_ValueChanged);
-            this.numColWidth = new NumericUpDown { Maximum = ushort.MaxValue, Width = 60 };
+            this.numColWidth = new NumericUpDown { Maximum = ushort.MaxValue, MinimumSize = new System.Drawing.Size(60, 0) };
             this.numColWidth.ValueChanged += new System.EventHandler(this.numColWidth_ValueChanged);
             this.toolStrip.Items.Add(new ToolStripLabel("行高"));
             this.toolStrip.Items.Add(new ToolStripControlHost(this.numRowHeight));
