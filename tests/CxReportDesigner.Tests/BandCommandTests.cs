@@ -32,7 +32,7 @@ namespace CxReportDesigner.Tests
                 Assert.Equal("Dwgc", zone.DataRange);
                 Assert.Equal(new[] { "单位工程" }, CommandHelper.Labels(session));
                 CommandHelper.AssertRows(session, (zone, ZoneType.MainRow));
-                var fields = (TreeView)CommandHelper.Field(session.Form.Designer._EditFieldForm, "tvDbField");
+                var fields = CommandHelper.Field<TreeView>(session.Form.Designer._EditFieldForm, "tvDbField");
                 Assert.Equal("单位工程", fields.Nodes[0].Text);
                 Assert.Contains(fields.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == "Mc");
             }

@@ -15,9 +15,14 @@ namespace CxReportDesigner.Tests
     public static class CommandHelper
     {
         /// <summary>
-        /// 下一个显示的（符合 match 的）T 窗口交给 answer 处理
+        /// 等待中的定时器，会话结束时全部停止，不让它们去回答下一个测试的窗口
         /// </summary>
-        public static void When<T>(Action<T> answer, Func<T, bool> match = null) where T : Form
+        private static readonly List<Timer> Pending = new List<Timer>();
+
+        /// <summary>
+        /// 下一个显示的（符合 match 的）T 窗口交给 answer 处理（约 6 秒内未出现则放弃）；返回的定时器可提前停止等待
+        /// </summary>
+        public static Timer When<T>(Action<T> answer, Func<T, bool> match = null) where T : Form
         {
             var timer = new Timer { Interval = 30 };
             int ticks = 0;
@@ -25,25 +30,37 @@ namespace CxReportDesigner.Tests
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                 if (form == null && ++ticks < 200) return;
-                timer.Stop();
-                timer.Dispose();
+                Stop(timer);
                 if (form != null) answer(form);
             };
+            Pending.Add(timer);
             timer.Start();
+            return timer;
         }
 
         /// <summary>
-        /// 按下一个消息框中结果为 result 的按钮，返回的列表在作答后含消息框标题
+        /// 停止并释放等待中的定时器（timer 为 null 时全部）
         /// </summary>
-        public static List<string> MessageBox(DialogResult result)
+        public static void Stop(Timer timer = null)
         {
-            var captions = new List<string>();
-            When<Form>(form =>
+            foreach (Timer pending in Pending.Where(t => timer == null || t == timer).ToArray())
             {
-                captions.Add(form.Text);
-                form.Controls.OfType<Button>().Single(b => b.DialogResult == result || b.Text == result.ToString()).PerformClick();
-            }, form => form.GetType().Name.Contains("MessageBox"));
-            return captions;
+                pending.Stop();
+                pending.Dispose();
+                Pending.Remove(pending);
+            }
+        }
+
+        /// <summary>
+        /// 下一个消息框以 result 关闭，关闭前把它的标题与文字交给 seen；返回的定时器可在消息框未出现时停止等待
+        /// </summary>
+        public static Timer MessageBox(DialogResult result, Action<string, string> seen = null)
+        {
+            return When<Form>(form =>
+            {
+                seen?.Invoke(form.Text, Field<string>(form, "msgbox_text"));
+                form.DialogResult = result;
+            }, form => form.GetType().Name == "MessageBoxForm");
         }
 
         /// <summary>
@@ -54,10 +71,10 @@ namespace CxReportDesigner.Tests
             var offered = new List<string>();
             When<RangeForm>(form =>
             {
-                ((CheckBox)Field(form, "chkHeadRow")).Checked = head;
-                ((CheckBox)Field(form, "chkFootRow")).Checked = foot;
-                DesignerSession.Invoke(form, "btnSelectSource_Click", Field(form, "btnSelectSource"), EventArgs.Empty);
-                var tree = (TreeView)Field(Field(form, "sourceForm"), "tvSource");
+                Field<CheckBox>(form, "chkHeadRow").Checked = head;
+                Field<CheckBox>(form, "chkFootRow").Checked = foot;
+                DesignerSession.Invoke(form, "btnSelectSource_Click", Field<Button>(form, "btnSelectSource"), EventArgs.Empty);
+                var tree = Field<TreeView>(Field<SourceForm>(form, "sourceForm"), "tvSource");
                 TreeNode pick = null;
                 foreach (TreeNode node in Flatten(tree.Nodes))
                 {
@@ -66,7 +83,7 @@ namespace CxReportDesigner.Tests
                 }
                 Assert.NotNull(pick);
                 var args = new TreeNodeMouseClickEventArgs(pick, MouseButtons.Left, 1, pick.Bounds.X + 1, pick.Bounds.Y + 1);
-                DesignerSession.Invoke(Field(form, "sourceForm"), "tvSource_NodeMouseClick", tree, args);
+                DesignerSession.Invoke(Field<SourceForm>(form, "sourceForm"), "tvSource_NodeMouseClick", tree, args);
                 DesignerSession.Invoke(form, "btnOK_Click", null, EventArgs.Empty);
             });
             return offered;
@@ -75,9 +92,9 @@ namespace CxReportDesigner.Tests
         /// <summary>
         /// 取窗体的私有字段
         /// </summary>
-        public static object Field(object target, string name)
+        public static T Field<T>(object target, string name)
         {
-            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
         }
 
         public static IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes)
@@ -110,7 +127,7 @@ namespace CxReportDesigner.Tests
         public static void BindFromRightPanel(DesignerSession session, string source)
         {
             DataSourceRightForm right = session.Form.Designer._dataSourceRightForm;
-            var tree = (TreeView)Field(right, "tvSource");
+            var tree = Field<TreeView>(right, "tvSource");
             TreeNode node = Flatten(tree.Nodes).Single(n => n.Text == source);
             DesignerSession.Invoke(right, "tvSource_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
         }

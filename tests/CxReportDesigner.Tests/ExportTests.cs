@@ -32,13 +32,6 @@ namespace CxReportDesigner.Tests
             return session;
         }
 
-        private static XElement Export(DesignerSession session)
-        {
-            string file = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + ".frx");
-            session.Form.ExportReport(file);
-            return XDocument.Load(file).Root;
-        }
-
         [Fact]
         public void ExportWritesDictionaryAndBandsOfDesignedReport()
         {
@@ -46,7 +39,7 @@ namespace CxReportDesigner.Tests
             {
                 session.Form.ParameterClass.ReportDataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.db");
 
-                XElement report = Export(session);
+                XElement report = session.Export();
 
                 Assert.Equal("Report", report.Name.LocalName);
                 XElement dictionary = report.Element("Dictionary");
@@ -83,7 +76,7 @@ namespace CxReportDesigner.Tests
                 kept.Columns.Add(new Column { Name = "Mc", DataType = typeof(string) });
                 session.Form.ReportData.TableDataSources.Add(kept);
 
-                XElement report = Export(session);
+                XElement report = session.Export();
 
                 XElement table = report.Element("Dictionary").Elements("TableDataSource").Single();
                 Assert.Equal("单位工程", (string)table.Attribute("Name"));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CxModel;
@@ -73,11 +74,13 @@ namespace CxReportDesigner.Tests
                 Worksheet sheet = session.Main.CurrentWorksheet;
                 int width = Width(sheet, 0);
                 session.Click(session.Main, 2, 0, MouseButtons.Right);
-                var captions = CommandHelper.MessageBox(DialogResult.OK);
+                var captions = new List<string>();
+                CommandHelper.MessageBox(DialogResult.OK, (caption, text) => captions.Add(caption));
                 session.Menu(session.Main, "向左插入列");
                 Assert.Equal(new[] { "操作提示" }, captions);
 
-                captions = CommandHelper.MessageBox(DialogResult.Yes);
+                captions.Clear();
+                CommandHelper.MessageBox(DialogResult.Yes, (caption, text) => captions.Add(caption));
                 session.Menu(session.Main, "删除此列");
                 Assert.Equal(new[] { "提问" }, captions);
 
@@ -170,8 +173,8 @@ namespace CxReportDesigner.Tests
                 session.Click(session.Main, 3, 2, MouseButtons.Right);
                 CommandHelper.When<InsertRowOrCol>(form =>
                 {
-                    ((NumericUpDown)CommandHelper.Field(form, "numRow")).Value = 2;
-                    ((NumericUpDown)CommandHelper.Field(form, "numCol")).Value = 1;
+                    CommandHelper.Field<NumericUpDown>(form, "numRow").Value = 2;
+                    CommandHelper.Field<NumericUpDown>(form, "numCol").Value = 1;
                     DesignerSession.Invoke(form, "btnOK_Click", null, EventArgs.Empty);
                 });
                 session.Menu(session.Main, "自动排列列宽");

@@ -1,8 +1,5 @@
 using System;
-using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CxModel;
@@ -12,6 +9,7 @@ using unvell.ReoGrid;
 using unvell.ReoGrid.Editor.PropertyPages;
 using unvell.ReoGrid.PropertyPages;
 using Xunit;
+using static CxReportDesigner.Tests.CommandHelper;
 
 namespace CxReportDesigner.Tests
 {
@@ -20,38 +18,9 @@ namespace CxReportDesigner.Tests
     /// </summary>
     public class PageAndRowTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        private static T Get<T>(object target, string name) => (T)target.GetType().GetField(name, Any).GetValue(target);
-
-        /// <summary>
-        /// 模态窗口打开后（由计时器）找到它并操作；用于菜单里 ShowDialog 的对话框与 MessageBox
-        /// </summary>
-        private static void WhenShown(Func<Form, bool> match, Action<Form> drive)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-                if (form == null) return;
-                timer.Dispose();
-                drive(form);
-            };
-            timer.Start();
-        }
-
-        private static void WhenShown<T>(Action<T> drive) where T : Form => WhenShown(f => f is T, f => drive((T)f));
-
         private static void RunMenu(DesignerSession session, string handler)
         {
             DesignerSession.Invoke(session.Form, handler, session.Form, EventArgs.Empty);
-        }
-
-        private static XDocument Export(DesignerSession session)
-        {
-            string path = Path.Combine(Path.GetTempPath(), "PageAndRowTests.frx");
-            session.Form.ExportReport(path);
-            return XDocument.Load(path);
         }
 
         private static ToolStripMenuItem ReportMenu(DesignerSession session, string text)
@@ -60,24 +29,15 @@ namespace CxReportDesigner.Tests
             return menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Text == text);
         }
 
-        /// <summary>
-        /// 把鼠标事件（OnMouseDown/OnMouseMove/OnMouseUp）送到表格的一个单元格
-        /// </summary>
-        private static void Mouse(ReoGridControl grid, string method, int row, int col, MouseButtons button = MouseButtons.Left)
-        {
-            Rectangle b = (Rectangle)typeof(ReoGridControl).GetMethod("CellBounds", Any).Invoke(grid, new object[] { row, col });
-            DesignerSession.Invoke(grid, method, new MouseEventArgs(button, 1, b.X + b.Width / 2, b.Y + b.Height / 2, 0));
-        }
-
         [Fact]
         public void PageSetupA3LandscapeSetsWidthAndRescalesColumns()
         {
             using (var session = new DesignerSession())
             {
-                WhenShown<PageSetupForm>(form =>
+                When<PageSetupForm>(form =>
                 {
-                    Get<ComboBox>(form, "cboPaperSize").Text = "A3";
-                    Get<RadioButton>(form, "rdoLandscape").Checked = true;
+                    Field<ComboBox>(form, "cboPaperSize").Text = "A3";
+                    Field<RadioButton>(form, "rdoLandscape").Checked = true;
                     DesignerSession.Invoke(form, "btnOK_Click", form, EventArgs.Empty);
                 });
                 RunMenu(session, "mnuPageSetup_Click");
@@ -89,7 +49,7 @@ namespace CxReportDesigner.Tests
                 Worksheet sheet = session.Main.CurrentWorksheet;
                 Assert.Equal(1436, Enumerable.Range(1, sheet.ColumnCount - 1).Sum(c => sheet.GetColumnWidth(c)));
 
-                XElement page = Export(session).Root.Element("ReportPage");
+                XElement page = session.Export().Element("ReportPage");
                 Assert.Equal("true", (string)page.Attribute("Landscape"));
                 Assert.Equal("420", (string)page.Attribute("PaperWidth"));
             }
@@ -103,13 +63,13 @@ namespace CxReportDesigner.Tests
                 ReportMenu(session, "标题行").PerformClick();
                 ReportMenu(session, "页面顶部行").PerformClick();
                 session.Main.CurrentWorksheet.SetCellData(0, 1, "0");
-                WhenShown<OptionForm>(form =>
+                When<OptionForm>(form =>
                 {
-                    Get<CheckBox>(form, "chkHideZeros").Checked = false;
-                    Get<CheckBox>(form, "chkRowFill").Checked = true;
-                    Get<TextBox>(form, "txtFillRowHeight").Text = "30";
-                    Get<CheckBox>(form, "chkNoShowPageTop").Checked = true;
-                    Get<ComboBox>(form, "cboTitleShowCondition").Text = "永不";
+                    Field<CheckBox>(form, "chkHideZeros").Checked = false;
+                    Field<CheckBox>(form, "chkRowFill").Checked = true;
+                    Field<TextBox>(form, "txtFillRowHeight").Text = "30";
+                    Field<CheckBox>(form, "chkNoShowPageTop").Checked = true;
+                    Field<ComboBox>(form, "cboTitleShowCondition").Text = "永不";
                     DesignerSession.Invoke(form, "btnOK_Click", form, EventArgs.Empty);
                 });
                 RunMenu(session, "mnuOption_Click");
@@ -121,7 +81,7 @@ namespace CxReportDesigner.Tests
                 Assert.True(data.NoShowPageTop);
                 Assert.Equal("永不", data.TitleShowCondition);
 
-                XElement page = Export(session).Root.Element("ReportPage");
+                XElement page = session.Export().Element("ReportPage");
                 Assert.Empty(page.Elements("ReportTitleBand"));
                 Assert.Empty(page.Elements("PageHeaderBand"));
                 XElement text = page.Descendants("TextObject").First(t => (string)t.Attribute("Text") == "0");
@@ -137,11 +97,11 @@ namespace CxReportDesigner.Tests
             {
                 string message = null;
                 bool stayedOpen = false;
-                WhenShown<OptionForm>(form =>
+                When<OptionForm>(form =>
                 {
-                    Get<CheckBox>(form, "chkRowFill").Checked = true;
-                    Get<TextBox>(form, "txtFillRowHeight").Text = "2.5";
-                    WhenShown(f => f.GetType().Name == "MessageBoxForm", box => { message = Get<string>(box, "msgbox_text"); box.Close(); });
+                    Field<CheckBox>(form, "chkRowFill").Checked = true;
+                    Field<TextBox>(form, "txtFillRowHeight").Text = "2.5";
+                    CommandHelper.MessageBox(DialogResult.OK, (caption, text) => message = text);
                     DesignerSession.Invoke(form, "btnOK_Click", form, EventArgs.Empty);
                     stayedOpen = form.Visible && form.DialogResult == DialogResult.None;
                     form.Close();
@@ -161,13 +121,13 @@ namespace CxReportDesigner.Tests
             {
                 Worksheet sheet = session.Main.CurrentWorksheet;
                 sheet.SetCellData(0, 2, "粗");
-                Mouse(session.Main, "OnMouseDown", 0, 1);
-                Mouse(session.Main, "OnMouseMove", 0, 2);
-                Mouse(session.Main, "OnMouseUp", 0, 2);
-                WhenShown<CellFormatForm>(form =>
+                session.Mouse(session.Main, "OnMouseDown", 0, 1);
+                session.Mouse(session.Main, "OnMouseMove", 0, 2);
+                session.Mouse(session.Main, "OnMouseUp", 0, 2);
+                When<CellFormatForm>(form =>
                 {
-                    Get<CheckBox>(form, "boldCheckBox").Checked = true;
-                    Get<CheckBox>(form, "underlineCheckBox").Checked = true;
+                    Field<CheckBox>(form, "boldCheckBox").Checked = true;
+                    Field<CheckBox>(form, "underlineCheckBox").Checked = true;
                     DesignerSession.Invoke(form, "OkButton_Click", form, EventArgs.Empty);
                 });
                 RunMenu(session, "mnuCellFormat_Click");
@@ -180,16 +140,16 @@ namespace CxReportDesigner.Tests
                 }
                 Assert.False(sheet.Cells[0, 3].Style.Bold);
 
-                WhenShown<CellFormatForm>(form =>
+                When<CellFormatForm>(form =>
                 {
-                    Get<CheckBox>(form, "italicCheckBox").Checked = true;
+                    Field<CheckBox>(form, "italicCheckBox").Checked = true;
                     DesignerSession.Invoke(form, "CancelButton_Click", form, EventArgs.Empty);
                 });
                 RunMenu(session, "mnuCellFormat_Click");
 
                 Assert.False(sheet.Cells[0, 1].Style.Italic);
                 Assert.True(sheet.Cells[0, 1].Style.Bold);
-                XElement text = Export(session).Root.Descendants("TextObject").First(t => (string)t.Attribute("Text") == "粗");
+                XElement text = session.Export().Descendants("TextObject").First(t => (string)t.Attribute("Text") == "粗");
                 Assert.Contains("Bold", (string)text.Attribute("Font"));
                 Assert.Contains("Underline", (string)text.Attribute("Font"));
             }
@@ -202,17 +162,17 @@ namespace CxReportDesigner.Tests
             {
                 session.Main.CurrentWorksheet.SetCellData(0, 2, "属性");
                 session.Click(session.Main, 0, 2);
-                WhenShown<PropertyForm>(form =>
+                When<PropertyForm>(form =>
                 {
                     OtherPage page = form.Controls.OfType<OtherPage>().Single();
-                    Get<CheckBox>(page, "chkCustomPadding").Checked = true;
-                    Get<TextBox>(page, "txtPaddingLeft").Text = "3";
-                    Get<TextBox>(page, "txtPaddingTop").Text = "4";
-                    Get<CheckBox>(page, "chkCustomMargin").Checked = true;
-                    Get<TextBox>(page, "txtMarginLeft").Text = "5";
-                    Get<CheckBox>(page, "chkForbidToGrow").Checked = true;
-                    Get<CheckBox>(page, "chkAutoFillTotalPages").Checked = true;
-                    Get<TextBox>(page, "txtJson").Text = "{\"a\":1}";
+                    Field<CheckBox>(page, "chkCustomPadding").Checked = true;
+                    Field<TextBox>(page, "txtPaddingLeft").Text = "3";
+                    Field<TextBox>(page, "txtPaddingTop").Text = "4";
+                    Field<CheckBox>(page, "chkCustomMargin").Checked = true;
+                    Field<TextBox>(page, "txtMarginLeft").Text = "5";
+                    Field<CheckBox>(page, "chkForbidToGrow").Checked = true;
+                    Field<CheckBox>(page, "chkAutoFillTotalPages").Checked = true;
+                    Field<TextBox>(page, "txtJson").Text = "{\"a\":1}";
                     DesignerSession.Invoke(form, "btnOK_Click", form, EventArgs.Empty);
                 });
                 session.Menu(session.Main, "起始行对象设置");
@@ -226,15 +186,15 @@ namespace CxReportDesigner.Tests
                 Assert.Equal("{\"a\":1}", cell.Json);
 
                 string shownMargin = null;
-                WhenShown<PropertyForm>(form =>
+                When<PropertyForm>(form =>
                 {
-                    shownMargin = Get<TextBox>(form.Controls.OfType<OtherPage>().Single(), "txtMarginLeft").Text;
+                    shownMargin = Field<TextBox>(form.Controls.OfType<OtherPage>().Single(), "txtMarginLeft").Text;
                     form.Close();
                 });
                 session.Menu(session.Main, "起始行对象设置");
                 Assert.Equal("5", shownMargin);
 
-                XElement text = Export(session).Root.Descendants("TextObject").First(t => (string)t.Attribute("Text") == "属性");
+                XElement text = session.Export().Descendants("TextObject").First(t => (string)t.Attribute("Text") == "属性");
                 Assert.Equal("3, 4, 0, 0", (string)text.Attribute("Padding"));
                 Assert.Equal("false", (string)text.Attribute("CanGrow"));
                 Assert.Equal("true", (string)text.Attribute("AutoFillTotalPages"));
@@ -305,9 +265,9 @@ namespace CxReportDesigner.Tests
                 sheet.SetRowsHeight(0, 1, 40);
                 sheet.SetCellData(0, 2, "宽");
                 session.Click(session.Main, 0, 2);
-                Mouse(session.Main, "OnMouseMove", 0, 3, MouseButtons.None);
-                NumericUpDown rowHeight = Get<NumericUpDown>(session.Form, "numRowHeight");
-                NumericUpDown colWidth = Get<NumericUpDown>(session.Form, "numColWidth");
+                session.Mouse(session.Main, "OnMouseMove", 0, 3, MouseButtons.None);
+                NumericUpDown rowHeight = Field<NumericUpDown>(session.Form, "numRowHeight");
+                NumericUpDown colWidth = Field<NumericUpDown>(session.Form, "numColWidth");
                 Assert.Equal(40, rowHeight.Value);
                 Assert.Equal(sheet.GetColumnWidth(2), colWidth.Value);
 
@@ -316,7 +276,7 @@ namespace CxReportDesigner.Tests
 
                 Assert.Equal(50, sheet.GetRowHeight(0));
                 Assert.Equal(150, sheet.GetColumnWidth(2));
-                XElement text = Export(session).Root.Descendants("TextObject").First(t => (string)t.Attribute("Text") == "宽");
+                XElement text = session.Export().Descendants("TextObject").First(t => (string)t.Attribute("Text") == "宽");
                 Assert.Equal("50", (string)text.Attribute("Height"));
                 Assert.Equal("150", (string)text.Attribute("Width"));
             }

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CxModel;
 using CxReportDesigner.Details;
 using CxReportDesigner.Forms;
 using unvell.ReoGrid;
 using Xunit;
+using static CxReportDesigner.Tests.CommandHelper;
 
 namespace CxReportDesigner.Tests
 {
@@ -16,11 +16,6 @@ namespace CxReportDesigner.Tests
     /// </summary>
     public class PanelTests
     {
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
-        }
-
         private static ViewDataSource Find(IEnumerable<ViewDataSource> list, string name)
         {
             return list.Select(v => v.Name == name ? v : Find(v.Items, name)).FirstOrDefault(v => v != null);
@@ -42,10 +37,10 @@ namespace CxReportDesigner.Tests
         private static void AddChildBand(DesignerSession session, bool headRow)
         {
             BindSource(session, 0, "单位工程");
-            ModalDialogs.OnOpen(f => f is RangeForm, f =>
+            When<RangeForm>(f =>
             {
-                ((RangeForm)f).SetSource("分部分项", Find(session.Form.ReportData.ViewDataSources, "分部分项"));
-                Get<CheckBox>(f, "chkHeadRow").Checked = headRow;
+                f.SetSource("分部分项", Find(session.Form.ReportData.ViewDataSources, "分部分项"));
+                Field<CheckBox>(f, "chkHeadRow").Checked = headRow;
                 DesignerSession.Invoke(f, "btnOK_Click", null, EventArgs.Empty);
             });
             DesignerSession.Invoke(session.Form.Designer, "AddChildZone_Click", null, EventArgs.Empty);
@@ -61,10 +56,10 @@ namespace CxReportDesigner.Tests
         {
             using (var session = new DesignerSession())
             {
-                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
-                var funcs = Get<DataGridView>(form, "FuncsDgripView");
-                Get<TabControl>(form, "editTabControl").SelectedIndex = 1;
-                Assert.Equal(3, Get<DataGridView>(form, "FuncTypeDgridView").Rows.Count);
+                var form = Field<EditFieldForm>(session.Form, "editFieldForm");
+                var funcs = Field<DataGridView>(form, "FuncsDgripView");
+                Field<TabControl>(form, "editTabControl").SelectedIndex = 1;
+                Assert.Equal(3, Field<DataGridView>(form, "FuncTypeDgridView").Rows.Count);
                 session.Click(session.Main, 0, 1);
 
                 DesignerSession.Invoke(form, "FuncTypeDgridView_CellContentClick", null, new DataGridViewCellEventArgs(0, 2));
@@ -74,7 +69,7 @@ namespace CxReportDesigner.Tests
                 Assert.Equal("[Page]SUMIF()", Cell(session, 0, 1));
 
                 string example = null;
-                ModalDialogs.OnOpen(f => f is FuncContentForm, f => { example = f.Controls[0].Text; f.Close(); });
+                When<FuncContentForm>(f => { example = f.Controls[0].Text; f.Close(); });
                 funcs.CurrentCell = funcs.Rows[1].Cells[1];
                 DesignerSession.Invoke(form, "FuncsDgripView_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 1));
                 Assert.StartsWith("SUMIF(数据区, 条件, 字段)", example);
@@ -89,8 +84,8 @@ namespace CxReportDesigner.Tests
                 AddChildBand(session, false);
                 session.Click(session.Main, 1, 2);
 
-                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
-                var tree = Get<TreeView>(form, "tvDbField");
+                var form = Field<EditFieldForm>(session.Form, "editFieldForm");
+                var tree = Field<TreeView>(form, "tvDbField");
                 Assert.Equal(new[] { "分部分项", "单位工程" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(4, tree.Nodes[1].Nodes.Count);
                 tree.SelectedNode = tree.Nodes[1].Nodes[2];
@@ -107,11 +102,11 @@ namespace CxReportDesigner.Tests
             using (var session = new DesignerSession())
             {
                 BindSource(session, 0, "分部分项");
-                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
-                var tree = Get<TreeView>(form, "tvDbField");
-                Get<TextBox>(form, "FilterFieldTextBox").Text = "名称";
+                var form = Field<EditFieldForm>(session.Form, "editFieldForm");
+                var tree = Field<TreeView>(form, "tvDbField");
+                Field<TextBox>(form, "FilterFieldTextBox").Text = "名称";
                 Assert.Equal(new[] { "Xmmc" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Get<TextBox>(form, "FilterFieldTextBox").Text = "GCL";
+                Field<TextBox>(form, "FilterFieldTextBox").Text = "GCL";
                 Assert.Equal(new[] { "Gcl" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
         }
@@ -122,8 +117,8 @@ namespace CxReportDesigner.Tests
             using (var session = new DesignerSession())
             {
                 session.Click(session.Main, 0, 3);
-                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
-                var box = Get<TextBox>(form, "exTextbox");
+                var form = Field<EditFieldForm>(session.Form, "editFieldForm");
+                var box = Field<TextBox>(form, "exTextbox");
                 box.Text = "不写入";
                 Assert.Null(Cell(session, 0, 3));
                 box.Focus();
@@ -138,8 +133,8 @@ namespace CxReportDesigner.Tests
             using (var session = new DesignerSession())
             {
                 session.Click(session.Top, 0, 2);
-                var form = Get<PublicFieldsForm>(session.Form, "publicFieldsForm");
-                var list = Get<ListBox>(form, "lstParameters");
+                var form = Field<PublicFieldsForm>(session.Form, "publicFieldsForm");
+                var list = Field<ListBox>(form, "lstParameters");
                 Assert.Equal(new[] { "工程名称", "建设单位", "编制日期" }, list.Items.Cast<string>());
                 list.SelectedIndex = 1;
                 DesignerSession.Invoke(form, "lstParameters_DoubleClick", list, EventArgs.Empty);
@@ -152,16 +147,7 @@ namespace CxReportDesigner.Tests
         /// </summary>
         private static string ExportedFilter(DesignerSession session)
         {
-            string file = System.IO.Path.GetTempFileName();
-            try
-            {
-                session.Form.ExportReport(file);
-                return System.Xml.Linq.XDocument.Load(file).Descendants("DataBand").Single().Attribute("Filter").Value;
-            }
-            finally
-            {
-                System.IO.File.Delete(file);
-            }
+            return session.Export().Descendants("DataBand").Single().Attribute("Filter").Value;
         }
 
         [Fact]
@@ -170,19 +156,19 @@ namespace CxReportDesigner.Tests
             using (var session = new DesignerSession())
             {
                 BindSource(session, 0, "人材机汇总");
-                var form = Get<SourceOptionForm>(session.Form, "sourceOptionForm");
-                var filters = Get<CheckedListBox>(form, "checkedListBox");
+                var form = Field<SourceOptionForm>(session.Form, "sourceOptionForm");
+                var filters = Field<CheckedListBox>(form, "checkedListBox");
                 Assert.Equal(new[] { "人工", "材料", "机械" }, filters.Items.Cast<string>());
                 filters.SetItemChecked(0, true);
                 filters.SetItemChecked(2, true);
-                Get<RadioButton>(form, "rbOR").Checked = true;
+                Field<RadioButton>(form, "rbOR").Checked = true;
                 Assert.Equal("[人材机汇总.Lb] == \"人工\"||[人材机汇总.Lb] == \"机械\"", ExportedFilter(session));
 
                 session.Click(session.Main, 0, 3);
                 Assert.Equal(new[] { 0, 2 }, filters.CheckedIndices.Cast<int>());
-                Assert.True(Get<RadioButton>(form, "rbOR").Checked);
-                Get<CheckBox>(form, "cbExpressionMode").Checked = true;
-                Get<TextBox>(form, "textBoxCild").Text = "[人材机汇总.Hj] > 0";
+                Assert.True(Field<RadioButton>(form, "rbOR").Checked);
+                Field<CheckBox>(form, "cbExpressionMode").Checked = true;
+                Field<TextBox>(form, "textBoxCild").Text = "[人材机汇总.Hj] > 0";
                 Assert.False(filters.Enabled);
                 Assert.Equal("[人材机汇总.Hj] > 0", ExportedFilter(session));
             }
@@ -195,13 +181,13 @@ namespace CxReportDesigner.Tests
             {
                 AddChildBand(session, true);
                 session.Click(session.Main, 2, 2);
-                var bounds = (System.Drawing.Rectangle)typeof(ReoGridControl).GetMethod("CellBounds", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(session.Main, new object[] { 2, 2 });
+                var bounds = DesignerSession.CellBounds(session.Main, 2, 2);
                 var e = new MouseEventArgs(MouseButtons.Left, 1, bounds.Right - 3, bounds.Y + bounds.Height / 2, 0);
                 DesignerSession.Invoke(session.Main, "OnMouseDown", e);
                 DesignerSession.Invoke(session.Main, "OnMouseUp", e);
 
                 var body = Assert.IsType<ListViewDropdownCell>(session.Main.CurrentWorksheet.GetCell(2, 2).Body);
-                var list = Get<ListView>(body, "_ListView");
+                var list = Field<ListView>(body, "_ListView");
                 Assert.True(list.Visible);
                 Assert.Equal(8, list.Items.Count);
                 list.Items[2].Selected = true;
@@ -215,28 +201,30 @@ namespace CxReportDesigner.Tests
         /// <summary>
         /// 聚合窗体显示（已载入分组与打印位置）后
         /// </summary>
-        private static bool IsShownAggregateForm(Form f)
+        private static bool IsShownAggregateForm(AggregateForm f)
         {
-            return f is AggregateForm && Get<ComboBox>(f, "cmbPrintOn").Items.Count > 0;
+            return Field<ComboBox>(f, "cmbPrintOn").Items.Count > 0;
         }
 
         /// <summary>
         /// 在打开的聚合窗体中填写（name 为 null 时保留默认名称）并按确定；返回显示的错误（无则为 null）
         /// </summary>
-        private static string FillAggregate(Form f, string name)
+        private static string FillAggregate(AggregateForm f, string name)
         {
-            if (name != null) Get<TextBox>(f, "txtName").Text = name;
-            Get<TextBox>(f, "txtExpression").Text = "SUM(分部分项,[分部分项.Hj])";
-            Get<ComboBox>(f, "cmbEvaluator").SelectedIndex = 0;
-            Get<ComboBox>(f, "cmbPrintOn").SelectedIndex = 0;
-            Func<string> message = ModalDialogs.AnswerMessageBox();
+            if (name != null) Field<TextBox>(f, "txtName").Text = name;
+            Field<TextBox>(f, "txtExpression").Text = "SUM(分部分项,[分部分项.Hj])";
+            Field<ComboBox>(f, "cmbEvaluator").SelectedIndex = 0;
+            Field<ComboBox>(f, "cmbPrintOn").SelectedIndex = 0;
+            string message = null;
+            Timer timer = CommandHelper.MessageBox(DialogResult.OK, (caption, text) => message = text);
             DesignerSession.Invoke(f, "btnSure_Click", null, EventArgs.Empty);
-            return message();
+            Stop(timer);
+            return message;
         }
 
-        private static void AggregateDialog(EditFieldForm form, string button, Action<Form> action)
+        private static void AggregateDialog(EditFieldForm form, string button, Action<AggregateForm> action)
         {
-            ModalDialogs.OnOpen(IsShownAggregateForm, action);
+            When(action, IsShownAggregateForm);
             DesignerSession.Invoke(form, button, null, EventArgs.Empty);
         }
 
@@ -247,8 +235,8 @@ namespace CxReportDesigner.Tests
             {
                 BindSource(session, 0, "分部分项");
                 session.Click(session.Main, 0, 2);
-                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
-                var tree = Get<TreeView>(form, "treeView1");
+                var form = Field<EditFieldForm>(session.Form, "editFieldForm");
+                var tree = Field<TreeView>(form, "treeView1");
                 var aggregates = session.Form.ReportData.Aggregates;
 
                 AggregateDialog(form, "AddAggregateButton_Click", f => FillAggregate(f, null));
@@ -262,9 +250,10 @@ namespace CxReportDesigner.Tests
                 Assert.Equal("合计", tree.Nodes[0].Text);
 
                 tree.SelectedNode = tree.Nodes[1];
-                Func<string> question = ModalDialogs.AnswerMessageBox(DialogResult.Yes);
+                string question = null;
+                CommandHelper.MessageBox(DialogResult.Yes, (caption, text) => question = text);
                 DesignerSession.Invoke(form, "btnDelete_Click", null, EventArgs.Empty);
-                Assert.Equal("确定要删除选中的聚合对象么？", question());
+                Assert.Equal("确定要删除选中的聚合对象么？", question);
                 Assert.Equal(new[] { "合计" }, aggregates.Select(a => a.Name));
                 Assert.Single(tree.Nodes);
 
@@ -280,13 +269,13 @@ namespace CxReportDesigner.Tests
             using (var session = new DesignerSession())
             {
                 BindSource(session, 0, "分部分项");
-                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
+                var form = Field<EditFieldForm>(session.Form, "editFieldForm");
                 AggregateDialog(form, "AddAggregateButton_Click", f => FillAggregate(f, null));
 
                 session.Form.NewReport();
-                Assert.Empty(Get<TreeView>(form, "tvDbField").Nodes);
-                Assert.Empty(Get<TreeView>(form, "treeView1").Nodes);
-                Assert.Empty(Get<CheckedListBox>(Get<SourceOptionForm>(session.Form, "sourceOptionForm"), "checkedListBox").Items);
+                Assert.Empty(Field<TreeView>(form, "tvDbField").Nodes);
+                Assert.Empty(Field<TreeView>(form, "treeView1").Nodes);
+                Assert.Empty(Field<CheckedListBox>(Field<SourceOptionForm>(session.Form, "sourceOptionForm"), "checkedListBox").Items);
             }
         }
 
@@ -296,11 +285,11 @@ namespace CxReportDesigner.Tests
             using (var session = new DesignerSession())
             {
                 BindSource(session, 0, "分部分项");
-                var form = Get<EditFieldForm>(session.Form, "editFieldForm");
-                var tree = Get<TreeView>(form, "treeView1");
+                var form = Field<EditFieldForm>(session.Form, "editFieldForm");
+                var tree = Field<TreeView>(form, "treeView1");
                 AggregateDialog(form, "AddAggregateButton_Click", f => FillAggregate(f, "合计"));
                 var errors = new List<string>();
-                Action<Form, string> reject = (f, name) =>
+                Action<AggregateForm, string> reject = (f, name) =>
                 {
                     errors.Add(FillAggregate(f, name));
                     Assert.True(f.Visible && f.DialogResult == DialogResult.None);
