@@ -134,7 +134,6 @@ namespace CxReportDesigner.Tests
                 AssertBandsUnchanged(session);
 
                 session.Click(session.Main, 2, 3, MouseButtons.Right);
-                CommandHelper.MessageBox(DialogResult.Yes);
                 session.Menu(session.Main, "删除选区行");
                 AssertBandsUnchanged(session);
             }

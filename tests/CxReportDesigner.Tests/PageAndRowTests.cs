@@ -87,6 +87,11 @@ namespace CxReportDesigner.Tests
                 XElement text = page.Descendants("TextObject").First(t => (string)t.Attribute("Text") == "0");
                 Assert.Equal("false", (string)text.Attribute("HideZeros"));
                 Assert.Contains(page.Descendants("TextObject"), t => (string)t.Attribute("Height") == "30");
+
+                data.TitleShowCondition = "始终";
+                page = session.Export().Element("ReportPage");
+                Assert.Empty(page.Elements("ReportTitleBand"));
+                Assert.Single(page.Elements("PageHeaderBand"));
             }
         }
 
