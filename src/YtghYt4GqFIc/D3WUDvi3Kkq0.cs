@@ -1922,6 +1922,17 @@ namespace CxReportDesigner.Views
             }
         }
 
+        /// <summary>
+        /// 刷新主表格的行属性（菜单增删主表格行时，焦点可能在顶部或底部表格）
+        /// </summary>
+        private void RefreshMainZoneRows()
+        {
+            ReoGridControl grid = this.currentGrid;
+            this.currentGrid = mainGrid;
+            this.RefreshZoneRows();
+            this.currentGrid = grid;
+        }
+
         //更改其中某个区域的Zone
         public void ResetZoneRows(CxModel.Model.Zone zone)
         {
@@ -2164,7 +2175,7 @@ namespace CxReportDesigner.Views
                 worksheet.SetCellData(0, 0, "行号跨页头");
 
 
-                this.RefreshZoneRows();//刷新行列属性
+                this.RefreshMainZoneRows();//刷新行列属性
                 this.ApplyTextWrap(mainGrid);
                 worksheet.SetRowsHeight(0, 1, 25);
             }
@@ -2188,7 +2199,7 @@ namespace CxReportDesigner.Views
                 {
                     worksheet.DeleteRows(0, 1);
                 }
-                this.RefreshZoneRows();
+                this.RefreshMainZoneRows();
             }
         }
         /// <summary>
@@ -2236,7 +2247,7 @@ namespace CxReportDesigner.Views
                 worksheet.RowHeaders[AddRowIndex].IsAutoHeight = false;
                 worksheet.Cells[AddRowIndex, 0].Tag = zoneRow;
                 worksheet.SetCellData(AddRowIndex, 0, "表格页计行");
-                this.RefreshZoneRows();
+                this.RefreshMainZoneRows();
                 this.ApplyTextWrap(mainGrid);
                 worksheet.SetRowsHeight(AddRowIndex, 1, 25);
             }
@@ -2247,7 +2258,7 @@ namespace CxReportDesigner.Views
                 {
                     worksheet.DeleteRows(item.ID, 1);
                 }
-                this.RefreshZoneRows();
+                this.RefreshMainZoneRows();
             }
         }
         /// <summary>
@@ -2265,7 +2276,7 @@ namespace CxReportDesigner.Views
                 worksheet.RowHeaders[AddRowIndex].IsAutoHeight = false;
                 worksheet.Cells[AddRowIndex, 0].Tag = this.zoneHelper.AddDataRow(new CxModel.Model.Zone { 自动扩大 = true }, ZoneType.TableRow);
                 worksheet.SetCellData(AddRowIndex, 0, "表格总计行");
-                this.RefreshZoneRows();
+                this.RefreshMainZoneRows();
                 this.ApplyTextWrap(mainGrid);
                 worksheet.SetRowsHeight(AddRowIndex, 1, 25);
             }
@@ -2276,7 +2287,7 @@ namespace CxReportDesigner.Views
                 {
                     worksheet.DeleteRows(item.ID, 1);
                 }
-                this.RefreshZoneRows();
+                this.RefreshMainZoneRows();
             }
         }
         /// <summary>

@@ -217,6 +217,7 @@ namespace CxReportDesigner.Tests
                 Worksheet top = session.Top.CurrentWorksheet;
                 Worksheet main = session.Main.CurrentWorksheet;
                 int topRows = top.RowCount;
+                session.Click(session.Top, 0, 1);
 
                 ReportMenu(session, "标题行").PerformClick();
                 ReportMenu(session, "页面顶部行").PerformClick();
@@ -230,6 +231,8 @@ namespace CxReportDesigner.Tests
                 Assert.Equal("表格页面行", top.GetCellData(top.RowCount - 1, 0));
                 Assert.Equal(new[] { "行号跨页头", null, "表格页计行", "表格总计行" }, Enumerable.Range(0, main.RowCount).Select(r => (string)main.GetCellData(r, 0)));
                 Assert.Equal(new[] { "表格页头行", "表格页面行" }, session.Form.Designer.GetData().RowHeaderInfo.Select(r => r.Name));
+                Assert.Equal(Enumerable.Range(0, main.RowCount), data.ZoneRows.Select(r => r.ID));
+                Assert.Equal(Enumerable.Range(0, top.RowCount), data.TopRows.Select(r => r.ID));
 
                 ReportMenu(session, "标题行").PerformClick();
                 ReportMenu(session, "页面顶部行").PerformClick();
