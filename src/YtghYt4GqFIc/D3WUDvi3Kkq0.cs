@@ -2130,6 +2130,11 @@ namespace CxReportDesigner.Views
 
                             worksheet.SetCellData(row, 0, name);
                             this.ApplyTextWrap(null);
+                            for (int i = 0; i < insertRowOrCol.SetRowNum; i++)
+                            {
+                                worksheet.Cells[row + i, 0].Tag = this.zoneHelper.AddDataRow(zoneRows.Zone, zoneRows.ZoneType);
+                            }
+                            this.RefreshZoneRows();
                         }
                         for (int i = 0; i < insertRowOrCol.SetRowNum; i++)
                         {

@@ -185,6 +185,19 @@ namespace CxReportDesigner.Tests
                 Assert.True(sheet.Cells[3, 3].Style.Bold);
                 Assert.True(sheet.Cells[4, 2].Style.Bold);
                 Assert.Equal(718, Width(sheet));
+
+                Worksheet top = session.Top.CurrentWorksheet;
+                session.Click(session.Top, 0, 1, MouseButtons.Right);
+                CommandHelper.When<InsertRowOrCol>(form =>
+                {
+                    CommandHelper.Field<NumericUpDown>(form, "numRow").Value = 2;
+                    DesignerSession.Invoke(form, "btnOK_Click", null, EventArgs.Empty);
+                });
+                session.Menu(session.Top, "自动排列列宽");
+
+                Assert.Equal(3, top.RowCount);
+                Assert.Equal(Enumerable.Range(0, 3), session.Form.ReportData.TopRows.Select(r => r.ID));
+                Assert.All(Enumerable.Range(0, 3), r => Assert.Same(session.Form.ReportData.TopRows[r], top.Cells[r, 0].Tag));
             }
         }
 
