@@ -95,19 +95,13 @@ namespace CxReportDesigner
 
         #region 报表文件
         /// <summary>
-        /// 新建报表：一个未绑定数据源的根带区，其主行对应主表格第 0 行
+        /// 新建报表：参数、数据源与过滤条件按打开报表的方式填入；一个未绑定数据源的根带区，其主行对应主表格第 0 行
         /// </summary>
         public void NewReport()
         {
             ReportDesignerData data = new ReportDesignerData();
-            foreach (var item in this.ParameterClass.PublicParameterDic)
-            {
-                data.Parameters.Add(new Parameter { Name = item.Key, DataType = item.Value });
-            }
-            ViewDataSourceHelper viewDataSourceHelper = new ViewDataSourceHelper();
-            data.ViewDataSources = viewDataSourceHelper.GetViewDataSources(null, this.ParameterClass.RationVersion, this.ParameterClass.JiJiaMoShi);
-            data.DataSources = viewDataSourceHelper.DataSources;
-            data.DataFilters = DataFilterHelper.GetDataFilters(this.ParameterClass.RationVersion, this.ParameterClass.JiJiaMoShi);
+            ReportFileReadHelper.loadConfigDataSourceHelpData(data, this.ParameterClass);
+            ReportFileReadHelper.loadDataFilters(data, this.ParameterClass.RationVersion, this.ParameterClass.JiJiaMoShi);
             data.ParameterClass = this.ParameterClass;
 
             Zone zone = new Zone { SourceName = "" };

@@ -140,7 +140,7 @@ namespace CxReportDesigner.Business
         /// </summary>
         /// <param name="LoadData"></param>
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-		private static void loadDataFilters(ReportDesignerData LoadData, string rationVersion, string sJjMs)
+		internal static void loadDataFilters(ReportDesignerData LoadData, string rationVersion, string sJjMs)
         {
             LoadData.DataFilters = DataFilterHelper.GetDataFilters(rationVersion, sJjMs);
         }
@@ -160,7 +160,7 @@ namespace CxReportDesigner.Business
         /// </summary>
         /// <param name="LoadData"></param>
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-		private static void loadConfigDataSourceHelpData(ReportDesignerData LoadData, ParameterClass parameterClass)
+		internal static void loadConfigDataSourceHelpData(ReportDesignerData LoadData, ParameterClass parameterClass)
         {
             //加载数据，增加自定义参数数据，
             LoadData.Parameters.Clear();
