@@ -39,6 +39,19 @@ namespace CxReportDesigner.Tests
         }
 
         [Fact]
+        public void NewReportStartsWithNoClickedBandInRightPanel()
+        {
+            using (var session = CommandHelper.Nested())
+            {
+                session.Click(session.Main, 2, 1);
+                session.Form.NewReport();
+                CommandHelper.BindFromRightPanel(session, "单位工程");
+
+                Assert.Equal("", Assert.Single(session.Form.ReportData.Zones).SourceName);
+            }
+        }
+
+        [Fact]
         public void AddChildOffersChildrenOfSourceAndAddsRowsAndRelation()
         {
             using (var session = new DesignerSession())

@@ -34,10 +34,11 @@ namespace CxReportDesigner.Forms
         }
 
         /// <summary>
-        /// 显示视图数据源树
+        /// 显示视图数据源树；新建或打开的报表还没有点击的带区
         /// </summary>
         public void Init()
         {
+            this.activePosition = null;
             this.tvSource.Nodes.Clear();
             SourceForm.AddNodes(this.tvSource.Nodes, this.myReportDesignerData.ViewDataSources ?? new List<ViewDataSource>());
             this.tvSource.ExpandAll();
