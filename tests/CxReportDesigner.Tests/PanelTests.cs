@@ -174,27 +174,39 @@ namespace CxReportDesigner.Tests
             }
         }
 
+        /// <summary>
+        /// 第二次点击主表格单元格，从 ▼ 打开带区的列表并选第 item 项；返回列表
+        /// </summary>
+        private static ListView PickColumn(DesignerSession session, int row, int col, int item)
+        {
+            session.Click(session.Main, row, col);
+            var bounds = DesignerSession.CellBounds(session.Main, row, col);
+            var e = new MouseEventArgs(MouseButtons.Left, 1, bounds.Right - 3, bounds.Y + bounds.Height / 2, 0);
+            DesignerSession.Invoke(session.Main, "OnMouseDown", e);
+            DesignerSession.Invoke(session.Main, "OnMouseUp", e);
+
+            var body = Assert.IsType<ListViewDropdownCell>(session.Main.CurrentWorksheet.GetCell(row, col).Body);
+            var list = Field<ListView>(body, "_ListView");
+            Assert.True(list.Visible);
+            list.Items[item].Selected = true;
+            DesignerSession.Invoke(body, "ListView_Click", list, EventArgs.Empty);
+            return list;
+        }
+
         [Fact]
         public void SecondClickOpensBandColumnListAndPickWritesCellAndHeaderCaption()
         {
             using (var session = new DesignerSession())
             {
                 AddChildBand(session, true);
-                session.Click(session.Main, 2, 2);
-                var bounds = DesignerSession.CellBounds(session.Main, 2, 2);
-                var e = new MouseEventArgs(MouseButtons.Left, 1, bounds.Right - 3, bounds.Y + bounds.Height / 2, 0);
-                DesignerSession.Invoke(session.Main, "OnMouseDown", e);
-                DesignerSession.Invoke(session.Main, "OnMouseUp", e);
-
-                var body = Assert.IsType<ListViewDropdownCell>(session.Main.CurrentWorksheet.GetCell(2, 2).Body);
-                var list = Field<ListView>(body, "_ListView");
-                Assert.True(list.Visible);
+                ListView list = PickColumn(session, 2, 2, 2);
                 Assert.Equal(8, list.Items.Count);
-                list.Items[2].Selected = true;
-                DesignerSession.Invoke(body, "ListView_Click", list, EventArgs.Empty);
                 Assert.Equal("(Xmbm)", Cell(session, 2, 2));
                 Assert.Equal("[项目编码]", Cell(session, 1, 2));
                 Assert.False(list.Visible);
+
+                PickColumn(session, 1, 3, 2);
+                Assert.Equal("[项目编码]", Cell(session, 1, 3));
             }
         }
 

@@ -122,10 +122,10 @@ namespace CxReportDesigner.Details
                 ZoneRow zoneRow;
                 while (true)
                 {
-                    row--;
                     zoneRow = worksheet.Cells[row, 0].Tag as ZoneRow;
                     if (zoneRow.ZoneType == ZoneType.HeadRow)
                         break;
+                    row--;
                 }
 
                 Cell rangeCell = worksheet.Cells[row, 0];
