@@ -542,7 +542,7 @@ namespace CxReportDesigner.Views
             worksheet.SetSettings(unvell.ReoGrid.WorksheetSettings.Edit_Readonly, false);
             worksheet.RowsHeightChanged += new EventHandler<RowsHeightChangedEventArgs>(this.MainRowsHeightChanged);
             worksheet.CellMouseDown += new EventHandler<CellMouseEventArgs>(this.Worksheet_CellMouseDown);
-            worksheet.CellMouseEnter += new EventHandler<CellMouseEventArgs>(this.Worksheet_CellMouseUpdate);
+            worksheet.CellMouseUp += new EventHandler<CellMouseEventArgs>(this.Worksheet_CellMouseUpdate);
             worksheet.ColumnsWidthChanged += new EventHandler<ColumnsWidthChangedEventArgs>(this.OnColumnsWidthChanged);
 
             worksheet.ColumnHeaders[0].Width = firstColumnWidth;

@@ -489,7 +489,6 @@ namespace unvell.ReoGrid
             hoverPos = tl;
             if (selecting && e.Button == MouseButtons.Left)
                 SelectCells(sheet.FocusPos, RangePosition.FromCellPosition(sheet.FocusPos.Row, sheet.FocusPos.Col, row, col));
-            sheet.RaiseCellMouse(2, tl, ToButtons(e.Button));
         }
 
         protected override void OnMouseUp(MouseEventArgs e)

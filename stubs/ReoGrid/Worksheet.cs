@@ -37,7 +37,6 @@ namespace unvell.ReoGrid
         #region Events
         public event EventHandler<CellMouseEventArgs> CellMouseDown;
         public event EventHandler<CellMouseEventArgs> CellMouseUp;
-        public event EventHandler<CellMouseEventArgs> CellMouseEnter;
         public event EventHandler<ColumnsWidthChangedEventArgs> ColumnsWidthChanged;
         public event EventHandler<RowsHeightChangedEventArgs> RowsHeightChanged;
         public event EventHandler<CellBeforeEditEventArgs> BeforeCellEdit;
@@ -64,7 +63,7 @@ namespace unvell.ReoGrid
 
         internal void RaiseCellMouse(int kind, CellPosition pos, ReoGridMouseButtons buttons)
         {
-            var h = kind == 0 ? CellMouseDown : kind == 1 ? CellMouseUp : CellMouseEnter;
+            var h = kind == 0 ? CellMouseDown : CellMouseUp;
             h?.Invoke(this, new CellMouseEventArgs(this, pos, buttons));
         }
 

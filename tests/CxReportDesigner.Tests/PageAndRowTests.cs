@@ -272,8 +272,8 @@ namespace CxReportDesigner.Tests
                 Worksheet sheet = session.Main.CurrentWorksheet;
                 sheet.SetRowsHeight(0, 1, 40);
                 sheet.SetCellData(0, 2, "宽");
+                session.Mouse(session.Main, "OnMouseMove", 0, 2, MouseButtons.None);
                 session.Click(session.Main, 0, 2);
-                session.Mouse(session.Main, "OnMouseMove", 0, 3, MouseButtons.None);
                 NumericUpDown rowHeight = Field<NumericUpDown>(session.Form, "numRowHeight");
                 NumericUpDown colWidth = Field<NumericUpDown>(session.Form, "numColWidth");
                 Assert.Equal(40, rowHeight.Value);
