@@ -172,7 +172,7 @@ namespace CxReportDesigner.Tests
                 session.Click(session.Main, 3, 2, MouseButtons.Right);
                 CommandHelper.When<InsertRowOrCol>(form =>
                 {
-                    CommandHelper.Field<NumericUpDown>(form, "numRow").Value = 2;
+                    CommandHelper.Field<NumericUpDown>(form, "numRow").Text = "2";
                     CommandHelper.Field<NumericUpDown>(form, "numCol").Value = 1;
                     DesignerSession.Invoke(form, "btnOK_Click", null, EventArgs.Empty);
                 });

@@ -25,9 +25,19 @@ namespace CxReportDesigner.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            this.SetRowNum = (int)this.numRow.Value;
-            this.SetColNum = (int)this.numCol.Value;
+            this.SetRowNum = TypedValue(this.numRow);
+            this.SetColNum = TypedValue(this.numCol);
             this.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// 框中的数：Mono 下只键入的文字不一定已进入 Value，按文字取（不是数时取 Value），限制在框的范围内
+        /// </summary>
+        private static int TypedValue(NumericUpDown box)
+        {
+            decimal value;
+            if (!decimal.TryParse(box.Text, out value)) value = box.Value;
+            return (int)Math.Max(box.Minimum, Math.Min(box.Maximum, value));
         }
 
         private Label lblRow;
