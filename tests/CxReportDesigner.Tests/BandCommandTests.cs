@@ -146,6 +146,27 @@ namespace CxReportDesigner.Tests
         }
 
         [Fact]
+        public void SourceListOpensAgainOnTheFirstClickAfterAPick()
+        {
+            using (var session = new DesignerSession())
+            {
+                bool reopened = false;
+                session.Click(session.Main, 0, 1);
+                CommandHelper.BindFromRightPanel(session, "单位工程");
+                session.Click(session.Main, 0, 1, MouseButtons.Right);
+                CommandHelper.Range("措施项目", picked: form =>
+                {
+                    DesignerSession.Invoke(form, "btnSelectSource_Click", CommandHelper.Field<Button>(form, "btnSelectSource"), System.EventArgs.Empty);
+                    reopened = CommandHelper.Field<SourceForm>(form, "sourceForm").Visible;
+                });
+                session.Menu(session.Main, "编辑数据源");
+
+                Assert.True(reopened);
+                Assert.Equal("措施项目", session.Form.ReportData.Zones[0].SourceName);
+            }
+        }
+
+        [Fact]
         public void CancelledBandDialogChangesNothing()
         {
             using (var session = CommandHelper.Nested())

@@ -64,9 +64,9 @@ namespace CxReportDesigner.Tests
         }
 
         /// <summary>
-        /// 在带区特征窗口中勾选标题/脚注，经数据源弹窗选择 source 后确定；返回弹窗列出的数据源
+        /// 在带区特征窗口中勾选标题/脚注，经数据源弹窗选择 source（之后交给 picked）后确定；返回弹窗列出的数据源
         /// </summary>
-        public static List<string> Range(string source, bool head = false, bool foot = false)
+        public static List<string> Range(string source, bool head = false, bool foot = false, Action<RangeForm> picked = null)
         {
             var offered = new List<string>();
             When<RangeForm>(form =>
@@ -84,6 +84,7 @@ namespace CxReportDesigner.Tests
                 Assert.NotNull(pick);
                 var args = new TreeNodeMouseClickEventArgs(pick, MouseButtons.Left, 1, pick.Bounds.X + 1, pick.Bounds.Y + 1);
                 DesignerSession.Invoke(Field<SourceForm>(form, "sourceForm"), "tvSource_NodeMouseClick", tree, args);
+                picked?.Invoke(form);
                 DesignerSession.Invoke(form, "btnOK_Click", null, EventArgs.Empty);
             });
             return offered;

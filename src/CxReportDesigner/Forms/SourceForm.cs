@@ -66,7 +66,8 @@ namespace CxReportDesigner.Forms
             if (!e.Node.Bounds.Contains(e.Location)) return;
             ViewDataSource vds = (ViewDataSource)e.Node.Tag;
             ((RangeForm)this.Owner).SetSource(vds.Name, vds);
-            this.Close();
+            // 经带区窗体的“...”按钮关闭：它记着弹窗是否显示，这样下次点击“...”即重新打开
+            ((Button)this.Owner.Controls.Find("BpJ2H2MrSm", true)[0]).PerformClick();
         }
 
         private TreeView tvSource;
