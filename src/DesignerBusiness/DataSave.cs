@@ -46,6 +46,7 @@ namespace CxReportDesigner.Business
             }
             JsonSerializerSettings setting = new JsonSerializerSettings();
             setting.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
+            setting.PreserveReferencesHandling = PreserveReferencesHandling.Objects;
             File.WriteAllText(fileName, JsonConvert.SerializeObject(designerData, setting));
         }
     }
