@@ -1531,7 +1531,7 @@ namespace CxReportDesigner.Views
                     {
                         CxModel.Model.Zone json_zone = rangeForm.NewZone;
                         CxModel.Model.Zone rootZone = this.zoneHelper.AddSameLevelZone(oldZoneRow.Zone, json_zone);//最后找到的最高级的那个区域
-                        int objValueLast = this.zoneHelper.GetSameLevelLastIndex(row2, oldZoneRow.Zone);
+                        int objValueLast = this.zoneHelper.GetSameLevelLastIndex(this.zoneHelper.GetZoneRow(oldZoneRow.Zone, ZoneType.MainRow).ID, oldZoneRow.Zone);
                         if (json_zone.IsHeadRow)
                         {
                             objValueLast += 1;

@@ -100,6 +100,31 @@ namespace CxReportDesigner.Tests
         }
 
         [Fact]
+        public void AddSiblingFromSecondMainRowGoesRightAfterTheBand()
+        {
+            using (var session = new DesignerSession())
+            {
+                var data = session.Form.ReportData;
+                session.Click(session.Main, 0, 1);
+                CommandHelper.BindFromRightPanel(session, "单位工程");
+                session.Click(session.Main, 0, 2, MouseButtons.Right);
+                session.Menu(session.Main, "下方插入空行");
+                session.Click(session.Main, 0, 2, MouseButtons.Right);
+                CommandHelper.Range("措施项目", foot: true);
+                session.Menu(session.Main, "增加同级节点");
+                session.Click(session.Main, 1, 2, MouseButtons.Right);
+                CommandHelper.Range("人材机汇总");
+                session.Menu(session.Main, "增加同级节点");
+
+                Zone root = data.Zones[0], measures = data.Zones[1], summary = data.Zones[2];
+                CommandHelper.AssertRows(session, (root, ZoneType.MainRow), (root, ZoneType.MainRow), (summary, ZoneType.MainRow),
+                    (measures, ZoneType.MainRow), (measures, ZoneType.FootRow));
+                Assert.Equal(new[] { "单位工程", "人材机汇总", "措施项目" },
+                    session.Export().Descendants("DataBand").Select(b => (string)b.Attribute("DataSource")).OrderBy(n => n != "单位工程").ThenBy(n => n != "人材机汇总"));
+            }
+        }
+
+        [Fact]
         public void AddParentWrapsTheBandItselfReindentsItsTreeAndPutsFootAfterIt()
         {
             using (var session = CommandHelper.Nested())
