@@ -142,6 +142,21 @@ namespace CxReportDesigner.Tests
             }
         }
 
+        [Fact]
+        public void PublicParameterAfterNewReportWaitsForAClickedCell()
+        {
+            using (var session = new DesignerSession())
+            {
+                session.Click(session.Main, 0, 2);
+                session.Form.NewReport();
+                var form = Field<PublicFieldsForm>(session.Form, "publicFieldsForm");
+                var list = Field<ListBox>(form, "lstParameters");
+                list.SelectedIndex = 0;
+                DesignerSession.Invoke(form, "lstParameters_DoubleClick", list, EventArgs.Empty);
+                Assert.Null(session.Main.CurrentWorksheet.GetCellData(0, 2));
+            }
+        }
+
         /// <summary>
         /// 导出报表定义并取数据带的 Filter
         /// </summary>

@@ -36,6 +36,7 @@ namespace CxReportDesigner.Forms
         /// </summary>
         public void Init()
         {
+            this.activePosition = new CellPosition();
             this.lstParameters.Items.Clear();
             foreach (Parameter parameter in this.myReportDesignerData.Parameters)
             {
