@@ -15,7 +15,7 @@ namespace CxReportDesigner.Business
         /// </summary>
         /// <param name="filePath">要压缩的路径</param>
         /// <param name="zipPath">要压缩的路径文件名</param>
-        public static void CompressionFile(string filePath, string zipPath, string password = "cx123", List<string> filterExtenList = null)
+        public static void CompressionFile(string filePath, string zipPath, string password = "123", List<string> filterExtenList = null)
         {
             try
             {
