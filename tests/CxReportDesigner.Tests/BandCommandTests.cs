@@ -1,7 +1,11 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using CxModel;
 using CxModel.Model;
+using CxReportDesigner.Business;
 using CxReportDesigner.Forms;
 using Xunit;
 
@@ -36,6 +40,40 @@ namespace CxReportDesigner.Tests
                 Assert.Equal("单位工程", fields.Nodes[0].Text);
                 Assert.Contains(fields.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == "Mc");
             }
+        }
+
+        [Fact]
+        public void DataSourceWithoutIsDataSourceAttributeLoadsAsNotDataSource()
+        {
+            string saved = MainForm.BaseZyPath;
+            string dir = Path.Combine(Path.GetTempPath(), "cxview-" + System.Guid.NewGuid().ToString("N"));
+            XElement root = XElement.Load(Path.Combine(QDPath.GetBaseDirectory(saved), AppConfig.ViewDataSourceXMLPath));
+            root.Descendants("DataSource").Single(e => (string)e.Attribute("name") == "分部分项").Attribute("isDataSource").Remove();
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, AppConfig.ViewDataSourceXMLPath)));
+            root.Save(Path.Combine(dir, AppConfig.ViewDataSourceXMLPath));
+            try
+            {
+                MainForm.BaseZyPath = dir;
+                List<ViewDataSource> sources = new ViewDataSourceHelper().GetViewDataSources(null, null, null);
+                Assert.Equal(new[] { "单位工程", "措施项目", "人材机汇总" }, sources.Select(s => s.Name));
+                Assert.False(sources[0].Items.Single().IsDataSource);
+                Assert.NotEmpty(sources[0].Items.Single().ViewColumns);
+            }
+            finally
+            {
+                MainForm.BaseZyPath = saved;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ClonedZoneKeepsItsOwnChildList()
+        {
+            var zone = new Zone();
+            zone.ChildRow.Add(new Zone());
+            Zone clone = zone.Clone();
+            clone.ChildRow.Add(new Zone());
+            Assert.Single(zone.ChildRow);
         }
 
         [Fact]

@@ -85,7 +85,7 @@ namespace CxModel.Model
 				this.IsFootRow = zone.IsFootRow;
 				this.IsPageRow = zone.IsPageRow;
 				this.IsTableRow = zone.IsTableRow;
-				this.ChildRow = zone.ChildRow;
+				this.ChildRow = new List<Zone>(zone.ChildRow);
 				this.DistintID = zone.DistintID;
 			}
 		}

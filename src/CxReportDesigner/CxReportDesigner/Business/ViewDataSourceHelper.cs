@@ -124,7 +124,7 @@ namespace CxReportDesigner.Business
         private void InitDataSource(XElement ele, ViewDataSource dataSource,List<TableDataSource> dataSources)
         {
             string name = ele.Attribute("name")?.Value ?? "";
-            bool isDataSource =Convert.ToBoolean( ele.Attribute("isDataSource")?.Value ?? "");
+            bool isDataSource =Convert.ToBoolean( ele.Attribute("isDataSource")?.Value ?? "false");
             string linkedDataSourceName = ele.Attribute("linkedDataSource")?.Value ?? "";
             dataSource.ID = ele.Attribute("id")?.Value ?? "";
             dataSource.Name = name;
