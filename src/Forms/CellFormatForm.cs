@@ -69,6 +69,18 @@ namespace CxReportDesigner.Forms
         }
 
         /// <summary>
+        /// 清除所有格式：取消粗体、斜体、下划线，关闭并应用
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ClearFormatButton_Click(object sender, System.EventArgs e)
+        {
+            this.boldCheckBox.Checked = false;
+            this.italicCheckBox.Checked = false;
+            this.underlineCheckBox.Checked = false;
+            this.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
         /// 取消：关闭，不做更改
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -221,6 +233,7 @@ namespace CxReportDesigner.Forms
             this.clearFormatButton.TabIndex = 0;
             this.clearFormatButton.Text = StringResources.StringTable.Get(31134);
             this.clearFormatButton.UseVisualStyleBackColor = true;
+            this.clearFormatButton.Click += this.ClearFormatButton_Click;
             // 
             // numberFormatLabel
             // 

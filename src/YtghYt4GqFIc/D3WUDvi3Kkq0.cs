@@ -600,7 +600,7 @@ namespace CxReportDesigner.Views
                     if (c.Width > oldWidth)
                     {
                         dWidth = c.Width - oldWidth;
-                        needChangeWidth = (ushort)(ws.ColumnHeaders[nIndex].Width - dWidth);
+                        needChangeWidth = Math.Max(0, ws.ColumnHeaders[nIndex].Width - dWidth);
                     }
                     else
                     {
@@ -1703,7 +1703,7 @@ namespace CxReportDesigner.Views
             ZoneRow Row = worksheet.Cells[needRowIndex, 0].Tag as ZoneRow;
             if (currentGrid == mainGrid)
             {
-                if (Row.ZoneType == ZoneType.MainRow && !this.zoneHelper.IsDelRow(Row.Zone))
+                if (Row == null || (Row.ZoneType == ZoneType.MainRow && !this.zoneHelper.IsDelRow(Row.Zone)))
                 {
                     removeRowMenuItem.Enabled = false;
                 }

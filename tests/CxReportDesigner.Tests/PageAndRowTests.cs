@@ -157,6 +157,16 @@ namespace CxReportDesigner.Tests
                 XElement text = session.Export().Descendants("TextObject").First(t => (string)t.Attribute("Text") == "粗");
                 Assert.Contains("Bold", (string)text.Attribute("Font"));
                 Assert.Contains("Underline", (string)text.Attribute("Font"));
+
+                When<CellFormatForm>(form =>
+                {
+                    Field<CheckBox>(form, "italicCheckBox").Checked = true;
+                    Field<Button>(form, "clearFormatButton").PerformClick();
+                    if (form.DialogResult == DialogResult.None) form.Close();
+                });
+                RunMenu(session, "mnuCellFormat_Click");
+
+                Assert.False(sheet.Cells[0, 1].Style.Bold || sheet.Cells[0, 1].Style.Italic || sheet.Cells[0, 1].Style.Underline);
             }
         }
 
@@ -287,6 +297,10 @@ namespace CxReportDesigner.Tests
                 XElement text = session.Export().Descendants("TextObject").First(t => (string)t.Attribute("Text") == "宽");
                 Assert.Equal("50", (string)text.Attribute("Height"));
                 Assert.Equal("150", (string)text.Attribute("Width"));
+
+                colWidth.Value = 400;
+
+                Assert.Equal(0, sheet.GetColumnWidth(3));
             }
         }
     }
