@@ -67,6 +67,14 @@ namespace CxReportDesigner.Tests
         }
 
         [Fact]
+        public void RationVersionWithoutJiJiaMoShiStillLoadsSources()
+        {
+            ParameterClass parameterClass = Program.CreateParameterClass();
+            List<ViewDataSource> sources = new ViewDataSourceHelper().GetViewDataSources(null, "2018", parameterClass.JiJiaMoShi);
+            Assert.Equal(new[] { "单位工程", "措施项目", "人材机汇总" }, sources.Select(s => s.Name));
+        }
+
+        [Fact]
         public void ClonedZoneKeepsItsOwnChildList()
         {
             var zone = new Zone();
