@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace uovYO1f7PxL8VJCvUJ
+namespace StringResources
 {
 	/// <summary>
 	/// 程序字符串表：报表定义导出的元素名、属性名及单元格布局键
 	/// </summary>
-	internal static class s9Xf1xZcAKAHFNd53X
+	internal static class ReportStringTable
 	{
 		private static readonly Dictionary<int, string> strings = new Dictionary<int, string>
 		{
@@ -200,7 +200,7 @@ namespace uovYO1f7PxL8VJCvUJ
 		/// <summary>
 		/// 按编号取字符串
 		/// </summary>
-		public static string Pkbef4IDG2(int id)
+		public static string Get(int id)
 		{
 			return strings[id];
 		}

@@ -72,15 +72,15 @@ namespace CxReportDesigner.Business
         public XElement AddRoot()
         {
 
-            XElement root = new XElement(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35738));
+            XElement root = new XElement(StringResources.ReportStringTable.Get(35738));
 
-            AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35754), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35786));
+            AddAttribute(root, StringResources.ReportStringTable.Get(35754), StringResources.ReportStringTable.Get(35786));
 
-            this.AddBoolAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35802), _reportData.DoublePass);
-            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35826), System.DateTime.Now.ToString(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35866)));
-            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35906), System.DateTime.Now.ToString(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35866)));
+            this.AddBoolAttribute(root, StringResources.ReportStringTable.Get(35802), _reportData.DoublePass);
+            this.AddAttribute(root, StringResources.ReportStringTable.Get(35826), System.DateTime.Now.ToString(StringResources.ReportStringTable.Get(35866)));
+            this.AddAttribute(root, StringResources.ReportStringTable.Get(35906), System.DateTime.Now.ToString(StringResources.ReportStringTable.Get(35866)));
 
-            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35948), this.GetDesignerVersion());
+            this.AddAttribute(root, StringResources.ReportStringTable.Get(35948), this.GetDesignerVersion());
 
             string dateRange = _reportData.DataRange;
             if (dateRange == null)
@@ -92,8 +92,8 @@ namespace CxReportDesigner.Business
             {
                 dataSourcesNames = "";
             }
-            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36002), dateRange);
-            this.AddAttribute(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36040), dataSourcesNames);
+            this.AddAttribute(root, StringResources.ReportStringTable.Get(36002), dateRange);
+            this.AddAttribute(root, StringResources.ReportStringTable.Get(36040), dataSourcesNames);
             _document.Add(root);
 
             _dataSourcesElement = AddDataSources(root);
@@ -113,7 +113,7 @@ namespace CxReportDesigner.Business
             string js = _reportData.Script ?? "";
             if (!string.IsNullOrEmpty(js))
             {
-                XElement x2 = this.AddChildElement(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36078));
+                XElement x2 = this.AddChildElement(root, StringResources.ReportStringTable.Get(36078));
                 x2.Value = _reportData.Script ?? "";
             }
         }
@@ -125,36 +125,36 @@ namespace CxReportDesigner.Business
                 new ReportDataHelper().AddTableDataSources(_reportData);
             }
 
-            XElement dataSources = this.AddChildElement(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36102));
+            XElement dataSources = this.AddChildElement(root, StringResources.ReportStringTable.Get(36102));
             foreach (var ds in _reportData.TableDataSources)
             {
-                XElement xds = this.AddChildElement(dataSources, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36126));
+                XElement xds = this.AddChildElement(dataSources, StringResources.ReportStringTable.Get(36126));
                 Type t = ds.GetType();
                 AddPropertyAttributes(t, xds, ds);
 
                 foreach (var c in ds.Columns)
                 {
-                    XElement xc = this.AddChildElement(xds, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(6948));
-                    this.AddAttribute(xc, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), c.Name);
-                    this.AddAttribute(xc, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36160), c.DataType);
+                    XElement xc = this.AddChildElement(xds, StringResources.ReportStringTable.Get(6948));
+                    this.AddAttribute(xc, StringResources.ReportStringTable.Get(16940), c.Name);
+                    this.AddAttribute(xc, StringResources.ReportStringTable.Get(36160), c.DataType);
                 }
             }
             foreach (var p in _reportData.Parameters)
             {
-                XElement xp = this.AddChildElement(dataSources, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36180));
-                this.AddAttribute(xp, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), p.Name);
-                this.AddAttribute(xp, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36160), p.DataType);
+                XElement xp = this.AddChildElement(dataSources, StringResources.ReportStringTable.Get(36180));
+                this.AddAttribute(xp, StringResources.ReportStringTable.Get(16940), p.Name);
+                this.AddAttribute(xp, StringResources.ReportStringTable.Get(36160), p.DataType);
             }
             foreach (Relation r in _reportData.Relations)
             {
-                XElement xr = this.AddChildElement(dataSources, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36202));
+                XElement xr = this.AddChildElement(dataSources, StringResources.ReportStringTable.Get(36202));
                 Type t = r.GetType();
                 AddPropertyAttributes(t, xr, r);
             }
 
             foreach (var item in _reportData.Aggregates)
             {
-                XElement xr = this.AddChildElement(dataSources, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36222));
+                XElement xr = this.AddChildElement(dataSources, StringResources.ReportStringTable.Get(36222));
                 copyAggregate(xr, item);
             }
 
@@ -172,11 +172,11 @@ namespace CxReportDesigner.Business
             {
                 return;
             }
-            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), item.Name);
-            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36236), item.Expression);
-            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36260), item.Evaluator);
-            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36282), item.EvaluateCondition);
-            dataSources.SetAttributeValue(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36320), item.PrintOn);
+            dataSources.SetAttributeValue(StringResources.ReportStringTable.Get(16940), item.Name);
+            dataSources.SetAttributeValue(StringResources.ReportStringTable.Get(36236), item.Expression);
+            dataSources.SetAttributeValue(StringResources.ReportStringTable.Get(36260), item.Evaluator);
+            dataSources.SetAttributeValue(StringResources.ReportStringTable.Get(36282), item.EvaluateCondition);
+            dataSources.SetAttributeValue(StringResources.ReportStringTable.Get(36320), item.PrintOn);
         }
 
         private void AddPropertyAttributes(Type t, XElement xds, object s)
@@ -186,7 +186,7 @@ namespace CxReportDesigner.Business
             {
                 string key = pi.Name;
                 object value = pi.GetValue(s, null);
-                if (value != null && key != uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36338))
+                if (value != null && key != StringResources.ReportStringTable.Get(36338))
                 {
                     this.AddAttribute(xds, key, value);
                 }
@@ -195,15 +195,15 @@ namespace CxReportDesigner.Business
 
         private void AddReportPage(XElement root)
         {
-            _reportPageElement = AddChildElement(root, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36356));
+            _reportPageElement = AddChildElement(root, StringResources.ReportStringTable.Get(36356));
 
-            AddAttribute(_reportPageElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), GetReportPageName(_reportData.ReportPageName));
-            AddAttribute(_reportPageElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(9350), _reportData.Landscape);
+            AddAttribute(_reportPageElement, StringResources.ReportStringTable.Get(16940), GetReportPageName(_reportData.ReportPageName));
+            AddAttribute(_reportPageElement, StringResources.ReportStringTable.Get(9350), _reportData.Landscape);
 
             SetPaperSize(_reportPageElement, _reportData.Landscape, _reportData.IsA3);
 
-            AddAttribute(_reportPageElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36380), _reportData.RawPaperSize);
-            AddAttribute(_reportPageElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36408), _reportData.Watermark_Font);
+            AddAttribute(_reportPageElement, StringResources.ReportStringTable.Get(36380), _reportData.RawPaperSize);
+            AddAttribute(_reportPageElement, StringResources.ReportStringTable.Get(36408), _reportData.Watermark_Font);
 
             AddTopBands(_reportPageElement);
             AddMainBands(_reportPageElement);
@@ -213,32 +213,32 @@ namespace CxReportDesigner.Business
 
         private string GetReportPageName(string reportPageName)
         {
-            string result = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36440);
+            string result = StringResources.ReportStringTable.Get(36440);
 
             if (!string.IsNullOrEmpty(reportPageName))
             {
                 result = reportPageName.Trim()
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1318), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36460), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36466), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36472), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36478), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(2840), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(2846), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36454))
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35416), "")
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36484), "")
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36490), "")
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36496), "")
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36502), "")
-                    .Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36508), "");
+                    .Replace(StringResources.ReportStringTable.Get(1318), StringResources.ReportStringTable.Get(36454))
+                    .Replace(StringResources.ReportStringTable.Get(36460), StringResources.ReportStringTable.Get(36454))
+                    .Replace(StringResources.ReportStringTable.Get(36466), StringResources.ReportStringTable.Get(36454))
+                    .Replace(StringResources.ReportStringTable.Get(36472), StringResources.ReportStringTable.Get(36454))
+                    .Replace(StringResources.ReportStringTable.Get(36478), StringResources.ReportStringTable.Get(36454))
+                    .Replace(StringResources.ReportStringTable.Get(2840), StringResources.ReportStringTable.Get(36454))
+                    .Replace(StringResources.ReportStringTable.Get(2846), StringResources.ReportStringTable.Get(36454))
+                    .Replace(StringResources.ReportStringTable.Get(35416), "")
+                    .Replace(StringResources.ReportStringTable.Get(36484), "")
+                    .Replace(StringResources.ReportStringTable.Get(36490), "")
+                    .Replace(StringResources.ReportStringTable.Get(36496), "")
+                    .Replace(StringResources.ReportStringTable.Get(36502), "")
+                    .Replace(StringResources.ReportStringTable.Get(36508), "");
 
-                string rg = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36514);
+                string rg = StringResources.ReportStringTable.Get(36514);
                 result = System.Text.RegularExpressions.Regex.Replace(result, rg, "");
 
-                Regex rgNum = new Regex(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36642));
+                Regex rgNum = new Regex(StringResources.ReportStringTable.Get(36642));
                 if (rgNum.IsMatch(result))
                 {
-                    result = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36678) + result;
+                    result = StringResources.ReportStringTable.Get(36678) + result;
                 }
             }
 
@@ -260,19 +260,19 @@ namespace CxReportDesigner.Business
 
                 ZoneRow zonerow = _reportData.ZoneRows.Find(p => p.ID == i);
 
-                if (cellData == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(25146))
+                if (cellData == StringResources.ReportStringTable.Get(25146))
                 {
                     AddTableBand(xc2, sheet, ref i);
                 }
-                else if (cellData == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(25130))
+                else if (cellData == StringResources.ReportStringTable.Get(25130))
                 {
                     AddDataInfoBand(xc2, sheet, ref i);
                 }
-                else if (cellData == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(25138))
+                else if (cellData == StringResources.ReportStringTable.Get(25138))
                 {
                     AddHdfTableBand(xc2, sheet, ref i);
                 }
-                else if (lastStr.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24936)) || string.IsNullOrEmpty(lastStr) && string.IsNullOrEmpty(zonerow.Zone.Name))
+                else if (lastStr.Contains(StringResources.ReportStringTable.Get(24936)) || string.IsNullOrEmpty(lastStr) && string.IsNullOrEmpty(zonerow.Zone.Name))
                 {
                     var findRowIndex = _reportData.ZoneRows.Find(p => p.Zone?.ID == zonerow.Zone.ID && p.ZoneType == ZoneType.MainRow);
                     if (findRowIndex != null)
@@ -298,7 +298,7 @@ namespace CxReportDesigner.Business
             int _rowNumber = rowNumber;
             Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
             ushort rowHeight = wsTopLeft.GetRowHeight(rowNumber);
-            XElement xdata = AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36684));
+            XElement xdata = AddChildElement(reportPage, StringResources.ReportStringTable.Get(36684));
             reportDetailCount++;
 
             string zoneName = "";
@@ -308,31 +308,31 @@ namespace CxReportDesigner.Business
                 zoneName = zonerow.DistintID;
             }
 
-            string resultName = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(30604) + zoneName;
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), resultName);
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), SumZoneHeight);
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), rowHeight);
+            string resultName = StringResources.ReportStringTable.Get(30604) + zoneName;
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(16940), resultName);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36704), SumZoneHeight);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36714), _reportData.ReportWidth);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36728), rowHeight);
 
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36744), true);
 
 
             if (zoneInfo != null)
             {
                 if (zoneInfo.从新页开始)
                 {
-                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36762), true);
+                    AddAttribute(xdata, StringResources.ReportStringTable.Get(36762), true);
                 }
                 if (zoneInfo.允许跨页断行)
                 {
-                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                    AddAttribute(xdata, StringResources.ReportStringTable.Get(36790), true);
                 }
                 if (zoneInfo.子项明细为空)
                 {
-                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36810), true);
+                    AddAttribute(xdata, StringResources.ReportStringTable.Get(36810), true);
                 }
 
-                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36850), zoneInfo.SourceName);
+                AddAttribute(xdata, StringResources.ReportStringTable.Get(36850), zoneInfo.SourceName);
 
                 var mainConnstaintName = zoneInfo.SourceName + zoneInfo.SourceNameXh;
 
@@ -340,7 +340,7 @@ namespace CxReportDesigner.Business
                 {
                     newGuids.Add(mainConnstaintName, resultName);
                 }
-                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35516), GetFilterExpression(zoneInfo?.dataFilter));
+                AddAttribute(xdata, StringResources.ReportStringTable.Get(35516), GetFilterExpression(zoneInfo?.dataFilter));
                 if (zoneInfo.IsHeadRow)
                 {
                     var findRowIndex = _reportData.ZoneRows.Find(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow);
@@ -348,14 +348,14 @@ namespace CxReportDesigner.Business
                 }
                 if (zoneInfo.数据区不显示)
                 {
-                    xdata.Attribute(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728)).Remove();
-                    if (string.IsNullOrEmpty(zoneInfo.数据区不显示选项) || zoneInfo.数据区不显示选项 == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(34482))
+                    xdata.Attribute(StringResources.ReportStringTable.Get(36728)).Remove();
+                    if (string.IsNullOrEmpty(zoneInfo.数据区不显示选项) || zoneInfo.数据区不显示选项 == StringResources.ReportStringTable.Get(34482))
                     {
-                        AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36874), false);
+                        AddAttribute(xdata, StringResources.ReportStringTable.Get(36874), false);
                     }
-                    else if (zoneInfo.数据区不显示选项 == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(35052))
+                    else if (zoneInfo.数据区不显示选项 == StringResources.ReportStringTable.Get(35052))
                     {
-                        AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36874), true);
+                        AddAttribute(xdata, StringResources.ReportStringTable.Get(36874), true);
                     }
                 }
                 else
@@ -363,7 +363,7 @@ namespace CxReportDesigner.Business
                     AddRowsUntilNextLabel(xdata, wsTopLeft, ref rowNumber);
                     if (zoneInfo.数据源为空标题显示)
                     {
-                        AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36874), true);
+                        AddAttribute(xdata, StringResources.ReportStringTable.Get(36874), true);
                     }
                 }
                 var findRowIndex2 = _reportData.ZoneRows.Find(p => p.ID == _rowNumber);
@@ -395,19 +395,19 @@ namespace CxReportDesigner.Business
         {
             int _rowNumber = rowNumber;
             ushort addheight = 0;
-            XElement xdata = AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36922));
+            XElement xdata = AddChildElement(reportPage, StringResources.ReportStringTable.Get(36922));
             tableCount++;
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36958) + tableCount);
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(36958) + tableCount);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36714), _reportData.ReportWidth);
 
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36744), true);
             Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
 
             if (zoneInfo != null)
             {
                 if (zoneInfo.允许跨页断行)
                 {
-                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                    AddAttribute(xdata, StringResources.ReportStringTable.Get(36790), true);
                 }
                 List<ZoneRow> zoneRowTablePageHeader = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageHeaderRow).ToList();
                 foreach (var firstRow in zoneRowTablePageHeader)
@@ -416,7 +416,7 @@ namespace CxReportDesigner.Business
                     addheight += wsTopLeft.GetRowHeight(firstRow.ID);
                     rowNumber = firstRow.ID;
                 }
-                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+                AddAttribute(xdata, StringResources.ReportStringTable.Get(36728), (double)addheight);
 
             }
         }
@@ -425,12 +425,12 @@ namespace CxReportDesigner.Business
         {
             int rownum = rowNumber;
             ushort addheight = 0;
-            XElement xdata = AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36986));
+            XElement xdata = AddChildElement(reportPage, StringResources.ReportStringTable.Get(36986));
             dataInfoCount++;
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37022) + dataInfoCount);
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(37022) + dataInfoCount);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36714), _reportData.ReportWidth);
 
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36744), true);
 
             Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == rownum)?.Zone;
 
@@ -438,7 +438,7 @@ namespace CxReportDesigner.Business
             {
                 if (zoneInfo.允许跨页断行)
                 {
-                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                    AddAttribute(xdata, StringResources.ReportStringTable.Get(36790), true);
                 }
                 List<ZoneRow> zoneRowTablePageHeader = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageRow).ToList();
                 foreach (var firstRow in zoneRowTablePageHeader)
@@ -448,7 +448,7 @@ namespace CxReportDesigner.Business
                     addheight += wsTopLeft.GetRowHeight(firstRow.ID);
                     rowNumber = firstRow.ID;
                 }
-                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+                AddAttribute(xdata, StringResources.ReportStringTable.Get(36728), (double)addheight);
 
             }
         }
@@ -456,19 +456,19 @@ namespace CxReportDesigner.Business
         {
             int rownum = rowNumber;
             ushort addheight = 0;
-            XElement xdata = AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37050));
+            XElement xdata = AddChildElement(reportPage, StringResources.ReportStringTable.Get(37050));
             HDFtableCount++;
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37088) + HDFtableCount);
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(37088) + HDFtableCount);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36714), _reportData.ReportWidth);
 
-            AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            AddAttribute(xdata, StringResources.ReportStringTable.Get(36744), true);
             Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == rownum)?.Zone;
 
             if (zoneInfo != null)
             {
                 if (zoneInfo.允许跨页断行)
                 {
-                    AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                    AddAttribute(xdata, StringResources.ReportStringTable.Get(36790), true);
                 }
                 List<ZoneRow> zoneRowTableTableRow = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.TableRow).ToList();
                 foreach (var firstRow in zoneRowTableTableRow)
@@ -477,7 +477,7 @@ namespace CxReportDesigner.Business
 
                     addheight += wsTopLeft.GetRowHeight(firstRow.ID);
                 }
-                AddAttribute(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+                AddAttribute(xdata, StringResources.ReportStringTable.Get(36728), (double)addheight);
 
             }
         }
@@ -486,27 +486,27 @@ namespace CxReportDesigner.Business
         {
             int _rowNumber = rowNumber;
             ushort addheight = 0;
-            XElement xdata2 = AddChildElement(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37118));
+            XElement xdata2 = AddChildElement(xdata, StringResources.ReportStringTable.Get(37118));
             headerCount++;
-            AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37150) + headerCount);
-            AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), SumZoneHeight);
+            AddAttribute(xdata2, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(37150) + headerCount);
+            AddAttribute(xdata2, StringResources.ReportStringTable.Get(36704), SumZoneHeight);
 
 
             SumZoneHeight += addheight;
-            AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+            AddAttribute(xdata2, StringResources.ReportStringTable.Get(36714), _reportData.ReportWidth);
 
-            AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            AddAttribute(xdata2, StringResources.ReportStringTable.Get(36744), true);
             Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
 
             if (zoneInfo != null)
             {
                 if (zoneInfo.允许跨页断行)
                 {
-                    AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                    AddAttribute(xdata2, StringResources.ReportStringTable.Get(36790), true);
                 }
                 if (zoneInfo.标题每页显示)
                 {
-                    AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37174), true);
+                    AddAttribute(xdata2, StringResources.ReportStringTable.Get(37174), true);
                 }
                 List<ZoneRow> zoneRowTableHeadRow = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow).ToList();
                 foreach (var firstRow in zoneRowTableHeadRow)
@@ -515,7 +515,7 @@ namespace CxReportDesigner.Business
 
                     addheight += wsTopLeft.GetRowHeight(firstRow.ID);
                 }
-                AddAttribute(xdata2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+                AddAttribute(xdata2, StringResources.ReportStringTable.Get(36728), (double)addheight);
             }
         }
 
@@ -523,26 +523,26 @@ namespace CxReportDesigner.Business
         {
             int _rowNumber = rowNumber;
             ushort addheight = 0;
-            XElement FooterBand = AddChildElement(xdata, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37212));
+            XElement FooterBand = AddChildElement(xdata, StringResources.ReportStringTable.Get(37212));
             footerCount++;
-            AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(30470) + zoneInfo.DistintID);
-            AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), SumZoneHeight);
+            AddAttribute(FooterBand, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(30470) + zoneInfo.DistintID);
+            AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36704), SumZoneHeight);
 
 
             SumZoneHeight += addheight;
-            AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), _reportData.ReportWidth);
+            AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36714), _reportData.ReportWidth);
 
-            AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36744), true);
             Zone zoneInfo2 = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
             if (zoneInfo2 != null)
             {
                 if (zoneInfo2.允许跨页断行)
                 {
-                    AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36790), true);
+                    AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36790), true);
                 }
                 if (zoneInfo2.脚注每页显示)
                 {
-                    AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37174), true);
+                    AddAttribute(FooterBand, StringResources.ReportStringTable.Get(37174), true);
                 }
                 List<ZoneRow> zoneRowsFooter = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo2.ID && p.ZoneType == ZoneType.FootRow).ToList();
                 foreach (var firstRow in zoneRowsFooter)
@@ -552,7 +552,7 @@ namespace CxReportDesigner.Business
                     addheight += wsTopLeft.GetRowHeight(firstRow.ID);
                     rowNumber = firstRow.ID;
                 }
-                AddAttribute(FooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)addheight);
+                AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36728), (double)addheight);
 
             }
         }
@@ -575,10 +575,10 @@ namespace CxReportDesigner.Business
         {
             int height = this._reportData.FillRowHeight;
             string lines = string.Empty;
-            var columnHeader = xc2.Elements(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36684)).LastOrDefault()?.Elements(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37244)).LastOrDefault();
+            var columnHeader = xc2.Elements(StringResources.ReportStringTable.Get(36684)).LastOrDefault()?.Elements(StringResources.ReportStringTable.Get(37244)).LastOrDefault();
             if (columnHeader != null)
             {
-                lines = columnHeader.Attribute(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268)).Value;
+                lines = columnHeader.Attribute(StringResources.ReportStringTable.Get(37268)).Value;
             }
 
             Action<XElement> actText = (XElement xChildBand) =>
@@ -588,57 +588,57 @@ namespace CxReportDesigner.Business
                 for (int j = 1; j < currentWorksheet.ColumnCount; j++)
                 {
                     Width = currentWorksheet.GetColumnWidth(j);
-                    XElement xElement3 = base.AddChildElement(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37244));
+                    XElement xElement3 = base.AddChildElement(xChildBand, StringResources.ReportStringTable.Get(37244));
                     this.textCount++;
-                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492) + this.textCount);
-                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382), Left);
+                    base.AddAttribute(xElement3, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(1492) + this.textCount);
+                    base.AddAttribute(xElement3, StringResources.ReportStringTable.Get(37382), Left);
                     Left += Width;
-                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), Width);
-                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), height);
-                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492), "");
-                    base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+                    base.AddAttribute(xElement3, StringResources.ReportStringTable.Get(36714), Width);
+                    base.AddAttribute(xElement3, StringResources.ReportStringTable.Get(36728), height);
+                    base.AddAttribute(xElement3, StringResources.ReportStringTable.Get(1492), "");
+                    base.AddAttribute(xElement3, StringResources.ReportStringTable.Get(36744), true);
                     if (j == currentWorksheet.ColumnCount - 1)
                     {
-                        base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268), lines);
+                        base.AddAttribute(xElement3, StringResources.ReportStringTable.Get(37268), lines);
                     }
                     else
                     {
-                        base.AddAttribute(xElement3, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(6164));
+                        base.AddAttribute(xElement3, StringResources.ReportStringTable.Get(37268), StringResources.ReportStringTable.Get(6164));
                     }
                 }
             };
 
             Func<XElement, XElement> addChildBand = delegate (XElement xColumnFooterBand)
             {
-                XElement xElement = base.AddChildElement(xColumnFooterBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38332));
+                XElement xElement = base.AddChildElement(xColumnFooterBand, StringResources.ReportStringTable.Get(38332));
                 this.childCount++;
-                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38354) + this.childCount);
-                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
-                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), height);
-                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
-                base.AddAttribute(xElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(39394), true);
+                base.AddAttribute(xElement, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38354) + this.childCount);
+                base.AddAttribute(xElement, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
+                base.AddAttribute(xElement, StringResources.ReportStringTable.Get(36728), height);
+                base.AddAttribute(xElement, StringResources.ReportStringTable.Get(36744), true);
+                base.AddAttribute(xElement, StringResources.ReportStringTable.Get(39394), true);
                 actText(xElement);
                 return xElement;
             };
 
-            if (xc2.Element(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36986)) != null)
+            if (xc2.Element(StringResources.ReportStringTable.Get(36986)) != null)
             {
-                XElement xChildBand = xc2.Element(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36986));
+                XElement xChildBand = xc2.Element(StringResources.ReportStringTable.Get(36986));
                 addChildBand(xChildBand);
             }
-            else if (xc2.Element(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37050)) != null)
+            else if (xc2.Element(StringResources.ReportStringTable.Get(37050)) != null)
             {
-                XElement xDetailBand = xc2.Element(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37050));
+                XElement xDetailBand = xc2.Element(StringResources.ReportStringTable.Get(37050));
                 addChildBand(xDetailBand);
             }
             else
             {
-                XElement xChildBand = this.AddChildElement(xc2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36986));
+                XElement xChildBand = this.AddChildElement(xc2, StringResources.ReportStringTable.Get(36986));
                 this.dataInfoCount++;
-                base.AddAttribute(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37022) + this.dataInfoCount);
-                base.AddAttribute(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
-                base.AddAttribute(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), this.SumZoneHeight);
-                base.AddAttribute(xChildBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+                base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(37022) + this.dataInfoCount);
+                base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
+                base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(36704), this.SumZoneHeight);
+                base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(36744), true);
                 addChildBand(xChildBand);
             }
         }
@@ -678,10 +678,10 @@ namespace CxReportDesigner.Business
                 }
                 else
                 {
-                    string ch = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37296);
+                    string ch = StringResources.ReportStringTable.Get(37296);
                     if (text.FilterIsAnd)
                     {
-                        ch = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37304);
+                        ch = StringResources.ReportStringTable.Get(37304);
                     }
                     string dataFilter = "";
 
@@ -692,13 +692,13 @@ namespace CxReportDesigner.Business
                             dataFilter = dataFilter + f.Value + ch;
                         }
                     }
-                    if (dataFilter.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37312)))
+                    if (dataFilter.Contains(StringResources.ReportStringTable.Get(37312)))
                     {
-                        dataFilter = dataFilter.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37312), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37304));
+                        dataFilter = dataFilter.Replace(StringResources.ReportStringTable.Get(37312), StringResources.ReportStringTable.Get(37304));
                     }
-                    if (dataFilter.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37322)))
+                    if (dataFilter.Contains(StringResources.ReportStringTable.Get(37322)))
                     {
-                        dataFilter = dataFilter.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37322), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37296));
+                        dataFilter = dataFilter.Replace(StringResources.ReportStringTable.Get(37322), StringResources.ReportStringTable.Get(37296));
                     }
                     if (dataFilter.EndsWith(ch))
                     {
@@ -724,13 +724,13 @@ namespace CxReportDesigner.Business
             int _rowNumber = rowNumber;
             bool canGrow = false;
             bool growToBottom = false;
-            if (zonetype == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24936) || zonetype == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944))
+            if (zonetype == StringResources.ReportStringTable.Get(24936) || zonetype == StringResources.ReportStringTable.Get(24944))
             {
                 var zoneRowLable = _reportData.TopRows.Find(p => p.ID == _rowNumber);
                 canGrow = zoneRowLable.自动扩大;
                 growToBottom = zoneRowLable.填充至底部;
             }
-            else if (zonetype == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37330))
+            else if (zonetype == StringResources.ReportStringTable.Get(37330))
             {
 
                 var zoneRowLable = _reportData.FootRows.Find(p => p.ID == _rowNumber);
@@ -799,43 +799,43 @@ namespace CxReportDesigner.Business
                     string rowValue3 = string.Empty;
                     if (!string.IsNullOrEmpty(cell.DisplayText))
                     {
-                        rowValue3 = cell.DisplayText.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37338), ""); ///不知道为什么有这种空格
+                        rowValue3 = cell.DisplayText.Replace(StringResources.ReportStringTable.Get(37338), ""); ///不知道为什么有这种空格
                     }
 
-                    if (rowValue3.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37344)))
+                    if (rowValue3.Contains(StringResources.ReportStringTable.Get(37344)))
                     {
                         _skipScript = true;
-                        XElement xColumnHeader = this.AddChildElement(band, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37358));
-                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492) + textCount);
-                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382), xwidth);
+                        XElement xColumnHeader = this.AddChildElement(band, StringResources.ReportStringTable.Get(37358));
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(1492) + textCount);
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(37382), xwidth);
                         if (yheight > 0)
                         {
-                            this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), yheight);
+                            this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(36704), yheight);
                         }
 
-                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), secWidth);
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(36714), secWidth);
 
-                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), rowheight);
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(36728), rowheight);
                         var nonUniformPos = wsTopLeft.GetRangeBorders(wsTopLeft.CheckMergedRange(cell.PositionAsRange),
                             BorderPositions.All, true);
-                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268), GetBorderLines(nonUniformPos));
-                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37394));
-                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492), rowValue3.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37344), ""));
-                        this.AddAttribute(xColumnHeader, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37406), rowValue3.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37344), "").Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37430), "").Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37436), ""));
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(37268), GetBorderLines(nonUniformPos));
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(36744), StringResources.ReportStringTable.Get(37394));
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(1492), rowValue3.Replace(StringResources.ReportStringTable.Get(37344), ""));
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(37406), rowValue3.Replace(StringResources.ReportStringTable.Get(37344), "").Replace(StringResources.ReportStringTable.Get(37430), "").Replace(StringResources.ReportStringTable.Get(37436), ""));
                         return;
                     }
                     else
                     {
-                        XElement label2 = this.AddChildElement(band, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37244));
+                        XElement label2 = this.AddChildElement(band, StringResources.ReportStringTable.Get(37244));
                         ///字段数量
                         this.textCount++;
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492) + textCount);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(1492) + textCount);
                         var xh = xwidth;
                         if (cell.CustomMargin)
                         {
                             xh += cell.LeftMargin;
                         }
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382), xh);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37382), xh);
                         ///设置X坐标
                         xwidth += secWidth;
                         ///设置Y坐标
@@ -846,7 +846,7 @@ namespace CxReportDesigner.Business
                         }
                         if (ys > 0)
                         {
-                            this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), ys);
+                            this.AddAttribute(label2, StringResources.ReportStringTable.Get(36704), ys);
                         }
                         ///设置宽度
                         double zhk = secWidth;
@@ -854,7 +854,7 @@ namespace CxReportDesigner.Business
                         {
                             zhk = zhk - cell.LeftMargin - cell.RightMargin;
                         }
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), zhk);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(36714), zhk);
                         ///设置高度
                         var ks = rowheight;
                         if (cell.CustomMargin)
@@ -862,11 +862,11 @@ namespace CxReportDesigner.Business
                             ks = ks - cell.TopMargin - cell.BottomMargin;
                         }
 
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), ks);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(36728), ks);
 
                         var nonUniformPos = wsTopLeft.GetRangeBorders(wsTopLeft.CheckMergedRange(cell.PositionAsRange),
                             BorderPositions.All, true);
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37268), GetBorderLines(nonUniformPos));
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37268), GetBorderLines(nonUniformPos));
 
 
                         SetCellText(label2, cell);
@@ -880,41 +880,41 @@ namespace CxReportDesigner.Business
                         {
                             cellGrowToBottom = false;
                         }
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), cellCanGrow);
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37442), cellGrowToBottom);
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37470), _reportData.HideZeros);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(36744), cellCanGrow);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37442), cellGrowToBottom);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37470), _reportData.HideZeros);
 
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37492), "");
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37492), "");
                         ///如果存在自定的填充范围的标记，就根据标记进行处理
                         if (cell.CustomPadding)
                         {
 
-                            this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37522), cell.GetCellPadding());
+                            this.AddAttribute(label2, StringResources.ReportStringTable.Get(37522), cell.GetCellPadding());
                         }
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37540), cell.AutoFillTotalPages);
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37580), cell.Json);
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37592), GetHorizontalAlignment(cell));
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37614), GetVerticalAlignment(cell));
-                        var fontText = cell.Style.FontName + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37636) + cell.Style.FontSize + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37644);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37540), cell.AutoFillTotalPages);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37580), cell.Json);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37592), GetHorizontalAlignment(cell));
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37614), GetVerticalAlignment(cell));
+                        var fontText = cell.Style.FontName + StringResources.ReportStringTable.Get(37636) + cell.Style.FontSize + StringResources.ReportStringTable.Get(37644);
                         string fontStyle = string.Empty;
                         if (cell.Style.Bold)
                         {
-                            fontStyle += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37652);
+                            fontStyle += StringResources.ReportStringTable.Get(37652);
                         }
                         if (cell.Style.Underline)
                         {
-                            fontStyle += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37666);
+                            fontStyle += StringResources.ReportStringTable.Get(37666);
                         }
                         if (cell.Style.Italic)
                         {
-                            fontStyle += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37690);
+                            fontStyle += StringResources.ReportStringTable.Get(37690);
                         }
                         if (!string.IsNullOrEmpty(fontStyle))
                         {
-                            fontText += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37708) + fontStyle.TrimEnd(',');
+                            fontText += StringResources.ReportStringTable.Get(37708) + fontStyle.TrimEnd(',');
                         }
 
-                        this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(18826), fontText);
+                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(18826), fontText);
                     }
                 }
             }
@@ -925,7 +925,7 @@ namespace CxReportDesigner.Business
             string text = string.Empty;
             if (string.IsNullOrEmpty(cell.DisplayText))
             {
-                this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492), text);
+                this.AddAttribute(label2, StringResources.ReportStringTable.Get(1492), text);
                 return;
             }
             text = cell.DisplayText;
@@ -933,35 +933,35 @@ namespace CxReportDesigner.Business
             {
                 DateTimeDataFormatter.DateTimeFormatArgs dateTimeFormatArgs = (DateTimeDataFormatter.DateTimeFormatArgs)cell.DataFormatArgs;
                 string str2 = dateTimeFormatArgs.Format;
-                str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37728), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37740), text));
-                str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37770), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37776), text));
-                str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37808), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37814), text));
-                str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37842), "");
-                if (str2.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37848)))
+                str2 = str2.Replace(StringResources.ReportStringTable.Get(37728), string.Format(StringResources.ReportStringTable.Get(37740), text));
+                str2 = str2.Replace(StringResources.ReportStringTable.Get(37770), string.Format(StringResources.ReportStringTable.Get(37776), text));
+                str2 = str2.Replace(StringResources.ReportStringTable.Get(37808), string.Format(StringResources.ReportStringTable.Get(37814), text));
+                str2 = str2.Replace(StringResources.ReportStringTable.Get(37842), "");
+                if (str2.Contains(StringResources.ReportStringTable.Get(37848)))
                 {
-                    str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37848), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37854), text));
+                    str2 = str2.Replace(StringResources.ReportStringTable.Get(37848), string.Format(StringResources.ReportStringTable.Get(37854), text));
                 }
-                if (str2.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37884)))
+                if (str2.Contains(StringResources.ReportStringTable.Get(37884)))
                 {
-                    str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37884), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37854), text));
+                    str2 = str2.Replace(StringResources.ReportStringTable.Get(37884), string.Format(StringResources.ReportStringTable.Get(37854), text));
                 }
-                if (str2.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37892)))
+                if (str2.Contains(StringResources.ReportStringTable.Get(37892)))
                 {
-                    str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37892), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37900), text));
+                    str2 = str2.Replace(StringResources.ReportStringTable.Get(37892), string.Format(StringResources.ReportStringTable.Get(37900), text));
                 }
-                if (str2.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37934)))
+                if (str2.Contains(StringResources.ReportStringTable.Get(37934)))
                 {
-                    str2 = str2.Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37934), string.Format(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37942), text));
+                    str2 = str2.Replace(StringResources.ReportStringTable.Get(37934), string.Format(StringResources.ReportStringTable.Get(37942), text));
                 }
                 text = str2;
             }
             if (this.ETable)
             {
-                if (this.hdfSource.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36484))
-                    || this.hdfSource.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36478)) || this.hdfSource.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37976))
-                    || this.hdfSource.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37982)))
+                if (this.hdfSource.Contains(StringResources.ReportStringTable.Get(36484))
+                    || this.hdfSource.Contains(StringResources.ReportStringTable.Get(36478)) || this.hdfSource.Contains(StringResources.ReportStringTable.Get(37976))
+                    || this.hdfSource.Contains(StringResources.ReportStringTable.Get(37982)))
                 {
-                    text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37430) + this.hdfSource + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37436);
+                    text = StringResources.ReportStringTable.Get(37430) + this.hdfSource + StringResources.ReportStringTable.Get(37436);
                 }
                 else
                 {
@@ -970,7 +970,7 @@ namespace CxReportDesigner.Business
                 this.ETable = false;
             }
 
-            this.AddAttribute(label2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(1492), text);
+            this.AddAttribute(label2, StringResources.ReportStringTable.Get(1492), text);
         }
 
         private string WrapWithIndent(string s, short? j)
@@ -986,9 +986,9 @@ namespace CxReportDesigner.Business
             string addStr = "";
             for (int i = 0; i < (int)j; i++)
             {
-                addStr += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(19224);
+                addStr += StringResources.ReportStringTable.Get(19224);
             }
-            return uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37988) + addStr + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38020) + s + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38030);
+            return StringResources.ReportStringTable.Get(37988) + addStr + StringResources.ReportStringTable.Get(38020) + s + StringResources.ReportStringTable.Get(38030);
         }
 
         private double GetMergedOffsetHeight(unvell.ReoGrid.Worksheet currentWorksheet, int rowNumber)
@@ -1013,9 +1013,9 @@ namespace CxReportDesigner.Business
         {
 
 
-            Regex rg1 = new Regex(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38038));
-            Regex rg2 = new Regex(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38072));
-            Regex rgChinese = new Regex(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38110));
+            Regex rg1 = new Regex(StringResources.ReportStringTable.Get(38038));
+            Regex rg2 = new Regex(StringResources.ReportStringTable.Get(38072));
+            Regex rgChinese = new Regex(StringResources.ReportStringTable.Get(38110));
             if (!rg1.IsMatch(name) && !rg2.IsMatch(name))
             {
                 return;
@@ -1043,9 +1043,9 @@ namespace CxReportDesigner.Business
                     return "";
                 }
 
-                XElement xReportPage = this.AddChildElement(this._dataSourcesElement, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36222));
-                currentZoneName2 = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(39428) + this.aggregateIndex.ToString();
-                this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), currentZoneName2);
+                XElement xReportPage = this.AddChildElement(this._dataSourcesElement, StringResources.ReportStringTable.Get(36222));
+                currentZoneName2 = StringResources.ReportStringTable.Get(39428) + this.aggregateIndex.ToString();
+                this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(16940), currentZoneName2);
                 this.aggregateIndex = this.aggregateIndex + 1;
                 string sourceName = str;
                 if (flag)
@@ -1056,33 +1056,33 @@ namespace CxReportDesigner.Business
                 {
                     sourceName = array[array.Length - 1];
                 }
-                this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36236), sourceName);
+                this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36236), sourceName);
                 if (flag2)
                 {
                     string condition = string.Empty;
                     for (int k = 1; k < array.Count() - 1; k++)
                     {
-                        condition = string.Concat(condition, array[k], uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36490));
+                        condition = string.Concat(condition, array[k], StringResources.ReportStringTable.Get(36490));
                     }
 
-                    condition = condition.TrimEnd(',').Replace(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37842), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(39442));
-                    this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36282), condition);
+                    condition = condition.TrimEnd(',').Replace(StringResources.ReportStringTable.Get(37842), StringResources.ReportStringTable.Get(39442));
+                    this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36282), condition);
                 }
                 if (this.newGuids.ContainsKey(array[0]))
                 {
-                    this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36260), this.newGuids[array[0]].ToString());
+                    this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36260), this.newGuids[array[0]].ToString());
                 }
-                this.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36320), printOn);
+                this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36320), printOn);
                 return currentZoneName2;
             };
             string text = string.Empty;
             Hashtable hashtable = new Hashtable();
             string[] seperators = new string[4]
             {
-                uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38148),
-                uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38162),
-                uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38176),
-                uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38190)
+                StringResources.ReportStringTable.Get(38148),
+                StringResources.ReportStringTable.Get(38162),
+                StringResources.ReportStringTable.Get(38176),
+                StringResources.ReportStringTable.Get(38190)
             };
             string[] array2 = name.Split(seperators, StringSplitOptions.RemoveEmptyEntries);
             foreach (string si in array2)
@@ -1090,18 +1090,18 @@ namespace CxReportDesigner.Business
                 if (!rgChinese.IsMatch(si))
                 {
                     text = si;
-                    if (!si.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38204)))
+                    if (!si.Contains(StringResources.ReportStringTable.Get(38204)))
                     {
-                        text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38204) + si;
+                        text = StringResources.ReportStringTable.Get(38204) + si;
                     }
                     string[] seperators2 = new string[1]
                     {
-                        uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38030)
+                        StringResources.ReportStringTable.Get(38030)
                     };
                     string[] array3 = text.Split(seperators2, StringSplitOptions.RemoveEmptyEntries);
                     if (array3.Count() > 1)
                     {
-                        text = array3[0] + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38030);
+                        text = array3[0] + StringResources.ReportStringTable.Get(38030);
                     }
 
                     if (!hashtable.ContainsKey(text))
@@ -1117,7 +1117,7 @@ namespace CxReportDesigner.Business
             hdfSource = name;
             foreach (string dd in hashtable.Keys)
             {
-                hdfSource = hdfSource.Replace(dd, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37430) + hashtable[dd].ToString() + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37436));
+                hdfSource = hdfSource.Replace(dd, StringResources.ReportStringTable.Get(37430) + hashtable[dd].ToString() + StringResources.ReportStringTable.Get(37436));
             }
             ETable = true;
         }
@@ -1135,21 +1135,21 @@ namespace CxReportDesigner.Business
             {
                 var cellx = currentWorksheet.GetMergedCellOfRange(currentWorksheet.GetCell(i, 0));
                 cellString = cellx.DisplayText;
-                if (cellString == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24936))
+                if (cellString == StringResources.ReportStringTable.Get(24936))
                 {
-                    if (string.IsNullOrEmpty(this._reportData.TitleShowCondition) || this._reportData.TitleShowCondition == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(34184))
+                    if (string.IsNullOrEmpty(this._reportData.TitleShowCondition) || this._reportData.TitleShowCondition == StringResources.ReportStringTable.Get(34184))
                     {
                         this.AddReportTitleBand(xReportPage, currentWorksheet, ref i);
                     }
-                    else if (this._reportData.TitleShowCondition == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(34196))
+                    else if (this._reportData.TitleShowCondition == StringResources.ReportStringTable.Get(34196))
                     {
                     }
-                    else if (this._reportData.TitleShowCondition == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(33900))
+                    else if (this._reportData.TitleShowCondition == StringResources.ReportStringTable.Get(33900))
                     {
                         this.AddTitlePageHeaderBand(xReportPage, currentWorksheet, ref i);
                     }
                 }
-                else if (cellString == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944) && this._reportData.NoShowPageTop == false)
+                else if (cellString == StringResources.ReportStringTable.Get(24944) && this._reportData.NoShowPageTop == false)
                 {
                     this.AddPageHeaderBand(xReportPage, currentWorksheet, ref i);
                 }
@@ -1157,13 +1157,13 @@ namespace CxReportDesigner.Business
         }
         private void AddReportTitleBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
         {
-            XElement xPageHeaderBand = this.AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38216));
+            XElement xPageHeaderBand = this.AddChildElement(reportPage, StringResources.ReportStringTable.Get(38216));
             this.reportTitleCount++;
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38250) + this.reportTitleCount);
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38250) + this.reportTitleCount);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36744), true);
             int firstRow = rowNumber;
-            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24936));
+            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, StringResources.ReportStringTable.Get(24936));
             int lastRow = rowNumber;
             ushort rowsHeight = 0;
             for (int i = firstRow; i <= lastRow; i++)
@@ -1171,18 +1171,18 @@ namespace CxReportDesigner.Business
                 rowsHeight += currentWorksheet.GetRowHeight(i);
             }
 
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)rowsHeight);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36728), (double)rowsHeight);
         }
 
         private void AddPageHeaderBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
         {
-            XElement xPageHeaderBand = this.AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38276));
+            XElement xPageHeaderBand = this.AddChildElement(reportPage, StringResources.ReportStringTable.Get(38276));
             this.pageHeaderCount++;
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38308) + this.pageHeaderCount);
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38308) + this.pageHeaderCount);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36744), true);
             int firstRow = rowNumber;
-            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944));
+            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, StringResources.ReportStringTable.Get(24944));
             int lastRow = rowNumber;
             ushort rowsHeight = 0;
             for (int i = firstRow; i <= lastRow; i++)
@@ -1190,17 +1190,17 @@ namespace CxReportDesigner.Business
                 rowsHeight += currentWorksheet.GetRowHeight(i);
             }
 
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)rowsHeight);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36728), (double)rowsHeight);
         }
         private void AddTitlePageHeaderBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
         {
-            XElement xPageHeaderBand = this.AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38276));
+            XElement xPageHeaderBand = this.AddChildElement(reportPage, StringResources.ReportStringTable.Get(38276));
             this.pageHeaderCount++;
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38308) + this.pageHeaderCount);
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38308) + this.pageHeaderCount);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36744), true);
             int firstRow = rowNumber;
-            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944));
+            this.AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, StringResources.ReportStringTable.Get(24944));
             ushort heightToAdd = 0;
             for (int i = firstRow; i <= rowNumber; i++)
             {
@@ -1209,7 +1209,7 @@ namespace CxReportDesigner.Business
             if (!this._reportData.NoShowPageTop && currentWorksheet.RowCount - 1 >= rowNumber + 1)
             {
                 rowNumber = rowNumber + 1;
-                AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(24944), heightToAdd);
+                AddRowsUntilNextLabel(xPageHeaderBand, currentWorksheet, ref rowNumber, StringResources.ReportStringTable.Get(24944), heightToAdd);
             }
             int lastRow = rowNumber;
 
@@ -1219,17 +1219,17 @@ namespace CxReportDesigner.Business
                 heightToAdd += currentWorksheet.GetRowHeight(i);
             }
 
-            base.AddAttribute(xPageHeaderBand, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)heightToAdd);
+            base.AddAttribute(xPageHeaderBand, StringResources.ReportStringTable.Get(36728), (double)heightToAdd);
         }
         private XElement AddChildBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, int rowIndex, bool hasPageHeader = false, bool extraOption = false)
         {
-            XElement xReportPage = this.AddChildElement(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38332));
+            XElement xReportPage = this.AddChildElement(reportPage, StringResources.ReportStringTable.Get(38332));
             this.childCount++;
-            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38354) + this.childCount);
-            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), this.SumZoneHeight);
-            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
-            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), currentWorksheet.GetRowHeight(rowIndex));
-            base.AddAttribute(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36744), true);
+            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38354) + this.childCount);
+            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36704), this.SumZoneHeight);
+            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36728), currentWorksheet.GetRowHeight(rowIndex));
+            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36744), true);
             this.AddRowCells(xReportPage, currentWorksheet, rowIndex);
             return xReportPage;
         }
@@ -1244,16 +1244,16 @@ namespace CxReportDesigner.Business
             }
 
             double cellHeight = 0;
-            XElement xReportPage2 = this.AddChildElement(xReportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38368));
-            this.AddAttribute(xReportPage2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(16940), uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38400));
-            this.AddAttribute(xReportPage2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704), this.SumZoneHeight);
-            this.AddAttribute(xReportPage2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36714), this._reportData.ReportWidth);
+            XElement xReportPage2 = this.AddChildElement(xReportPage, StringResources.ReportStringTable.Get(38368));
+            this.AddAttribute(xReportPage2, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38400));
+            this.AddAttribute(xReportPage2, StringResources.ReportStringTable.Get(36704), this.SumZoneHeight);
+            this.AddAttribute(xReportPage2, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
             for (int i = 0; i < currentWorksheet.Rows; i++)
             {
                 cellHeight += currentWorksheet.GetRowHeight(i);
-                AddRowCells(xReportPage2, currentWorksheet, i, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37330));
+                AddRowCells(xReportPage2, currentWorksheet, i, StringResources.ReportStringTable.Get(37330));
             }
-            this.AddAttribute(xReportPage2, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36728), (double)cellHeight);
+            this.AddAttribute(xReportPage2, StringResources.ReportStringTable.Get(36728), (double)cellHeight);
         }
 
         private void SetPaperSize(XElement reportPage, bool isLandscape, bool isA3)
@@ -1262,23 +1262,23 @@ namespace CxReportDesigner.Business
             {
                 if (isA3)
                 {
-                    AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38426), 420);
-                    AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38450), 295);
+                    AddAttribute(reportPage, StringResources.ReportStringTable.Get(38426), 420);
+                    AddAttribute(reportPage, StringResources.ReportStringTable.Get(38450), 295);
                     return;
                 }
-                AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38426), 297);
-                AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38450), 208);
+                AddAttribute(reportPage, StringResources.ReportStringTable.Get(38426), 297);
+                AddAttribute(reportPage, StringResources.ReportStringTable.Get(38450), 208);
 
                 return;
             }
             if (isA3)
             {
-                AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38426), 297);
-                AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38450), 418);
+                AddAttribute(reportPage, StringResources.ReportStringTable.Get(38426), 297);
+                AddAttribute(reportPage, StringResources.ReportStringTable.Get(38450), 418);
                 return;
             }
-            AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38426), 210);
-            AddAttribute(reportPage, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38450), 295);
+            AddAttribute(reportPage, StringResources.ReportStringTable.Get(38426), 210);
+            AddAttribute(reportPage, StringResources.ReportStringTable.Get(38450), 295);
         }
 
         private string GetFontText(CxModel.CellContentInfo font)
@@ -1287,10 +1287,10 @@ namespace CxReportDesigner.Business
                 return "";
             string resultFont = "";
             if (font.FontName != null)
-                resultFont = resultFont + font.FontName + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37636);
-            resultFont = resultFont + font.FontName + uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38476);
+                resultFont = resultFont + font.FontName + StringResources.ReportStringTable.Get(37636);
+            resultFont = resultFont + font.FontName + StringResources.ReportStringTable.Get(38476);
             if (font.IsBold)
-                resultFont += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38488);
+                resultFont += StringResources.ReportStringTable.Get(38488);
             return resultFont;
         }
 
@@ -1305,13 +1305,13 @@ namespace CxReportDesigner.Business
                 switch (value.GetValueOrDefault())
                 {
                     case CxModel.VerticalPosition.TopAlign:
-                        alignText = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704);
+                        alignText = StringResources.ReportStringTable.Get(36704);
                         break;
                     case CxModel.VerticalPosition.MiddleAlign:
-                        alignText = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                        alignText = StringResources.ReportStringTable.Get(38516);
                         break;
                     case CxModel.VerticalPosition.BottonSAlign:
-                        alignText = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38532);
+                        alignText = StringResources.ReportStringTable.Get(38532);
                         break;
                 }
             }
@@ -1329,13 +1329,13 @@ namespace CxReportDesigner.Business
                 switch (value.GetValueOrDefault())
                 {
                     case CxModel.HorizontalPosition.LeftAlign:
-                        text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382);
+                        text = StringResources.ReportStringTable.Get(37382);
                         break;
                     case CxModel.HorizontalPosition.CenterAlign:
-                        text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                        text = StringResources.ReportStringTable.Get(38516);
                         break;
                     case CxModel.HorizontalPosition.RightAlign:
-                        text = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38548);
+                        text = StringResources.ReportStringTable.Get(38548);
                         break;
                 }
             }
@@ -1347,32 +1347,32 @@ namespace CxReportDesigner.Business
             string rtn = "";
             if (borders.Left.Style == BorderLineStyle.Solid)
             {
-                rtn += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38562);
+                rtn += StringResources.ReportStringTable.Get(38562);
             }
             if (borders.Right.Style == BorderLineStyle.Solid)
             {
-                rtn += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38578);
+                rtn += StringResources.ReportStringTable.Get(38578);
             }
             if (borders.Top.Style == BorderLineStyle.Solid)
             {
-                rtn += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38596);
+                rtn += StringResources.ReportStringTable.Get(38596);
             }
             if (borders.Bottom.Style == BorderLineStyle.Solid)
             {
-                rtn += uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38610);
+                rtn += StringResources.ReportStringTable.Get(38610);
             }
-            if (rtn.EndsWith(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37636)))
+            if (rtn.EndsWith(StringResources.ReportStringTable.Get(37636)))
             {
                 rtn = rtn.Remove(rtn.Length - 2, 2);
             }
-            if (rtn.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382))
-                && rtn.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38548)) && rtn.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704)) && rtn.Contains(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38532)))
+            if (rtn.Contains(StringResources.ReportStringTable.Get(37382))
+                && rtn.Contains(StringResources.ReportStringTable.Get(38548)) && rtn.Contains(StringResources.ReportStringTable.Get(36704)) && rtn.Contains(StringResources.ReportStringTable.Get(38532)))
             {
-                rtn = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(6164);
+                rtn = StringResources.ReportStringTable.Get(6164);
             }
             else if (rtn == "")
             {
-                rtn = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(17128);
+                rtn = StringResources.ReportStringTable.Get(17128);
             }
             return rtn;
         }
@@ -1384,19 +1384,19 @@ namespace CxReportDesigner.Business
             switch (style.HAlign)
             {
                 case unvell.ReoGrid.ReoGridHorAlign.General:
-                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382);
+                    alignment = StringResources.ReportStringTable.Get(37382);
                     break;
                 case unvell.ReoGrid.ReoGridHorAlign.Left:
-                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382);
+                    alignment = StringResources.ReportStringTable.Get(37382);
                     break;
                 case unvell.ReoGrid.ReoGridHorAlign.Center:
-                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                    alignment = StringResources.ReportStringTable.Get(38516);
                     break;
                 case unvell.ReoGrid.ReoGridHorAlign.Right:
-                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38548);
+                    alignment = StringResources.ReportStringTable.Get(38548);
                     break;
                 default:
-                    alignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                    alignment = StringResources.ReportStringTable.Get(38516);
                     break;
             }
             return alignment;
@@ -1411,21 +1411,21 @@ namespace CxReportDesigner.Business
             switch (style.VAlign)
             {
                 case unvell.ReoGrid.ReoGridVerAlign.General:
-                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704);
+                    wrAlignment = StringResources.ReportStringTable.Get(36704);
                     break;
                 case unvell.ReoGrid.ReoGridVerAlign.Top:
-                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704);
+                    wrAlignment = StringResources.ReportStringTable.Get(36704);
                     break;
                 case unvell.ReoGrid.ReoGridVerAlign.Middle:
 
-                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                    wrAlignment = StringResources.ReportStringTable.Get(38516);
                     break;
                 case unvell.ReoGrid.ReoGridVerAlign.Bottom:
 
-                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38532);
+                    wrAlignment = StringResources.ReportStringTable.Get(38532);
                     break;
                 default:
-                    wrAlignment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38516);
+                    wrAlignment = StringResources.ReportStringTable.Get(38516);
                     break;
             }
 
@@ -1434,50 +1434,50 @@ namespace CxReportDesigner.Business
 
         private string GetBorderPositionText(BorderPositions position)
         {
-            string rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(17128);
+            string rtnCellPos = StringResources.ReportStringTable.Get(17128);
             switch (position)
             {
                 case BorderPositions.None:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(17128);
+                    rtnCellPos = StringResources.ReportStringTable.Get(17128);
                     break;
                 case BorderPositions.Top:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(36704);
+                    rtnCellPos = StringResources.ReportStringTable.Get(36704);
                     break;
                 case BorderPositions.Bottom:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38532);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38532);
                     break;
                 case BorderPositions.Left:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(37382);
+                    rtnCellPos = StringResources.ReportStringTable.Get(37382);
                     break;
                 case BorderPositions.Right:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38548);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38548);
                     break;
                 case BorderPositions.InsideHorizontal:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38630);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38630);
                     break;
                 case BorderPositions.InsideVertical:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38666);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38666);
                     break;
                 case BorderPositions.Slash:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38698);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38698);
                     break;
                 case BorderPositions.Backslash:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38712);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38712);
                     break;
                 case BorderPositions.LeftRight:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38734);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38734);
                     break;
                 case BorderPositions.TopBottom:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38756);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38756);
                     break;
                 case BorderPositions.Outside:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38778);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38778);
                     break;
                 case BorderPositions.InsideAll:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38796);
+                    rtnCellPos = StringResources.ReportStringTable.Get(38796);
                     break;
                 case BorderPositions.All:
-                    rtnCellPos = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(6164);
+                    rtnCellPos = StringResources.ReportStringTable.Get(6164);
                     break;
             }
 
@@ -1492,7 +1492,7 @@ namespace CxReportDesigner.Business
         }
         private string GetDesignerVersion()
         {
-            string dllFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(38818));
+            string dllFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringResources.ReportStringTable.Get(38818));
             if (!File.Exists(dllFile))
             {
                 return "";

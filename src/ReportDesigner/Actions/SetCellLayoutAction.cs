@@ -32,71 +32,71 @@ namespace ReportDesigner.Actions
 
 			if (properties != null)
 			{
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4128)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4128)))
 				{
-					SetTopPadding(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4128)]);
+					SetTopPadding(properties[StringResources.ReportStringTable.Get(4128)]);
 				}
 
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4152)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4152)))
 				{
-					SetLeftPadding(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4152)]);
+					SetLeftPadding(properties[StringResources.ReportStringTable.Get(4152)]);
 				}
 
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4178)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4178)))
 				{
-					SetRightPadding(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4178)]);
+					SetRightPadding(properties[StringResources.ReportStringTable.Get(4178)]);
 				}
 
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4206)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4206)))
 				{
-					SetBottomPadding(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4206)]);
+					SetBottomPadding(properties[StringResources.ReportStringTable.Get(4206)]);
 				}
 
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4236)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4236)))
 				{
-					SetCustomPadding(bool.Parse(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4236)]));
+					SetCustomPadding(bool.Parse(properties[StringResources.ReportStringTable.Get(4236)]));
 				}
 
 			}
 
 			if(properties != null)
 			{
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4266)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4266)))
 				{
-					SetTopMargin(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4266)]);
+					SetTopMargin(properties[StringResources.ReportStringTable.Get(4266)]);
 				}
 
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4288)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4288)))
 				{
-					SetLeftMargin(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4288)]);
+					SetLeftMargin(properties[StringResources.ReportStringTable.Get(4288)]);
 				}
 
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4312)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4312)))
 				{
-					SetRightMargin(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4312)]);
+					SetRightMargin(properties[StringResources.ReportStringTable.Get(4312)]);
 				}
 
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4338)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4338)))
 				{
-					SetBottomMargin(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4338)]);
+					SetBottomMargin(properties[StringResources.ReportStringTable.Get(4338)]);
 				}
 
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4366)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4366)))
 				{
-					SetCustomMargin(bool.Parse(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4366)]));
+					SetCustomMargin(bool.Parse(properties[StringResources.ReportStringTable.Get(4366)]));
 				}
 			}
 
 			if(properties != null)
             {
-				if (properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4394)))
+				if (properties.ContainsKey(StringResources.ReportStringTable.Get(4394)))
                 {
-					AutoFillTotalPages = bool.Parse(properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4394)]);
+					AutoFillTotalPages = bool.Parse(properties[StringResources.ReportStringTable.Get(4394)]);
                 }
 
-				if(properties.ContainsKey(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4434)))
+				if(properties.ContainsKey(StringResources.ReportStringTable.Get(4434)))
                 {
-					Json = properties[uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4434)];
+					Json = properties[StringResources.ReportStringTable.Get(4434)];
                 }
             }
 		}
@@ -139,43 +139,43 @@ namespace ReportDesigner.Actions
 
 				cell.TopPadding = GetPaddingValue(
 
-					uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4128));
+					StringResources.ReportStringTable.Get(4128));
 
 
 				cell.LeftPadding = GetPaddingValue(
 
-					uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4152));
+					StringResources.ReportStringTable.Get(4152));
 
 
 				cell.RightPadding = GetPaddingValue(
 
-					uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4178));
+					StringResources.ReportStringTable.Get(4178));
 
 
 				cell.BottomPadding = GetPaddingValue(
 
-					uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4206));
+					StringResources.ReportStringTable.Get(4206));
 
 				cell.CustomMargin = GetCustomMargin();
 
 				cell.TopMargin = GetMarginValue(
 
-					uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4266));
+					StringResources.ReportStringTable.Get(4266));
 
 
 				cell.LeftMargin = GetMarginValue(
 
-					uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4288));
+					StringResources.ReportStringTable.Get(4288));
 
 
 				cell.RightMargin = GetMarginValue(
 
-					uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4312));
+					StringResources.ReportStringTable.Get(4312));
 
 
 				cell.BottomMargin = GetMarginValue(
 
-					uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4338));
+					StringResources.ReportStringTable.Get(4338));
 
 				cell.ForbidToGrow = GetForbidToGrow();
 
@@ -183,12 +183,12 @@ namespace ReportDesigner.Actions
 				cell.AutoFillTotalPages = AutoFillTotalPages;
 				cell.Json = Json;
 
-				cell.Comment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(5526);
+				cell.Comment = StringResources.ReportStringTable.Get(5526);
 
 				if (cell.Body != null)
 				{
 
-					cell.Body.Comment = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(5536);
+					cell.Body.Comment = StringResources.ReportStringTable.Get(5536);
 
 				}
 
@@ -206,13 +206,13 @@ namespace ReportDesigner.Actions
 
 				string d = "";
 
-				if (b == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4128)) d = GetTopPadding();
+				if (b == StringResources.ReportStringTable.Get(4128)) d = GetTopPadding();
 
-				else if (b == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4152)) d = GetLeftPadding();
+				else if (b == StringResources.ReportStringTable.Get(4152)) d = GetLeftPadding();
 
-				else if (b == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4178)) d = GetRightPadding();
+				else if (b == StringResources.ReportStringTable.Get(4178)) d = GetRightPadding();
 
-				else if (b == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4206)) d = GetBottomPadding();
+				else if (b == StringResources.ReportStringTable.Get(4206)) d = GetBottomPadding();
 
 				float.TryParse(d, out c);
 
@@ -230,13 +230,13 @@ namespace ReportDesigner.Actions
 
 				string d = "";
 
-				if (b == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4266)) d = GetTopMargin();
+				if (b == StringResources.ReportStringTable.Get(4266)) d = GetTopMargin();
 
-				else if (b == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4288)) d = GetLeftMargin();
+				else if (b == StringResources.ReportStringTable.Get(4288)) d = GetLeftMargin();
 
-				else if (b == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4312)) d = GetRightMargin();
+				else if (b == StringResources.ReportStringTable.Get(4312)) d = GetRightMargin();
 
-				else if (b == uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4338)) d = GetBottomMargin();
+				else if (b == StringResources.ReportStringTable.Get(4338)) d = GetBottomMargin();
 
 				float.TryParse(d, out c);
 
@@ -252,7 +252,7 @@ namespace ReportDesigner.Actions
 		public override string GetName()
 		{
 
-			return uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(5480) + GetForbidToGrowBottom().ToString();
+			return StringResources.ReportStringTable.Get(5480) + GetForbidToGrowBottom().ToString();
 
 		}
 
@@ -260,40 +260,40 @@ namespace ReportDesigner.Actions
 		{
 			Dictionary<string, string> d = new Dictionary<string, string>();
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4128),
+			d.Add(StringResources.ReportStringTable.Get(4128),
 
 				GetTopPadding());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4152),
+			d.Add(StringResources.ReportStringTable.Get(4152),
 
 				GetLeftPadding());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4178),
+			d.Add(StringResources.ReportStringTable.Get(4178),
 
 				GetRightPadding());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4206),
+			d.Add(StringResources.ReportStringTable.Get(4206),
 
 				GetBottomPadding());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4236),
+			d.Add(StringResources.ReportStringTable.Get(4236),
 
 				GetCustomPadding().ToString());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4266), GetTopMargin());
+			d.Add(StringResources.ReportStringTable.Get(4266), GetTopMargin());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4288), GetLeftMargin());
+			d.Add(StringResources.ReportStringTable.Get(4288), GetLeftMargin());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4312), GetRightMargin());
+			d.Add(StringResources.ReportStringTable.Get(4312), GetRightMargin());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4338), GetBottomMargin());
+			d.Add(StringResources.ReportStringTable.Get(4338), GetBottomMargin());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4366),
+			d.Add(StringResources.ReportStringTable.Get(4366),
 
 				GetCustomMargin().ToString());
 
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4394), AutoFillTotalPages.ToString());
-			d.Add(uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4434), Json);
+			d.Add(StringResources.ReportStringTable.Get(4394), AutoFillTotalPages.ToString());
+			d.Add(StringResources.ReportStringTable.Get(4434), Json);
 
 			return new SetCellLayoutAction(range,
 

@@ -18,17 +18,17 @@ namespace unvell.ReoGrid.Editor.PropertyPages
 	/// </summary>
 	internal static class BorderAttrConsts
 	{
-		public static readonly string CellPrintPaddingTop = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4128);
-		public static readonly string CellPrintPaddingLeft = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4152);
-		public static readonly string CellPrintPaddingRight = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4178);
-		public static readonly string CellPrintPaddingBottom = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4206);
-		public static readonly string CellCustomPadding = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4236);
-		public static readonly string CellPrintMarginTop = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4266);
-		public static readonly string CellPrintMarginLeft = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4288);
-		public static readonly string CellPrintMarginRight = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4312);
-		public static readonly string CellPrintMarginBottom = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4338);
-		public static readonly string CellCustomMargin = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4366);
-		public static readonly string CellAutoFillTotalPages = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4394);
+		public static readonly string CellPrintPaddingTop = StringResources.ReportStringTable.Get(4128);
+		public static readonly string CellPrintPaddingLeft = StringResources.ReportStringTable.Get(4152);
+		public static readonly string CellPrintPaddingRight = StringResources.ReportStringTable.Get(4178);
+		public static readonly string CellPrintPaddingBottom = StringResources.ReportStringTable.Get(4206);
+		public static readonly string CellCustomPadding = StringResources.ReportStringTable.Get(4236);
+		public static readonly string CellPrintMarginTop = StringResources.ReportStringTable.Get(4266);
+		public static readonly string CellPrintMarginLeft = StringResources.ReportStringTable.Get(4288);
+		public static readonly string CellPrintMarginRight = StringResources.ReportStringTable.Get(4312);
+		public static readonly string CellPrintMarginBottom = StringResources.ReportStringTable.Get(4338);
+		public static readonly string CellCustomMargin = StringResources.ReportStringTable.Get(4366);
+		public static readonly string CellAutoFillTotalPages = StringResources.ReportStringTable.Get(4394);
 	}
 
 	/// <summary>
@@ -36,6 +36,6 @@ namespace unvell.ReoGrid.Editor.PropertyPages
 	/// </summary>
 	internal static class CellAttribute
 	{
-		public static readonly string Json = uovYO1f7PxL8VJCvUJ.s9Xf1xZcAKAHFNd53X.Pkbef4IDG2(4434);
+		public static readonly string Json = StringResources.ReportStringTable.Get(4434);
 	}
 }
