@@ -217,7 +217,7 @@ namespace CxReportDesigner.Forms
             this.grpCategory.Controls.Add(this.chkFootRow);
             this.grpCategory.Controls.Add(this.chkHeadRow);
             this.grpCategory.Location = new System.Drawing.Point(21, 12);
-            this.grpCategory.Name = "WwU2eF4Pfj";
+            this.grpCategory.Name = "grpCategory";
             this.grpCategory.Size = new System.Drawing.Size(305, 52);
             this.grpCategory.TabIndex = 0;
             this.grpCategory.TabStop = false;
@@ -227,7 +227,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkTableRow.AutoSize = true;
             this.chkTableRow.Location = new System.Drawing.Point(233, 25);
-            this.chkTableRow.Name = "G8C2ByQu2b";
+            this.chkTableRow.Name = "chkTableRow";
             this.chkTableRow.Size = new System.Drawing.Size(60, 16);
             this.chkTableRow.TabIndex = 3;
             this.chkTableRow.Text = "表头行";
@@ -238,7 +238,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkPageRow.AutoSize = true;
             this.chkPageRow.Location = new System.Drawing.Point(158, 25);
-            this.chkPageRow.Name = "ADX2sXIFnW";
+            this.chkPageRow.Name = "chkPageRow";
             this.chkPageRow.Size = new System.Drawing.Size(60, 16);
             this.chkPageRow.TabIndex = 2;
             this.chkPageRow.Text = "页保存";
@@ -249,7 +249,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkFootRow.AutoSize = true;
             this.chkFootRow.Location = new System.Drawing.Point(90, 25);
-            this.chkFootRow.Name = "IlV2e2uMcX";
+            this.chkFootRow.Name = "chkFootRow";
             this.chkFootRow.Size = new System.Drawing.Size(48, 16);
             this.chkFootRow.TabIndex = 1;
             this.chkFootRow.Text = "脚注";
@@ -259,7 +259,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkHeadRow.AutoSize = true;
             this.chkHeadRow.Location = new System.Drawing.Point(19, 25);
-            this.chkHeadRow.Name = "FMU2l8nwkY";
+            this.chkHeadRow.Name = "chkHeadRow";
             this.chkHeadRow.Size = new System.Drawing.Size(48, 16);
             this.chkHeadRow.TabIndex = 0;
             this.chkHeadRow.Text = "标题";
@@ -271,7 +271,7 @@ namespace CxReportDesigner.Forms
             this.grpSource.Controls.Add(this.txtSourceName);
             this.grpSource.Controls.Add(this.lblSource);
             this.grpSource.Location = new System.Drawing.Point(21, 70);
-            this.grpSource.Name = "BaS2luzFz0";
+            this.grpSource.Name = "grpSource";
             this.grpSource.Size = new System.Drawing.Size(305, 55);
             this.grpSource.TabIndex = 1;
             this.grpSource.TabStop = false;
@@ -280,7 +280,7 @@ namespace CxReportDesigner.Forms
             // btnSelectSource
             // 
             this.btnSelectSource.Location = new System.Drawing.Point(251, 20);
-            this.btnSelectSource.Name = "BpJ2H2MrSm";
+            this.btnSelectSource.Name = "btnSelectSource";
             this.btnSelectSource.Size = new System.Drawing.Size(42, 23);
             this.btnSelectSource.TabIndex = 2;
             this.btnSelectSource.Text = "...";
@@ -290,7 +290,7 @@ namespace CxReportDesigner.Forms
             // txtSourceName
             // 
             this.txtSourceName.Location = new System.Drawing.Point(69, 20);
-            this.txtSourceName.Name = "zB72JQvZcb";
+            this.txtSourceName.Name = "txtSourceName";
             this.txtSourceName.Size = new System.Drawing.Size(175, 21);
             this.txtSourceName.TabIndex = 1;
             // 
@@ -298,7 +298,7 @@ namespace CxReportDesigner.Forms
             // 
             this.lblSource.AutoSize = true;
             this.lblSource.Location = new System.Drawing.Point(16, 26);
-            this.lblSource.Name = "SLi2Vr0F6U";
+            this.lblSource.Name = "lblSource";
             this.lblSource.Size = new System.Drawing.Size(47, 12);
             this.lblSource.TabIndex = 0;
             this.lblSource.Text = "数据源:";
@@ -309,14 +309,14 @@ namespace CxReportDesigner.Forms
             this.pnlButtons.Controls.Add(this.btnOK);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlButtons.Location = new System.Drawing.Point(0, 398);
-            this.pnlButtons.Name = "iJt2ZxUUhe";
+            this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.Size = new System.Drawing.Size(350, 52);
             this.pnlButtons.TabIndex = 2;
             // 
             // btnCancel
             // 
             this.btnCancel.Location = new System.Drawing.Point(175, 17);
-            this.btnCancel.Name = "LX12YAea63";
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 1;
             this.btnCancel.Text = "取消";
@@ -326,7 +326,7 @@ namespace CxReportDesigner.Forms
             // btnOK
             // 
             this.btnOK.Location = new System.Drawing.Point(84, 17);
-            this.btnOK.Name = "Sxm2WKVIft";
+            this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 0;
             this.btnOK.Text = "确定";
@@ -345,7 +345,7 @@ namespace CxReportDesigner.Forms
             this.grpRowFeatures.Controls.Add(this.chkAutoExpand);
             this.grpRowFeatures.Controls.Add(this.chkStartNewPage);
             this.grpRowFeatures.Location = new System.Drawing.Point(21, 137);
-            this.grpRowFeatures.Name = "wTk2ogkD6W";
+            this.grpRowFeatures.Name = "grpRowFeatures";
             this.grpRowFeatures.Size = new System.Drawing.Size(305, 163);
             this.grpRowFeatures.TabIndex = 3;
             this.grpRowFeatures.TabStop = false;
@@ -355,7 +355,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkShowTitleWhenSourceEmpty.AutoSize = true;
             this.chkShowTitleWhenSourceEmpty.Location = new System.Drawing.Point(121, 122);
-            this.chkShowTitleWhenSourceEmpty.Name = "a1q2M9EryE";
+            this.chkShowTitleWhenSourceEmpty.Name = "chkShowTitleWhenSourceEmpty";
             this.chkShowTitleWhenSourceEmpty.Size = new System.Drawing.Size(132, 16);
             this.chkShowTitleWhenSourceEmpty.TabIndex = 7;
             this.chkShowTitleWhenSourceEmpty.Text = "数据源为空标题显示";
@@ -365,7 +365,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkTitleEveryPage.AutoSize = true;
             this.chkTitleEveryPage.Location = new System.Drawing.Point(18, 91);
-            this.chkTitleEveryPage.Name = "kC12cF21cY";
+            this.chkTitleEveryPage.Name = "chkTitleEveryPage";
             this.chkTitleEveryPage.Size = new System.Drawing.Size(96, 16);
             this.chkTitleEveryPage.TabIndex = 6;
             this.chkTitleEveryPage.Text = "标题每页显示";
@@ -375,7 +375,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkHideDataArea.AutoSize = true;
             this.chkHideDataArea.Location = new System.Drawing.Point(18, 60);
-            this.chkHideDataArea.Name = "dg42Ntw8Kw";
+            this.chkHideDataArea.Name = "chkHideDataArea";
             this.chkHideDataArea.Size = new System.Drawing.Size(96, 16);
             this.chkHideDataArea.TabIndex = 5;
             this.chkHideDataArea.Text = "数据区不显示";
@@ -386,7 +386,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkChildDetailEmpty.AutoSize = true;
             this.chkChildDetailEmpty.Location = new System.Drawing.Point(19, 122);
-            this.chkChildDetailEmpty.Name = "LPT2yK6zAA";
+            this.chkChildDetailEmpty.Name = "chkChildDetailEmpty";
             this.chkChildDetailEmpty.Size = new System.Drawing.Size(96, 16);
             this.chkChildDetailEmpty.TabIndex = 4;
             this.chkChildDetailEmpty.Text = "子项明细为空";
@@ -396,7 +396,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkAllowPageBreak.AutoSize = true;
             this.chkAllowPageBreak.Location = new System.Drawing.Point(195, 29);
-            this.chkAllowPageBreak.Name = "gCO2XTu0YB";
+            this.chkAllowPageBreak.Name = "chkAllowPageBreak";
             this.chkAllowPageBreak.Size = new System.Drawing.Size(96, 16);
             this.chkAllowPageBreak.TabIndex = 2;
             this.chkAllowPageBreak.Text = "允许跨页断行";
@@ -406,7 +406,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkAutoExpand.AutoSize = true;
             this.chkAutoExpand.Location = new System.Drawing.Point(117, 29);
-            this.chkAutoExpand.Name = "G9Z2WViSCS";
+            this.chkAutoExpand.Name = "chkAutoExpand";
             this.chkAutoExpand.Size = new System.Drawing.Size(72, 16);
             this.chkAutoExpand.TabIndex = 1;
             this.chkAutoExpand.Text = "自动扩大";
@@ -416,7 +416,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkStartNewPage.AutoSize = true;
             this.chkStartNewPage.Location = new System.Drawing.Point(18, 29);
-            this.chkStartNewPage.Name = "mWW2iVAcds";
+            this.chkStartNewPage.Name = "chkStartNewPage";
             this.chkStartNewPage.Size = new System.Drawing.Size(84, 16);
             this.chkStartNewPage.TabIndex = 0;
             this.chkStartNewPage.Text = "从新页开始";
@@ -426,7 +426,7 @@ namespace CxReportDesigner.Forms
             // 
             this.chkFootEveryPage.AutoSize = true;
             this.chkFootEveryPage.Location = new System.Drawing.Point(121, 91);
-            this.chkFootEveryPage.Name = "CFc2pEvnfQ";
+            this.chkFootEveryPage.Name = "chkFootEveryPage";
             this.chkFootEveryPage.Size = new System.Drawing.Size(96, 16);
             this.chkFootEveryPage.TabIndex = 8;
             this.chkFootEveryPage.Text = "脚注每页显示";
@@ -439,7 +439,7 @@ namespace CxReportDesigner.Forms
             "显示为空",
             "不显示该行合并至列同级父行"});
             this.cboHideDataAreaOption.Location = new System.Drawing.Point(117, 58);
-            this.cboHideDataAreaOption.Name = "bEC2IIrJMg";
+            this.cboHideDataAreaOption.Name = "cboHideDataAreaOption";
             this.cboHideDataAreaOption.Size = new System.Drawing.Size(161, 20);
             this.cboHideDataAreaOption.TabIndex = 9;
             // 
@@ -454,7 +454,7 @@ namespace CxReportDesigner.Forms
             this.Controls.Add(this.grpCategory);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "WAb2ZOBGgc";
+            this.Name = "RangeForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "区域特征";

@@ -67,7 +67,7 @@ namespace CxReportDesigner.Forms
             ViewDataSource vds = (ViewDataSource)e.Node.Tag;
             ((RangeForm)this.Owner).SetSource(vds.Name, vds);
             // 经带区窗体的“...”按钮关闭：它记着弹窗是否显示，这样下次点击“...”即重新打开
-            ((Button)this.Owner.Controls.Find("BpJ2H2MrSm", true)[0]).PerformClick();
+            ((Button)this.Owner.Controls.Find("btnSelectSource", true)[0]).PerformClick();
         }
 
         private TreeView tvSource;

@@ -83,7 +83,7 @@ namespace CxReportDesigner.Views
             this.mainGrid.LeadHeaderContextMenuStrip = null;
             this.mainGrid.Location = new System.Drawing.Point(0, 284);
             this.mainGrid.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-            this.mainGrid.Name = "GxeqWu5Mmh";
+            this.mainGrid.Name = "mainGrid";
             this.mainGrid.RowHeaderContextMenuStrip = this.contextMenuStrip;
             this.mainGrid.Script = null;
             this.mainGrid.SheetTabContextMenuStrip = null;
@@ -109,7 +109,7 @@ namespace CxReportDesigner.Views
             this.topGrid.LeadHeaderContextMenuStrip = null;
             this.topGrid.Location = new System.Drawing.Point(0, 0);
             this.topGrid.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-            this.topGrid.Name = "MNwqyjDL9s";
+            this.topGrid.Name = "topGrid";
             this.topGrid.RowHeaderContextMenuStrip = this.contextMenuStrip;
             this.topGrid.Script = null;
             this.topGrid.SheetTabContextMenuStrip = null;
@@ -133,7 +133,7 @@ namespace CxReportDesigner.Views
             this.footGrid.LeadHeaderContextMenuStrip = null;
             this.footGrid.Location = new System.Drawing.Point(0, 692);
             this.footGrid.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-            this.footGrid.Name = "KHoqakQVwO";
+            this.footGrid.Name = "footGrid";
             this.footGrid.RowHeaderContextMenuStrip = this.contextMenuStrip;
             this.footGrid.Script = null;
             this.footGrid.SheetTabContextMenuStrip = null;
