@@ -550,10 +550,10 @@ namespace CxReportDesigner.Views
             worksheet.BeforeCellEdit += (s, e) => { e.IsCancelled = editableRange.Contains(e.Cell.Position); };
         }
 
-        private void OnColumnsWidthChanged(object b, ColumnsWidthChangedEventArgs c)
+        private void OnColumnsWidthChanged(object sender, ColumnsWidthChangedEventArgs e)
         {
             Dictionary<int, int> widths = new Dictionary<int, int>();
-            Worksheet ws = (Worksheet)b;
+            Worksheet ws = (Worksheet)sender;
             if (currentGrid == topGrid)
             {
                 widths = this.topColumnWidths;
@@ -573,19 +573,19 @@ namespace CxReportDesigner.Views
 
             if (this.widthSyncEnabled)
             {
-                if (c.Index == 0)
+                if (e.Index == 0)
                 {
                     this.widthSyncEnabled = false;
-                    ws.ColumnHeaders[c.Index].Width = (ushort)widths[c.Index];
+                    ws.ColumnHeaders[e.Index].Width = (ushort)widths[e.Index];
                     this.widthSyncEnabled = true;
                     return;
                 }
-                else if (c.Index + 1 == ws.ColumnHeaders.Count())
+                else if (e.Index + 1 == ws.ColumnHeaders.Count())
                 {
                     if (!this.isResettingWidths)
                     {
                         this.widthSyncEnabled = false;
-                        ws.ColumnHeaders[c.Index].Width = (ushort)widths[c.Index];
+                        ws.ColumnHeaders[e.Index].Width = (ushort)widths[e.Index];
                         this.widthSyncEnabled = true;
                     }
                     return;
@@ -595,28 +595,28 @@ namespace CxReportDesigner.Views
                     int needChangeWidth = 0;
                     int dWidth = 0;
                     this.widthSyncEnabled = false;
-                    int oldWidth = widths[c.Index];
-                    int nIndex = c.Index + 1;
-                    if (c.Width > oldWidth)
+                    int oldWidth = widths[e.Index];
+                    int nIndex = e.Index + 1;
+                    if (e.Width > oldWidth)
                     {
-                        dWidth = c.Width - oldWidth;
+                        dWidth = e.Width - oldWidth;
                         needChangeWidth = Math.Max(0, ws.ColumnHeaders[nIndex].Width - dWidth);
                     }
                     else
                     {
-                        dWidth = oldWidth - c.Width;
+                        dWidth = oldWidth - e.Width;
                         needChangeWidth = (ushort)(ws.ColumnHeaders[nIndex].Width + dWidth);
                     }
                     ws.ColumnHeaders[nIndex].Width = (ushort)needChangeWidth;
                     widths[nIndex] = needChangeWidth;
-                    widths[c.Index] = c.Width;
+                    widths[e.Index] = e.Width;
                     this.widthSyncEnabled = true;
                 }
             }
         }
-        private void TopRowsHeightChanged(object b, RowsHeightChangedEventArgs c)
+        private void TopRowsHeightChanged(object sender, RowsHeightChangedEventArgs e)
         {
-            Worksheet worksheet = b as Worksheet;
+            Worksheet worksheet = sender as Worksheet;
             if (worksheet == null) return;
 
             int high = 0;
@@ -626,9 +626,9 @@ namespace CxReportDesigner.Views
             }
             this.topGrid.Height = high + 40;
         }
-        private void MainRowsHeightChanged(object b, RowsHeightChangedEventArgs c)
+        private void MainRowsHeightChanged(object sender, RowsHeightChangedEventArgs e)
         {
-            Worksheet worksheet = b as Worksheet;
+            Worksheet worksheet = sender as Worksheet;
             if (worksheet == null) return;
 
             int high = 0;
@@ -638,7 +638,7 @@ namespace CxReportDesigner.Views
             }
             this.mainGrid.Height = high + 40;
         }
-        private void TopGrid_Enter(object b, EventArgs c)
+        private void TopGrid_Enter(object sender, EventArgs e)
         {
             if (currentGrid != topGrid)
             {
@@ -649,7 +649,7 @@ namespace CxReportDesigner.Views
             currentWorksheet = designerData.TopWorkbook.Worksheets.FirstOrDefault();
             MainForm.CurrentWorkSheet = currentWorksheet;
         }
-        private void MainGrid_Enter(object b, EventArgs c)
+        private void MainGrid_Enter(object sender, EventArgs e)
         {
             if (currentGrid != mainGrid)
             {
@@ -660,7 +660,7 @@ namespace CxReportDesigner.Views
             currentWorksheet = designerData.MainWorkbook.Worksheets.FirstOrDefault();
             MainForm.CurrentWorkSheet = currentWorksheet;
         }
-        private void FootGrid_Enter(object b, EventArgs c)
+        private void FootGrid_Enter(object sender, EventArgs e)
         {
             if (currentGrid != footGrid)
             {
@@ -672,7 +672,7 @@ namespace CxReportDesigner.Views
             MainForm.CurrentWorkSheet = currentWorksheet;
         }
 
-        private void InsertColumnLeft_Click(object b, EventArgs c)
+        private void InsertColumnLeft_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             if (worksheet.FocusPos.Col == 0)
@@ -713,7 +713,7 @@ namespace CxReportDesigner.Views
             this.AdjustColumnWidths(worksheet, "continue", 1);
         }
 
-        private void InsertColumnRight_Click(object b, EventArgs c)
+        private void InsertColumnRight_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             Cell cell = worksheet.Cells[worksheet.FocusPos];
@@ -726,7 +726,7 @@ namespace CxReportDesigner.Views
             this.AdjustColumnWidths(worksheet, "end", 1);
         }
 
-        private void DeleteColumn_Click(object b, EventArgs c)
+        private void DeleteColumn_Click(object sender, EventArgs e)
         {
             DialogResult result = MessageBox.Show("您确定要删除此列吗？", "提问", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
@@ -753,7 +753,7 @@ namespace CxReportDesigner.Views
             }
         }
 
-        private void InsertRow_Click(object b, EventArgs c)
+        private void InsertRow_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             Cell cell = worksheet.Cells[worksheet.FocusPos];
@@ -806,7 +806,7 @@ namespace CxReportDesigner.Views
                 this.TopRowsHeightChanged(worksheet, null);
             }
         }
-        private void MergeRowBelow_Click(object b, EventArgs c)
+        private void MergeRowBelow_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             Cell cell = worksheet.Cells[worksheet.FocusPos];
@@ -985,7 +985,7 @@ namespace CxReportDesigner.Views
                 }
             }
         }
-        private void DeleteSelectedRows_Click(object b, EventArgs c)
+        private void DeleteSelectedRows_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             int row = worksheet.FocusPos.Row;
@@ -1183,11 +1183,11 @@ namespace CxReportDesigner.Views
             return n;
         }
 
-        private void ResetWidth_Click(object b, EventArgs c)
+        private void ResetWidth_Click(object sender, EventArgs e)
         {
             this.ResetColWidths();
         }
-        private void RemoveRow_Click(object b, EventArgs c)
+        private void RemoveRow_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             int row = worksheet.FocusPos.Row;
@@ -1251,7 +1251,7 @@ namespace CxReportDesigner.Views
             }
         }
 
-        private void EditSource_Click(object b, EventArgs c)
+        private void EditSource_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             int row = worksheet.FocusPos.Row;
@@ -1399,7 +1399,7 @@ namespace CxReportDesigner.Views
                 }
             }
         }
-        private void AddParentZone_Click(object b, EventArgs c)
+        private void AddParentZone_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             int row = worksheet.FocusPos.Row;
@@ -1457,7 +1457,7 @@ namespace CxReportDesigner.Views
             }
 
         }
-        private void AddChildZone_Click(object b, EventArgs c)
+        private void AddChildZone_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             int row = worksheet.FocusPos.Row;
@@ -1508,7 +1508,7 @@ namespace CxReportDesigner.Views
                 }
             }
         }
-        private void AddSameLevelZone_Click(object b, EventArgs c)
+        private void AddSameLevelZone_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             int row = worksheet.FocusPos.Row;
@@ -1611,19 +1611,19 @@ namespace CxReportDesigner.Views
             ZoneRow newRow = this.zoneHelper.AddDataRow(Zone, ZoneType);
             worksheet.Cells[rowIndex, 0].Tag = newRow;
         }
-        private void Properties_Click(object b, EventArgs c)
+        private void Properties_Click(object sender, EventArgs e)
         {
             using (PropertyForm propertyForm = new PropertyForm(currentGrid))
             {
                 propertyForm.ShowDialog(this);
             }
         }
-        private void MainGrid_DoubleClick(object b, EventArgs c)
+        private void MainGrid_DoubleClick(object sender, EventArgs e)
         {
             Worksheet worksheet = mainGrid.CurrentWorksheet;
             worksheet[worksheet.FocusPos] = new CellBody();
         }
-        private void Worksheet_CellMouseDown(object b, CellMouseEventArgs c)
+        private void Worksheet_CellMouseDown(object sender, CellMouseEventArgs e)
         {
             Worksheet w = currentGrid.CurrentWorksheet;
             if (lastGrid != currentGrid)
@@ -1633,51 +1633,51 @@ namespace CxReportDesigner.Views
 
             #region 鼠标右键功能
 
-            if (c.Buttons == unvell.ReoGrid.Interaction.ReoGridMouseButtons.Right)
+            if (e.Buttons == unvell.ReoGrid.Interaction.ReoGridMouseButtons.Right)
             {
-                this.UpdateContextMenuState(c);
+                this.UpdateContextMenuState(e);
             }
 
             #endregion
-            _publicFieldsForm.ActiveCell(c);
+            _publicFieldsForm.ActiveCell(e);
             if (currentGrid == mainGrid)
             {
                 #region change
-                ZoneRow zonerow = w.Cells[c.CellPosition.Row, 0].Tag as ZoneRow;
-                if (lastCellPosition == c.CellPosition)
+                ZoneRow zonerow = w.Cells[e.CellPosition.Row, 0].Tag as ZoneRow;
+                if (lastCellPosition == e.CellPosition)
                 {
-                    RangePosition rp = new RangePosition(0, 0, c.Worksheet.Rows, 1);
-                    if (!rp.Contains(c.Worksheet.FocusPos))
+                    RangePosition rp = new RangePosition(0, 0, e.Worksheet.Rows, 1);
+                    if (!rp.Contains(e.Worksheet.FocusPos))
                     {
                         if (zonerow.Zone != null)
-                            c.Worksheet[c.Worksheet.FocusPos] = new ListViewDropdownCell(zonerow.Zone);
+                            e.Worksheet[e.Worksheet.FocusPos] = new ListViewDropdownCell(zonerow.Zone);
                     }
                 }
                 else
                 {
-                    RangePosition rp = new RangePosition(0, 0, c.Worksheet.Rows, c.Worksheet.ColumnCount);
+                    RangePosition rp = new RangePosition(0, 0, e.Worksheet.Rows, e.Worksheet.ColumnCount);
                     if (rp.Contains(lastCellPosition))
                     {
-                        c.Worksheet[lastCellPosition] = new CellBody();
+                        e.Worksheet[lastCellPosition] = new CellBody();
                     }
                     if (zonerow.Zone != null)
                     {
                         if (lastZone == null || lastZone.ID != zonerow.Zone.ID)
                         {
-                            _dataSourceRightForm.ActiveCell(zonerow, c, true);
-                            _EditFieldForm.ActiveCell(zonerow, c, true);
+                            _dataSourceRightForm.ActiveCell(zonerow, e, true);
+                            _EditFieldForm.ActiveCell(zonerow, e, true);
                             _sourceOptionForm.ActionSourceOption(zonerow);
                         }
                         else
                         {
-                            _dataSourceRightForm.ActiveCell(zonerow, c, false);
-                            _EditFieldForm.ActiveCell(zonerow, c, false);
+                            _dataSourceRightForm.ActiveCell(zonerow, e, false);
+                            _EditFieldForm.ActiveCell(zonerow, e, false);
                             _sourceOptionForm.ActionSourceOption(zonerow);
                         }
                     }
                     lastZone = zonerow.Zone;
                 }
-                lastCellPosition = c.CellPosition;
+                lastCellPosition = e.CellPosition;
 
 
 
@@ -1687,15 +1687,15 @@ namespace CxReportDesigner.Views
             else
             {
                 lastZone = new CxModel.Model.Zone();
-                _EditFieldForm.ActiveCell(null, c, true);
-                _dataSourceRightForm.ActiveCell(null, c, true);
+                _EditFieldForm.ActiveCell(null, e, true);
+                _dataSourceRightForm.ActiveCell(null, e, true);
                 _sourceOptionForm.ActionSourceOption(null);
             }
             lastGrid = currentGrid;
         }
-        private void UpdateContextMenuState(CellMouseEventArgs c)
+        private void UpdateContextMenuState(CellMouseEventArgs e)
         {
-            var needRowIndex = c.CellPosition.Row;
+            var needRowIndex = e.CellPosition.Row;
             removeRowMenuItem.Enabled = true;
             deleteSelectedRowsMenuItem.Enabled = true;
             editSourceMenuItem.Enabled = true;
@@ -1731,7 +1731,7 @@ namespace CxReportDesigner.Views
                 deleteSelectedRowsMenuItem.Enabled = false;
             }
         }
-        private void Worksheet_CellMouseUpdate(object b, CellMouseEventArgs c)
+        private void Worksheet_CellMouseUpdate(object sender, CellMouseEventArgs e)
         {
             _mainForm.UpdateMenuAndToolStrips();
         }
@@ -1992,7 +1992,7 @@ namespace CxReportDesigner.Views
         }
         #endregion
         #region 报表主区域行高项目操作
-        private void StartNewPage_Click(object b, EventArgs c)
+        private void StartNewPage_Click(object sender, EventArgs e)
         {
 
             Worksheet worksheet = mainGrid.CurrentWorksheet;
@@ -2004,7 +2004,7 @@ namespace CxReportDesigner.Views
             }
         }
 
-        private void AutoExpand_Click(object b, EventArgs c)
+        private void AutoExpand_Click(object sender, EventArgs e)
         {
 
             Worksheet worksheet = currentGrid.CurrentWorksheet;
@@ -2016,7 +2016,7 @@ namespace CxReportDesigner.Views
             }
         }
 
-        private void FillToBottom_Click(object b, EventArgs c)
+        private void FillToBottom_Click(object sender, EventArgs e)
         {
 
             Worksheet worksheet = currentGrid.CurrentWorksheet;
@@ -2028,7 +2028,7 @@ namespace CxReportDesigner.Views
             }
         }
 
-        private void AllowPageBreak_Click(object b, EventArgs c)
+        private void AllowPageBreak_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = mainGrid.CurrentWorksheet;
             Cell newClick = worksheet.GetCell(worksheet.FocusPos.Row, 0);
@@ -2040,7 +2040,7 @@ namespace CxReportDesigner.Views
 
         }
 
-        private void ContextMenuStrip_Opening(object b, CancelEventArgs c)
+        private void ContextMenuStrip_Opening(object sender, CancelEventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
             Cell newClick = worksheet.GetCell(worksheet.FocusPos.Row, 0);
@@ -2083,7 +2083,7 @@ namespace CxReportDesigner.Views
                 #endregion
             }
         }
-        private void InsertRowsOrColumns_Click(object b, EventArgs c)
+        private void InsertRowsOrColumns_Click(object sender, EventArgs e)
         {
             using (InsertRowOrCol insertRowOrCol = new InsertRowOrCol())
             {
@@ -2186,7 +2186,7 @@ namespace CxReportDesigner.Views
             }
             else
             {
-                string text = ((Object)(worksheet.GetCellData(0, 0)))?.ToString();
+                string text = worksheet.GetCellData(0, 0)?.ToString();
                 if (text != "行号跨页头")
                 {
                     return;
@@ -2225,7 +2225,7 @@ namespace CxReportDesigner.Views
                 ZoneRow zoneRow = this.zoneHelper.AddDataRow(zone, ZoneType.PageRow);
                 for (int i = 0; i < worksheet.RowCount; i++)
                 {
-                    text = ((Object)(worksheet.GetCellData(i, 0)))?.ToString();
+                    text = worksheet.GetCellData(i, 0)?.ToString();
                     if (text == "表格页计行")
                     {
                         Ishas = true;
