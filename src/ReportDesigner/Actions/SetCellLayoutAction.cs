@@ -20,15 +20,15 @@ namespace ReportDesigner.Actions
 
 		private bool[,] cellStates;
 
-		public SetCellLayoutAction(RangePosition range, bool rg, bool fg,
+		public SetCellLayoutAction(RangePosition range, bool forbidToGrowBottom, bool forbidToGrow,
 
 		                                     Dictionary<string, string> properties)
 
 			: base(range)
 
 		{
-			SetForbidToGrowBottom(rg);
-			SetForbidToGrow(fg);
+			SetForbidToGrowBottom(forbidToGrowBottom);
+			SetForbidToGrow(forbidToGrow);
 
 			if (properties != null)
 			{
@@ -106,9 +106,9 @@ namespace ReportDesigner.Actions
 			return forbidToGrowBottom;
 		}
 
-		private void SetForbidToGrowBottom(bool b)
+		private void SetForbidToGrowBottom(bool value)
 		{
-			forbidToGrowBottom = b;
+			forbidToGrowBottom = value;
 		}
 
 		public bool GetForbidToGrow()
@@ -116,9 +116,9 @@ namespace ReportDesigner.Actions
 			return forbidToGrow;
 		}
 
-		private void SetForbidToGrow(bool b)
+		private void SetForbidToGrow(bool value)
 		{
-			forbidToGrow = b;
+			forbidToGrow = value;
 		}
 
 		public override void Do()
@@ -196,53 +196,53 @@ namespace ReportDesigner.Actions
 
 			});
 		}
-		float GetPaddingValue(string b)
+		float GetPaddingValue(string key)
 		{
-			float c = 0;
+			float value = 0;
 
-			if (!string.IsNullOrEmpty(b))
+			if (!string.IsNullOrEmpty(key))
 
 			{
 
-				string d = "";
+				string text = "";
 
-				if (b == StringResources.ReportStringTable.Get(4128)) d = GetTopPadding();
+				if (key == StringResources.ReportStringTable.Get(4128)) text = GetTopPadding();
 
-				else if (b == StringResources.ReportStringTable.Get(4152)) d = GetLeftPadding();
+				else if (key == StringResources.ReportStringTable.Get(4152)) text = GetLeftPadding();
 
-				else if (b == StringResources.ReportStringTable.Get(4178)) d = GetRightPadding();
+				else if (key == StringResources.ReportStringTable.Get(4178)) text = GetRightPadding();
 
-				else if (b == StringResources.ReportStringTable.Get(4206)) d = GetBottomPadding();
+				else if (key == StringResources.ReportStringTable.Get(4206)) text = GetBottomPadding();
 
-				float.TryParse(d, out c);
+				float.TryParse(text, out value);
 
 			}
 
-			return c;
+			return value;
 		}
-		float GetMarginValue(string b)
+		float GetMarginValue(string key)
 		{
-			float c = 0;
+			float value = 0;
 
-			if (!string.IsNullOrEmpty(b))
+			if (!string.IsNullOrEmpty(key))
 
 			{
 
-				string d = "";
+				string text = "";
 
-				if (b == StringResources.ReportStringTable.Get(4266)) d = GetTopMargin();
+				if (key == StringResources.ReportStringTable.Get(4266)) text = GetTopMargin();
 
-				else if (b == StringResources.ReportStringTable.Get(4288)) d = GetLeftMargin();
+				else if (key == StringResources.ReportStringTable.Get(4288)) text = GetLeftMargin();
 
-				else if (b == StringResources.ReportStringTable.Get(4312)) d = GetRightMargin();
+				else if (key == StringResources.ReportStringTable.Get(4312)) text = GetRightMargin();
 
-				else if (b == StringResources.ReportStringTable.Get(4338)) d = GetBottomMargin();
+				else if (key == StringResources.ReportStringTable.Get(4338)) text = GetBottomMargin();
 
-				float.TryParse(d, out c);
+				float.TryParse(text, out value);
 
 			}
 
-			return c;
+			return value;
 		}
 		public override void Undo()
 		{
@@ -258,42 +258,42 @@ namespace ReportDesigner.Actions
 
 		public override WorksheetReusableAction Clone(RangePosition range)
 		{
-			Dictionary<string, string> d = new Dictionary<string, string>();
+			Dictionary<string, string> properties = new Dictionary<string, string>();
 
-			d.Add(StringResources.ReportStringTable.Get(4128),
+			properties.Add(StringResources.ReportStringTable.Get(4128),
 
 				GetTopPadding());
 
-			d.Add(StringResources.ReportStringTable.Get(4152),
+			properties.Add(StringResources.ReportStringTable.Get(4152),
 
 				GetLeftPadding());
 
-			d.Add(StringResources.ReportStringTable.Get(4178),
+			properties.Add(StringResources.ReportStringTable.Get(4178),
 
 				GetRightPadding());
 
-			d.Add(StringResources.ReportStringTable.Get(4206),
+			properties.Add(StringResources.ReportStringTable.Get(4206),
 
 				GetBottomPadding());
 
-			d.Add(StringResources.ReportStringTable.Get(4236),
+			properties.Add(StringResources.ReportStringTable.Get(4236),
 
 				GetCustomPadding().ToString());
 
-			d.Add(StringResources.ReportStringTable.Get(4266), GetTopMargin());
+			properties.Add(StringResources.ReportStringTable.Get(4266), GetTopMargin());
 
-			d.Add(StringResources.ReportStringTable.Get(4288), GetLeftMargin());
+			properties.Add(StringResources.ReportStringTable.Get(4288), GetLeftMargin());
 
-			d.Add(StringResources.ReportStringTable.Get(4312), GetRightMargin());
+			properties.Add(StringResources.ReportStringTable.Get(4312), GetRightMargin());
 
-			d.Add(StringResources.ReportStringTable.Get(4338), GetBottomMargin());
+			properties.Add(StringResources.ReportStringTable.Get(4338), GetBottomMargin());
 
-			d.Add(StringResources.ReportStringTable.Get(4366),
+			properties.Add(StringResources.ReportStringTable.Get(4366),
 
 				GetCustomMargin().ToString());
 
-			d.Add(StringResources.ReportStringTable.Get(4394), AutoFillTotalPages.ToString());
-			d.Add(StringResources.ReportStringTable.Get(4434), Json);
+			properties.Add(StringResources.ReportStringTable.Get(4394), AutoFillTotalPages.ToString());
+			properties.Add(StringResources.ReportStringTable.Get(4434), Json);
 
 			return new SetCellLayoutAction(range,
 
@@ -301,7 +301,7 @@ namespace ReportDesigner.Actions
 
 				GetForbidToGrow(),
 
-				d);
+				properties);
 
 		}
 
@@ -317,9 +317,9 @@ namespace ReportDesigner.Actions
 
 		}
 
-		void SetCustomPadding(bool b)
+		void SetCustomPadding(bool value)
 		{
-			customPadding = b;
+			customPadding = value;
 		}
 
 		#endregion
@@ -333,9 +333,9 @@ namespace ReportDesigner.Actions
 			return topPadding;
 
 		}
-		void SetTopPadding(string b)
+		void SetTopPadding(string value)
 		{
-			topPadding = b;
+			topPadding = value;
 
 		}
 
@@ -348,9 +348,9 @@ namespace ReportDesigner.Actions
 
 		}
 
-		void SetLeftPadding(string b)
+		void SetLeftPadding(string value)
 		{
-			leftPadding = b;
+			leftPadding = value;
 
 		}
 		string rightPadding;
@@ -361,9 +361,9 @@ namespace ReportDesigner.Actions
 			return rightPadding;
 
 		}
-		void SetRightPadding(string b)
+		void SetRightPadding(string value)
 		{
-			rightPadding = b;
+			rightPadding = value;
 
 		}
 		string bottomPadding;
@@ -375,9 +375,9 @@ namespace ReportDesigner.Actions
 
 		}
 
-		void SetBottomPadding(string b)
+		void SetBottomPadding(string value)
 		{
-			bottomPadding = b;
+			bottomPadding = value;
 
 		}
 
@@ -394,9 +394,9 @@ namespace ReportDesigner.Actions
 			return topMargin;
 		}
 
-		void SetTopMargin(string b)
+		void SetTopMargin(string value)
 		{
-			topMargin = b;
+			topMargin = value;
 		}
 
 		string leftMargin;
@@ -408,9 +408,9 @@ namespace ReportDesigner.Actions
 
 		}
 
-		void SetLeftMargin(string b)
+		void SetLeftMargin(string value)
 		{
-			leftMargin = b;
+			leftMargin = value;
 
 		}
 
@@ -423,9 +423,9 @@ namespace ReportDesigner.Actions
 
 		}
 
-		void SetRightMargin(string b)
+		void SetRightMargin(string value)
 		{
-			rightMargin = b;
+			rightMargin = value;
 
 		}
 
@@ -438,9 +438,9 @@ namespace ReportDesigner.Actions
 
 		}
 
-		void SetBottomMargin(string b)
+		void SetBottomMargin(string value)
 		{
-			bottomMargin = b;
+			bottomMargin = value;
 
 		}
 
@@ -454,9 +454,9 @@ namespace ReportDesigner.Actions
 
 		}
 
-		void SetCustomMargin(bool b)
+		void SetCustomMargin(bool value)
 		{
-			customMargin = b;
+			customMargin = value;
 		}
 		#endregion
 

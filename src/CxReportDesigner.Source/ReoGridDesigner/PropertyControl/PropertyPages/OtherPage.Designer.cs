@@ -95,7 +95,7 @@ namespace unvell.ReoGrid.Editor.PropertyPages
 			this.chkCustomPadding.TabIndex = 8;
 			this.chkCustomPadding.Text = "Custom";
 			this.chkCustomPadding.UseVisualStyleBackColor = true;
-			this.chkCustomPadding.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.chkCustomPadding.CheckedChanged += new System.EventHandler(this.chkCustomPadding_CheckedChanged);
 			// 
 			// txtPaddingBottom
 			// 
@@ -206,7 +206,7 @@ namespace unvell.ReoGrid.Editor.PropertyPages
 			this.chkCustomMargin.TabIndex = 8;
 			this.chkCustomMargin.Text = "Custom";
 			this.chkCustomMargin.UseVisualStyleBackColor = true;
-			this.chkCustomMargin.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
+			this.chkCustomMargin.CheckedChanged += new System.EventHandler(this.chkCustomMargin_CheckedChanged);
 			// 
 			// txtMarginBottom
 			// 

@@ -82,7 +82,7 @@ namespace unvell.ReoGrid.Editor.PropertyPages
 			});
 		}
 
-		private void checkBox1_CheckedChanged(object sender, EventArgs e)
+		private void chkCustomPadding_CheckedChanged(object sender, EventArgs e)
 		{
 			if (chkCustomPadding.Checked)
 			{
@@ -108,7 +108,7 @@ namespace unvell.ReoGrid.Editor.PropertyPages
 			}
 		}
 
-		private void checkBox2_CheckedChanged(object sender, EventArgs e)
+		private void chkCustomMargin_CheckedChanged(object sender, EventArgs e)
 		{
 			if (chkCustomMargin.Checked)
 			{
