@@ -245,7 +245,7 @@ namespace CxReportDesigner.Business
             return result;
         }
 
-        private void AddMainBands(XElement xc2)
+        private void AddMainBands(XElement reportPage)
         {
             unvell.ReoGrid.Worksheet sheet = _reportData.MainWorkbook.Worksheets[0];
             if (sheet == null)
@@ -262,15 +262,15 @@ namespace CxReportDesigner.Business
 
                 if (cellData == StringResources.ReportStringTable.Get(25146))
                 {
-                    AddTableBand(xc2, sheet, ref i);
+                    AddTableBand(reportPage, sheet, ref i);
                 }
                 else if (cellData == StringResources.ReportStringTable.Get(25130))
                 {
-                    AddDataInfoBand(xc2, sheet, ref i);
+                    AddDataInfoBand(reportPage, sheet, ref i);
                 }
                 else if (cellData == StringResources.ReportStringTable.Get(25138))
                 {
-                    AddHdfTableBand(xc2, sheet, ref i);
+                    AddHdfTableBand(reportPage, sheet, ref i);
                 }
                 else if (lastStr.Contains(StringResources.ReportStringTable.Get(24936)) || string.IsNullOrEmpty(lastStr) && string.IsNullOrEmpty(zonerow.Zone.Name))
                 {
@@ -278,26 +278,26 @@ namespace CxReportDesigner.Business
                     if (findRowIndex != null)
                     {
                         i = findRowIndex.ID;
-                        AddDataBand(zonerow, xc2, sheet, ref i);
+                        AddDataBand(zonerow, reportPage, sheet, ref i);
                     }
                 }
                 else if (!string.IsNullOrEmpty(cellData) && zonerow.ZoneType == ZoneType.MainRow)
                 {
-                    AddDataBand(zonerow, xc2, sheet, ref i);
+                    AddDataBand(zonerow, reportPage, sheet, ref i);
                 }
 
             }
             if (_reportData.IsRowFill)
             {
-                AddFillRows(xc2, sheet);
+                AddFillRows(reportPage, sheet);
             }
         }
 
-        private void AddDataBand(ZoneRow label, XElement reportPage, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        private void AddDataBand(ZoneRow label, XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
         {
             int _rowNumber = rowNumber;
             Zone zoneInfo = _reportData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
-            ushort rowHeight = wsTopLeft.GetRowHeight(rowNumber);
+            ushort rowHeight = currentWorksheet.GetRowHeight(rowNumber);
             XElement xdata = AddChildElement(reportPage, StringResources.ReportStringTable.Get(36684));
             reportDetailCount++;
 
@@ -344,7 +344,7 @@ namespace CxReportDesigner.Business
                 if (zoneInfo.IsHeadRow)
                 {
                     var findRowIndex = _reportData.ZoneRows.Find(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow);
-                    AddHeaderBand(xdata, wsTopLeft, findRowIndex.ID);
+                    AddHeaderBand(xdata, currentWorksheet, findRowIndex.ID);
                 }
                 if (zoneInfo.数据区不显示)
                 {
@@ -360,7 +360,7 @@ namespace CxReportDesigner.Business
                 }
                 else
                 {
-                    AddRowsUntilNextLabel(xdata, wsTopLeft, ref rowNumber);
+                    AddRowsUntilNextLabel(xdata, currentWorksheet, ref rowNumber);
                     if (zoneInfo.数据源为空标题显示)
                     {
                         AddAttribute(xdata, StringResources.ReportStringTable.Get(36874), true);
@@ -375,7 +375,7 @@ namespace CxReportDesigner.Business
                         if (findRowIndex != null)
                         {
                             rowNumber = findRowIndex.ID;
-                            AddDataBand(findRowIndex, xdata, wsTopLeft, ref rowNumber);
+                            AddDataBand(findRowIndex, xdata, currentWorksheet, ref rowNumber);
                         }
                     }
                 }
@@ -385,13 +385,13 @@ namespace CxReportDesigner.Business
                     if (findRowIndex != null)
                     {
                         rowNumber = findRowIndex.ID;
-                        AddFooterBand(xdata, zoneInfo, wsTopLeft, ref rowNumber);
+                        AddFooterBand(xdata, zoneInfo, currentWorksheet, ref rowNumber);
                     }
                 }
             }
         }
 
-        private void AddTableBand(XElement reportPage, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        private void AddTableBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
         {
             int _rowNumber = rowNumber;
             ushort addheight = 0;
@@ -412,8 +412,8 @@ namespace CxReportDesigner.Business
                 List<ZoneRow> zoneRowTablePageHeader = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageHeaderRow).ToList();
                 foreach (var firstRow in zoneRowTablePageHeader)
                 {
-                    AddRowCells(xdata, wsTopLeft, firstRow.ID);
-                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                    AddRowCells(xdata, currentWorksheet, firstRow.ID);
+                    addheight += currentWorksheet.GetRowHeight(firstRow.ID);
                     rowNumber = firstRow.ID;
                 }
                 AddAttribute(xdata, StringResources.ReportStringTable.Get(36728), (double)addheight);
@@ -421,7 +421,7 @@ namespace CxReportDesigner.Business
             }
         }
 
-        private void AddDataInfoBand(XElement reportPage, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        private void AddDataInfoBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
         {
             int rownum = rowNumber;
             ushort addheight = 0;
@@ -443,16 +443,16 @@ namespace CxReportDesigner.Business
                 List<ZoneRow> zoneRowTablePageHeader = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.PageRow).ToList();
                 foreach (var firstRow in zoneRowTablePageHeader)
                 {
-                    AddRowCells(xdata, wsTopLeft, firstRow.ID);
+                    AddRowCells(xdata, currentWorksheet, firstRow.ID);
 
-                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                    addheight += currentWorksheet.GetRowHeight(firstRow.ID);
                     rowNumber = firstRow.ID;
                 }
                 AddAttribute(xdata, StringResources.ReportStringTable.Get(36728), (double)addheight);
 
             }
         }
-        private void AddHdfTableBand(XElement reportPage, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        private void AddHdfTableBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
         {
             int rownum = rowNumber;
             ushort addheight = 0;
@@ -473,16 +473,16 @@ namespace CxReportDesigner.Business
                 List<ZoneRow> zoneRowTableTableRow = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.TableRow).ToList();
                 foreach (var firstRow in zoneRowTableTableRow)
                 {
-                    AddRowCells(xdata, wsTopLeft, firstRow.ID);
+                    AddRowCells(xdata, currentWorksheet, firstRow.ID);
 
-                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                    addheight += currentWorksheet.GetRowHeight(firstRow.ID);
                 }
                 AddAttribute(xdata, StringResources.ReportStringTable.Get(36728), (double)addheight);
 
             }
         }
 
-        private void AddHeaderBand(XElement xdata, unvell.ReoGrid.Worksheet wsTopLeft, int rowNumber)
+        private void AddHeaderBand(XElement xdata, unvell.ReoGrid.Worksheet currentWorksheet, int rowNumber)
         {
             int _rowNumber = rowNumber;
             ushort addheight = 0;
@@ -511,15 +511,15 @@ namespace CxReportDesigner.Business
                 List<ZoneRow> zoneRowTableHeadRow = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow).ToList();
                 foreach (var firstRow in zoneRowTableHeadRow)
                 {
-                    AddRowCells(xdata2, wsTopLeft, firstRow.ID);
+                    AddRowCells(xdata2, currentWorksheet, firstRow.ID);
 
-                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                    addheight += currentWorksheet.GetRowHeight(firstRow.ID);
                 }
                 AddAttribute(xdata2, StringResources.ReportStringTable.Get(36728), (double)addheight);
             }
         }
 
-        private void AddFooterBand(XElement xdata, Zone zoneInfo, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber)
+        private void AddFooterBand(XElement xdata, Zone zoneInfo, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
         {
             int _rowNumber = rowNumber;
             ushort addheight = 0;
@@ -547,9 +547,9 @@ namespace CxReportDesigner.Business
                 List<ZoneRow> zoneRowsFooter = _reportData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo2.ID && p.ZoneType == ZoneType.FootRow).ToList();
                 foreach (var firstRow in zoneRowsFooter)
                 {
-                    AddRowCells(FooterBand, wsTopLeft, firstRow.ID);
+                    AddRowCells(FooterBand, currentWorksheet, firstRow.ID);
 
-                    addheight += wsTopLeft.GetRowHeight(firstRow.ID);
+                    addheight += currentWorksheet.GetRowHeight(firstRow.ID);
                     rowNumber = firstRow.ID;
                 }
                 AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36728), (double)addheight);
@@ -557,25 +557,25 @@ namespace CxReportDesigner.Business
             }
         }
 
-        private void AddRowsUntilNextLabel(XElement xdata, unvell.ReoGrid.Worksheet wsTopLeft, ref int rowNumber, string zonetype = "", double zoneHeight = 0)
+        private void AddRowsUntilNextLabel(XElement xdata, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber, string zonetype = "", double zoneHeight = 0)
         {
-            AddRowCells(xdata, wsTopLeft, rowNumber, zonetype, zoneHeight);
-            if (wsTopLeft.RowCount - 1 >= rowNumber + 1)
+            AddRowCells(xdata, currentWorksheet, rowNumber, zonetype, zoneHeight);
+            if (currentWorksheet.RowCount - 1 >= rowNumber + 1)
             {
-                string firstCell4CellData = (wsTopLeft.GetCellData(rowNumber + 1, 0) ?? "").ToString();
-                if (string.IsNullOrEmpty(firstCell4CellData))
+                string nextLabel = (currentWorksheet.GetCellData(rowNumber + 1, 0) ?? "").ToString();
+                if (string.IsNullOrEmpty(nextLabel))
                 {
                     rowNumber = rowNumber + 1;
-                    AddRowsUntilNextLabel(xdata, wsTopLeft, ref rowNumber, zonetype, zoneHeight);
+                    AddRowsUntilNextLabel(xdata, currentWorksheet, ref rowNumber, zonetype, zoneHeight);
                 }
             }
         }
 
-        private void AddFillRows(XElement xc2, unvell.ReoGrid.Worksheet currentWorksheet)
+        private void AddFillRows(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet)
         {
             int height = this._reportData.FillRowHeight;
             string lines = string.Empty;
-            var columnHeader = xc2.Elements(StringResources.ReportStringTable.Get(36684)).LastOrDefault()?.Elements(StringResources.ReportStringTable.Get(37244)).LastOrDefault();
+            var columnHeader = reportPage.Elements(StringResources.ReportStringTable.Get(36684)).LastOrDefault()?.Elements(StringResources.ReportStringTable.Get(37244)).LastOrDefault();
             if (columnHeader != null)
             {
                 lines = columnHeader.Attribute(StringResources.ReportStringTable.Get(37268)).Value;
@@ -621,19 +621,19 @@ namespace CxReportDesigner.Business
                 return xElement;
             };
 
-            if (xc2.Element(StringResources.ReportStringTable.Get(36986)) != null)
+            if (reportPage.Element(StringResources.ReportStringTable.Get(36986)) != null)
             {
-                XElement xChildBand = xc2.Element(StringResources.ReportStringTable.Get(36986));
+                XElement xChildBand = reportPage.Element(StringResources.ReportStringTable.Get(36986));
                 addChildBand(xChildBand);
             }
-            else if (xc2.Element(StringResources.ReportStringTable.Get(37050)) != null)
+            else if (reportPage.Element(StringResources.ReportStringTable.Get(37050)) != null)
             {
-                XElement xDetailBand = xc2.Element(StringResources.ReportStringTable.Get(37050));
+                XElement xDetailBand = reportPage.Element(StringResources.ReportStringTable.Get(37050));
                 addChildBand(xDetailBand);
             }
             else
             {
-                XElement xChildBand = this.AddChildElement(xc2, StringResources.ReportStringTable.Get(36986));
+                XElement xChildBand = this.AddChildElement(reportPage, StringResources.ReportStringTable.Get(36986));
                 this.dataInfoCount++;
                 base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(37022) + this.dataInfoCount);
                 base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
@@ -643,25 +643,25 @@ namespace CxReportDesigner.Business
             }
         }
 
-        private void AddRowsWithHeight(XElement xdata, unvell.ReoGrid.Worksheet wsTopLeft, bool canGrow, ref int rowNumber, double zoneHeight = 0)
+        private void AddRowsWithHeight(XElement xdata, unvell.ReoGrid.Worksheet currentWorksheet, bool canGrow, ref int rowNumber, double zoneHeight = 0)
         {
 
-            var rowHeight = wsTopLeft.GetRowHeight(rowNumber);
+            var rowHeight = currentWorksheet.GetRowHeight(rowNumber);
 
-            AddRowCells(xdata, wsTopLeft, rowNumber);
+            AddRowCells(xdata, currentWorksheet, rowNumber);
 
 
             SumZoneHeight += rowHeight;
 
-            if (wsTopLeft.RowCount - 1 >= rowNumber + 1)
+            if (currentWorksheet.RowCount - 1 >= rowNumber + 1)
             {
                 /// 得到下一行第一列单元格
-                string firstCell4CellData = (wsTopLeft.GetCellData(rowNumber + 1, 0) ?? "").ToString();
+                string nextLabel = (currentWorksheet.GetCellData(rowNumber + 1, 0) ?? "").ToString();
                 /// 如果为空，就会判断子集明细行
-                if (string.IsNullOrEmpty(firstCell4CellData))
+                if (string.IsNullOrEmpty(nextLabel))
                 {
                     rowNumber = rowNumber + 1;
-                    AddRowsWithHeight(xdata, wsTopLeft, canGrow, ref rowNumber, zoneHeight);
+                    AddRowsWithHeight(xdata, currentWorksheet, canGrow, ref rowNumber, zoneHeight);
                 }
 
             }
@@ -718,7 +718,7 @@ namespace CxReportDesigner.Business
         /// </summary>
         /// <param name="band"></param>
         /// <param name="rowNumber"></param>
-        private void AddRowCells(XElement band, unvell.ReoGrid.Worksheet wsTopLeft, int rowNumber, string zonetype = "", double zoneHeight = 0)
+        private void AddRowCells(XElement band, unvell.ReoGrid.Worksheet currentWorksheet, int rowNumber, string zonetype = "", double zoneHeight = 0)
         {
 
             int _rowNumber = rowNumber;
@@ -745,45 +745,45 @@ namespace CxReportDesigner.Business
             }
 
 
-            double yheight = GetMergedOffsetHeight(wsTopLeft, _rowNumber) + zoneHeight;
+            double yheight = GetMergedOffsetHeight(currentWorksheet, _rowNumber) + zoneHeight;
 
-            double rowheight = wsTopLeft.GetRowHeight(_rowNumber);
+            double rowheight = currentWorksheet.GetRowHeight(_rowNumber);
             double xwidth = 0;
-            for (int column = 1; column < wsTopLeft.ColumnCount; column++)
+            for (int column = 1; column < currentWorksheet.ColumnCount; column++)
             {
-                var mergedRange = wsTopLeft.CheckMergedRange(RangePosition.FromCellPosition(_rowNumber, column, _rowNumber, column));
+                var mergedRange = currentWorksheet.CheckMergedRange(RangePosition.FromCellPosition(_rowNumber, column, _rowNumber, column));
 
                 if (mergedRange.EndRow > mergedRange.Row)
                 {
                     rowheight = 0;
                     for (int i = mergedRange.Row; i < mergedRange.EndRow + 1; i++)
                     {
-                        rowheight += wsTopLeft.GetRowHeight(i);
+                        rowheight += currentWorksheet.GetRowHeight(i);
                     }
                 }
                 else
                 {
-                    rowheight = wsTopLeft.GetRowHeight(_rowNumber);
+                    rowheight = currentWorksheet.GetRowHeight(_rowNumber);
                 }
 
-                unvell.ReoGrid.Cell cell = wsTopLeft.GetCell(_rowNumber, column);
+                unvell.ReoGrid.Cell cell = currentWorksheet.GetCell(_rowNumber, column);
                 if (cell == null)
                 {
-                    wsTopLeft.SetCellData(_rowNumber, column, "");
-                    cell = wsTopLeft.GetCell(_rowNumber, column);
+                    currentWorksheet.SetCellData(_rowNumber, column, "");
+                    cell = currentWorksheet.GetCell(_rowNumber, column);
                 }
                 if (cell != null)
                 {
 
-                    int secWidth = wsTopLeft.GetColumnWidth(column);
+                    int secWidth = currentWorksheet.GetColumnWidth(column);
                     /// 容错处理，如果当前是合并列，就获取合并列的宽度
-                    if (cell.IsMergedCell && wsTopLeft.IsValidCell(_rowNumber, column))
+                    if (cell.IsMergedCell && currentWorksheet.IsValidCell(_rowNumber, column))
                     {
                         secWidth = 0;
                         var count = cell.GetColspan();
                         for (int i = 0; i < count; i++)
                         {
-                            secWidth += wsTopLeft.GetColumnWidth(column + i);
+                            secWidth += currentWorksheet.GetColumnWidth(column + i);
                         }
 
                         column = column + count - 1;
@@ -796,13 +796,13 @@ namespace CxReportDesigner.Business
                         continue;
                     }
 
-                    string rowValue3 = string.Empty;
+                    string cellText = string.Empty;
                     if (!string.IsNullOrEmpty(cell.DisplayText))
                     {
-                        rowValue3 = cell.DisplayText.Replace(StringResources.ReportStringTable.Get(37338), ""); ///不知道为什么有这种空格
+                        cellText = cell.DisplayText.Replace(StringResources.ReportStringTable.Get(37338), ""); ///不知道为什么有这种空格
                     }
 
-                    if (rowValue3.Contains(StringResources.ReportStringTable.Get(37344)))
+                    if (cellText.Contains(StringResources.ReportStringTable.Get(37344)))
                     {
                         _skipScript = true;
                         XElement xColumnHeader = this.AddChildElement(band, StringResources.ReportStringTable.Get(37358));
@@ -816,26 +816,26 @@ namespace CxReportDesigner.Business
                         this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(36714), secWidth);
 
                         this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(36728), rowheight);
-                        var nonUniformPos = wsTopLeft.GetRangeBorders(wsTopLeft.CheckMergedRange(cell.PositionAsRange),
+                        var nonUniformPos = currentWorksheet.GetRangeBorders(currentWorksheet.CheckMergedRange(cell.PositionAsRange),
                             BorderPositions.All, true);
                         this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(37268), GetBorderLines(nonUniformPos));
                         this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(36744), StringResources.ReportStringTable.Get(37394));
-                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(1492), rowValue3.Replace(StringResources.ReportStringTable.Get(37344), ""));
-                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(37406), rowValue3.Replace(StringResources.ReportStringTable.Get(37344), "").Replace(StringResources.ReportStringTable.Get(37430), "").Replace(StringResources.ReportStringTable.Get(37436), ""));
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(1492), cellText.Replace(StringResources.ReportStringTable.Get(37344), ""));
+                        this.AddAttribute(xColumnHeader, StringResources.ReportStringTable.Get(37406), cellText.Replace(StringResources.ReportStringTable.Get(37344), "").Replace(StringResources.ReportStringTable.Get(37430), "").Replace(StringResources.ReportStringTable.Get(37436), ""));
                         return;
                     }
                     else
                     {
-                        XElement label2 = this.AddChildElement(band, StringResources.ReportStringTable.Get(37244));
+                        XElement textObject = this.AddChildElement(band, StringResources.ReportStringTable.Get(37244));
                         ///字段数量
                         this.textCount++;
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(1492) + textCount);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(1492) + textCount);
                         var xh = xwidth;
                         if (cell.CustomMargin)
                         {
                             xh += cell.LeftMargin;
                         }
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37382), xh);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37382), xh);
                         ///设置X坐标
                         xwidth += secWidth;
                         ///设置Y坐标
@@ -846,7 +846,7 @@ namespace CxReportDesigner.Business
                         }
                         if (ys > 0)
                         {
-                            this.AddAttribute(label2, StringResources.ReportStringTable.Get(36704), ys);
+                            this.AddAttribute(textObject, StringResources.ReportStringTable.Get(36704), ys);
                         }
                         ///设置宽度
                         double zhk = secWidth;
@@ -854,7 +854,7 @@ namespace CxReportDesigner.Business
                         {
                             zhk = zhk - cell.LeftMargin - cell.RightMargin;
                         }
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(36714), zhk);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(36714), zhk);
                         ///设置高度
                         var ks = rowheight;
                         if (cell.CustomMargin)
@@ -862,14 +862,14 @@ namespace CxReportDesigner.Business
                             ks = ks - cell.TopMargin - cell.BottomMargin;
                         }
 
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(36728), ks);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(36728), ks);
 
-                        var nonUniformPos = wsTopLeft.GetRangeBorders(wsTopLeft.CheckMergedRange(cell.PositionAsRange),
+                        var nonUniformPos = currentWorksheet.GetRangeBorders(currentWorksheet.CheckMergedRange(cell.PositionAsRange),
                             BorderPositions.All, true);
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37268), GetBorderLines(nonUniformPos));
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37268), GetBorderLines(nonUniformPos));
 
 
-                        SetCellText(label2, cell);
+                        SetCellText(textObject, cell);
                         bool cellCanGrow = canGrow;
                         if (cell.ForbidToGrow)
                         {
@@ -880,21 +880,21 @@ namespace CxReportDesigner.Business
                         {
                             cellGrowToBottom = false;
                         }
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(36744), cellCanGrow);
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37442), cellGrowToBottom);
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37470), _reportData.HideZeros);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(36744), cellCanGrow);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37442), cellGrowToBottom);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37470), _reportData.HideZeros);
 
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37492), "");
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37492), "");
                         ///如果存在自定的填充范围的标记，就根据标记进行处理
                         if (cell.CustomPadding)
                         {
 
-                            this.AddAttribute(label2, StringResources.ReportStringTable.Get(37522), cell.GetCellPadding());
+                            this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37522), cell.GetCellPadding());
                         }
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37540), cell.AutoFillTotalPages);
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37580), cell.Json);
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37592), GetHorizontalAlignment(cell));
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(37614), GetVerticalAlignment(cell));
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37540), cell.AutoFillTotalPages);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37580), cell.Json);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37592), GetHorizontalAlignment(cell));
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(37614), GetVerticalAlignment(cell));
                         var fontText = cell.Style.FontName + StringResources.ReportStringTable.Get(37636) + cell.Style.FontSize + StringResources.ReportStringTable.Get(37644);
                         string fontStyle = string.Empty;
                         if (cell.Style.Bold)
@@ -914,46 +914,46 @@ namespace CxReportDesigner.Business
                             fontText += StringResources.ReportStringTable.Get(37708) + fontStyle.TrimEnd(',');
                         }
 
-                        this.AddAttribute(label2, StringResources.ReportStringTable.Get(18826), fontText);
+                        this.AddAttribute(textObject, StringResources.ReportStringTable.Get(18826), fontText);
                     }
                 }
             }
         }
 
-        private void SetCellText(XElement label2, unvell.ReoGrid.Cell cell)
+        private void SetCellText(XElement textObject, unvell.ReoGrid.Cell cell)
         {
             string text = string.Empty;
             if (string.IsNullOrEmpty(cell.DisplayText))
             {
-                this.AddAttribute(label2, StringResources.ReportStringTable.Get(1492), text);
+                this.AddAttribute(textObject, StringResources.ReportStringTable.Get(1492), text);
                 return;
             }
             text = cell.DisplayText;
             if (cell.DataFormat == CellDataFormatFlag.DateTime)
             {
                 DateTimeDataFormatter.DateTimeFormatArgs dateTimeFormatArgs = (DateTimeDataFormatter.DateTimeFormatArgs)cell.DataFormatArgs;
-                string str2 = dateTimeFormatArgs.Format;
-                str2 = str2.Replace(StringResources.ReportStringTable.Get(37728), string.Format(StringResources.ReportStringTable.Get(37740), text));
-                str2 = str2.Replace(StringResources.ReportStringTable.Get(37770), string.Format(StringResources.ReportStringTable.Get(37776), text));
-                str2 = str2.Replace(StringResources.ReportStringTable.Get(37808), string.Format(StringResources.ReportStringTable.Get(37814), text));
-                str2 = str2.Replace(StringResources.ReportStringTable.Get(37842), "");
-                if (str2.Contains(StringResources.ReportStringTable.Get(37848)))
+                string format = dateTimeFormatArgs.Format;
+                format = format.Replace(StringResources.ReportStringTable.Get(37728), string.Format(StringResources.ReportStringTable.Get(37740), text));
+                format = format.Replace(StringResources.ReportStringTable.Get(37770), string.Format(StringResources.ReportStringTable.Get(37776), text));
+                format = format.Replace(StringResources.ReportStringTable.Get(37808), string.Format(StringResources.ReportStringTable.Get(37814), text));
+                format = format.Replace(StringResources.ReportStringTable.Get(37842), "");
+                if (format.Contains(StringResources.ReportStringTable.Get(37848)))
                 {
-                    str2 = str2.Replace(StringResources.ReportStringTable.Get(37848), string.Format(StringResources.ReportStringTable.Get(37854), text));
+                    format = format.Replace(StringResources.ReportStringTable.Get(37848), string.Format(StringResources.ReportStringTable.Get(37854), text));
                 }
-                if (str2.Contains(StringResources.ReportStringTable.Get(37884)))
+                if (format.Contains(StringResources.ReportStringTable.Get(37884)))
                 {
-                    str2 = str2.Replace(StringResources.ReportStringTable.Get(37884), string.Format(StringResources.ReportStringTable.Get(37854), text));
+                    format = format.Replace(StringResources.ReportStringTable.Get(37884), string.Format(StringResources.ReportStringTable.Get(37854), text));
                 }
-                if (str2.Contains(StringResources.ReportStringTable.Get(37892)))
+                if (format.Contains(StringResources.ReportStringTable.Get(37892)))
                 {
-                    str2 = str2.Replace(StringResources.ReportStringTable.Get(37892), string.Format(StringResources.ReportStringTable.Get(37900), text));
+                    format = format.Replace(StringResources.ReportStringTable.Get(37892), string.Format(StringResources.ReportStringTable.Get(37900), text));
                 }
-                if (str2.Contains(StringResources.ReportStringTable.Get(37934)))
+                if (format.Contains(StringResources.ReportStringTable.Get(37934)))
                 {
-                    str2 = str2.Replace(StringResources.ReportStringTable.Get(37934), string.Format(StringResources.ReportStringTable.Get(37942), text));
+                    format = format.Replace(StringResources.ReportStringTable.Get(37934), string.Format(StringResources.ReportStringTable.Get(37942), text));
                 }
-                text = str2;
+                text = format;
             }
             if (this.ETable)
             {
@@ -970,7 +970,7 @@ namespace CxReportDesigner.Business
                 this.ETable = false;
             }
 
-            this.AddAttribute(label2, StringResources.ReportStringTable.Get(1492), text);
+            this.AddAttribute(textObject, StringResources.ReportStringTable.Get(1492), text);
         }
 
         private string WrapWithIndent(string s, short? j)
@@ -1043,9 +1043,9 @@ namespace CxReportDesigner.Business
                     return "";
                 }
 
-                XElement xReportPage = this.AddChildElement(this._dataSourcesElement, StringResources.ReportStringTable.Get(36222));
+                XElement xTotal = this.AddChildElement(this._dataSourcesElement, StringResources.ReportStringTable.Get(36222));
                 currentZoneName2 = StringResources.ReportStringTable.Get(39428) + this.aggregateIndex.ToString();
-                this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(16940), currentZoneName2);
+                this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(16940), currentZoneName2);
                 this.aggregateIndex = this.aggregateIndex + 1;
                 string sourceName = str;
                 if (flag)
@@ -1056,7 +1056,7 @@ namespace CxReportDesigner.Business
                 {
                     sourceName = array[array.Length - 1];
                 }
-                this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36236), sourceName);
+                this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(36236), sourceName);
                 if (flag2)
                 {
                     string condition = string.Empty;
@@ -1066,13 +1066,13 @@ namespace CxReportDesigner.Business
                     }
 
                     condition = condition.TrimEnd(',').Replace(StringResources.ReportStringTable.Get(37842), StringResources.ReportStringTable.Get(39442));
-                    this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36282), condition);
+                    this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(36282), condition);
                 }
                 if (this.newGuids.ContainsKey(array[0]))
                 {
-                    this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36260), this.newGuids[array[0]].ToString());
+                    this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(36260), this.newGuids[array[0]].ToString());
                 }
-                this.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36320), printOn);
+                this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(36320), printOn);
                 return currentZoneName2;
             };
             string text = string.Empty;
@@ -1223,15 +1223,15 @@ namespace CxReportDesigner.Business
         }
         private XElement AddChildBand(XElement reportPage, unvell.ReoGrid.Worksheet currentWorksheet, int rowIndex, bool hasPageHeader = false, bool extraOption = false)
         {
-            XElement xReportPage = this.AddChildElement(reportPage, StringResources.ReportStringTable.Get(38332));
+            XElement xChildBand = this.AddChildElement(reportPage, StringResources.ReportStringTable.Get(38332));
             this.childCount++;
-            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38354) + this.childCount);
-            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36704), this.SumZoneHeight);
-            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
-            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36728), currentWorksheet.GetRowHeight(rowIndex));
-            base.AddAttribute(xReportPage, StringResources.ReportStringTable.Get(36744), true);
-            this.AddRowCells(xReportPage, currentWorksheet, rowIndex);
-            return xReportPage;
+            base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38354) + this.childCount);
+            base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(36704), this.SumZoneHeight);
+            base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
+            base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(36728), currentWorksheet.GetRowHeight(rowIndex));
+            base.AddAttribute(xChildBand, StringResources.ReportStringTable.Get(36744), true);
+            this.AddRowCells(xChildBand, currentWorksheet, rowIndex);
+            return xChildBand;
         }
 
         private void AddPageFooterBand(XElement xReportPage)
@@ -1244,16 +1244,16 @@ namespace CxReportDesigner.Business
             }
 
             double cellHeight = 0;
-            XElement xReportPage2 = this.AddChildElement(xReportPage, StringResources.ReportStringTable.Get(38368));
-            this.AddAttribute(xReportPage2, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38400));
-            this.AddAttribute(xReportPage2, StringResources.ReportStringTable.Get(36704), this.SumZoneHeight);
-            this.AddAttribute(xReportPage2, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
+            XElement xPageFooterBand = this.AddChildElement(xReportPage, StringResources.ReportStringTable.Get(38368));
+            this.AddAttribute(xPageFooterBand, StringResources.ReportStringTable.Get(16940), StringResources.ReportStringTable.Get(38400));
+            this.AddAttribute(xPageFooterBand, StringResources.ReportStringTable.Get(36704), this.SumZoneHeight);
+            this.AddAttribute(xPageFooterBand, StringResources.ReportStringTable.Get(36714), this._reportData.ReportWidth);
             for (int i = 0; i < currentWorksheet.Rows; i++)
             {
                 cellHeight += currentWorksheet.GetRowHeight(i);
-                AddRowCells(xReportPage2, currentWorksheet, i, StringResources.ReportStringTable.Get(37330));
+                AddRowCells(xPageFooterBand, currentWorksheet, i, StringResources.ReportStringTable.Get(37330));
             }
-            this.AddAttribute(xReportPage2, StringResources.ReportStringTable.Get(36728), (double)cellHeight);
+            this.AddAttribute(xPageFooterBand, StringResources.ReportStringTable.Get(36728), (double)cellHeight);
         }
 
         private void SetPaperSize(XElement reportPage, bool isLandscape, bool isA3)
