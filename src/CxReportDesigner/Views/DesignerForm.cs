@@ -427,7 +427,7 @@ namespace CxReportDesigner.Views
                     if (textlen.Length > S.Length)
                     {
                         int sRatio = textlen.Length - S.Length;
-                        sRatio = sRatio / 5;
+                        sRatio = sRatio / Business.ZoneHelper.space.Length;
                         int H = S.Length + sRatio;
                         arrayList.Add(H);
                     }
@@ -775,10 +775,10 @@ namespace CxReportDesigner.Views
             ZoneRow zoneRow = cell2.Tag as ZoneRow;
             name = cell2.DisplayText;
 
-            ZoneRow zoneRow3 = this.zoneHelper.AddDataRow(zoneRow.Zone, zoneRow.ZoneType);
+            ZoneRow newZoneRow = this.zoneHelper.AddDataRow(zoneRow.Zone, zoneRow.ZoneType);
             worksheet.InsertRows(row, 1);
             worksheet.RowHeaders[row].IsAutoHeight = false;
-            worksheet.Cells[row, 0].Tag = zoneRow3;
+            worksheet.Cells[row, 0].Tag = newZoneRow;
 
 
             this.MergeZoneCell(worksheet, cell2, false, row);
@@ -1306,8 +1306,8 @@ namespace CxReportDesigner.Views
                                 Cell newCell = worksheet.Cells[headRowZone.ID, 0];
                                 if (newCell.InsideMergedRange)
                                 {
-                                    Cell newMerge = worksheet.GetMergedCellOfRange(newCell);
-                                    for (int num = newMerge.PositionAsRange.Row + newMerge.PositionAsRange.Rows - 1; num >= newMerge.PositionAsRange.Row; num--)
+                                    Cell mergedCell = worksheet.GetMergedCellOfRange(newCell);
+                                    for (int num = mergedCell.PositionAsRange.Row + mergedCell.PositionAsRange.Rows - 1; num >= mergedCell.PositionAsRange.Row; num--)
                                     {
                                         worksheet.DeleteRows(num, 1);
                                         this.zoneHelper.DelTempZoneRow(num);
@@ -1342,60 +1342,60 @@ namespace CxReportDesigner.Views
             Cell newCell = worksheet.GetCell(rowMainIndex, 0);
             if (newCell.InsideMergedRange)
             {
-                Cell newMerge = worksheet.GetMergedCellOfRange(newCell);
-                row = newMerge.PositionAsRange.EndRow;
+                Cell mergedCell = worksheet.GetMergedCellOfRange(newCell);
+                row = mergedCell.PositionAsRange.EndRow;
             }
             return row;
         }
-        private void UpdateZoneTypeRow(Worksheet worksheet, CxModel.Model.Zone Zone, ZoneType ZoneType)
+        private void UpdateZoneTypeRow(Worksheet worksheet, CxModel.Model.Zone zone, ZoneType zoneType)
         {
             Cell AddRow = worksheet.Cells[worksheet.FocusPos];
             int rowIndex = 0;
             bool ishas = false;
             string zoneName = string.Empty;
-            if (ZoneType == ZoneType.FootRow)
+            if (zoneType == ZoneType.FootRow)
             {
-                ishas = Zone.IsFootRow;
+                ishas = zone.IsFootRow;
                 zoneName = "表格页脚行";
             }
-            else if (ZoneType == ZoneType.PageRow)
+            else if (zoneType == ZoneType.PageRow)
             {
-                ishas = Zone.IsPageRow;
+                ishas = zone.IsPageRow;
                 zoneName = "表格页计行";
             }
-            else if (ZoneType == ZoneType.TableRow)
+            else if (zoneType == ZoneType.TableRow)
             {
-                ishas = Zone.IsTableRow;
+                ishas = zone.IsTableRow;
                 zoneName = "表格总计行";
             }
-            ZoneRow Footrow = this.zoneHelper.GetZoneRow(Zone, ZoneType);
+            ZoneRow typeRow = this.zoneHelper.GetZoneRow(zone, zoneType);
             if (ishas)
             {
-                if (Footrow == null)
+                if (typeRow == null)
                 {
-                    rowIndex = this.zoneHelper.GetZoneRowIndexByType(Zone, ZoneType);
+                    rowIndex = this.zoneHelper.GetZoneRowIndexByType(zone, zoneType);
                     worksheet.InsertRows(rowIndex, 1);
-                    worksheet.SetCellData(rowIndex, 0, this.zoneHelper.GetRowName(Zone, zoneName));
+                    worksheet.SetCellData(rowIndex, 0, this.zoneHelper.GetRowName(zone, zoneName));
                     worksheet.SetRowsHeight(rowIndex, 1, 25);
                     worksheet.RowHeaders[rowIndex].IsAutoHeight = false;
-                    ZoneRow newRow = this.zoneHelper.AddDataRow(Zone, ZoneType);
+                    ZoneRow newRow = this.zoneHelper.AddDataRow(zone, zoneType);
                     worksheet.Cells[rowIndex, 0].Tag = newRow;
                     this.zoneHelper.InsetTempZoneRow(rowIndex);
                 }
                 else
                 {
-                    rowIndex = this.zoneHelper.GetZoneRow(Zone, ZoneType).ID;
-                    worksheet.SetCellData(rowIndex, 0, this.zoneHelper.GetRowName(Zone, zoneName));
+                    rowIndex = this.zoneHelper.GetZoneRow(zone, zoneType).ID;
+                    worksheet.SetCellData(rowIndex, 0, this.zoneHelper.GetRowName(zone, zoneName));
                     worksheet.SetRowsHeight(rowIndex, 1, 25);
                     worksheet.RowHeaders[rowIndex].IsAutoHeight = false;
                 }
             }
             else
             {
-                if (Footrow != null)
+                if (typeRow != null)
                 {
-                    worksheet.DeleteRows(Footrow.ID, 1);
-                    this.zoneHelper.DelTempZoneRow(Footrow.ID);
+                    worksheet.DeleteRows(typeRow.ID, 1);
+                    this.zoneHelper.DelTempZoneRow(typeRow.ID);
                 }
             }
         }
@@ -1460,7 +1460,6 @@ namespace CxReportDesigner.Views
         private void AddChildZone_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
-            int row = worksheet.FocusPos.Row;
             int rowMainIndex = this.GetMergedEndRow(worksheet, worksheet.FocusPos.Row);
 
             ZoneRow oldZoneRow = this.zoneHelper.FindZoneRow(worksheet.FocusPos.Row);
@@ -1511,8 +1510,6 @@ namespace CxReportDesigner.Views
         private void AddSameLevelZone_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
-            int row = worksheet.FocusPos.Row;
-            int row2 = worksheet.FocusPos.Row;
             ZoneRow oldZoneRow = this.zoneHelper.FindZoneRow(worksheet.FocusPos.Row);
             if (oldZoneRow == null)
             {
@@ -1529,20 +1526,20 @@ namespace CxReportDesigner.Views
 
                     if (rangeForm.ShowDialog() == DialogResult.OK)
                     {
-                        CxModel.Model.Zone json_zone = rangeForm.NewZone;
-                        CxModel.Model.Zone rootZone = this.zoneHelper.AddSameLevelZone(oldZoneRow.Zone, json_zone);//最后找到的最高级的那个区域
-                        int objValueLast = this.zoneHelper.GetSameLevelLastIndex(this.zoneHelper.GetZoneRow(oldZoneRow.Zone, ZoneType.MainRow).ID, oldZoneRow.Zone);
-                        if (json_zone.IsHeadRow)
+                        CxModel.Model.Zone newZone = rangeForm.NewZone;
+                        CxModel.Model.Zone rootZone = this.zoneHelper.AddSameLevelZone(oldZoneRow.Zone, newZone);//最后找到的最高级的那个区域
+                        int lastIndex = this.zoneHelper.GetSameLevelLastIndex(this.zoneHelper.GetZoneRow(oldZoneRow.Zone, ZoneType.MainRow).ID, oldZoneRow.Zone);
+                        if (newZone.IsHeadRow)
                         {
-                            objValueLast += 1;
-                            this.InsertZoneRow(worksheet, json_zone, objValueLast, ZoneType.HeadRow);
+                            lastIndex += 1;
+                            this.InsertZoneRow(worksheet, newZone, lastIndex, ZoneType.HeadRow);
                         }
-                        objValueLast += 1;
-                        this.InsertZoneRow(worksheet, json_zone, objValueLast, ZoneType.MainRow);
-                        if (json_zone.IsFootRow)
+                        lastIndex += 1;
+                        this.InsertZoneRow(worksheet, newZone, lastIndex, ZoneType.MainRow);
+                        if (newZone.IsFootRow)
                         {
-                            objValueLast += 1;
-                            this.InsertZoneRow(worksheet, json_zone, objValueLast, ZoneType.FootRow);
+                            lastIndex += 1;
+                            this.InsertZoneRow(worksheet, newZone, lastIndex, ZoneType.FootRow);
                         }
                         if (rootZone != null)
                         {
@@ -1577,17 +1574,17 @@ namespace CxReportDesigner.Views
         {
             int rowMainIndex = AddRowindex;
             Cell newCell = worksheet.Cells[AddRowindex, 0];
-            Cell newMerge = worksheet.GetMergedCellOfRange(newCell);
+            Cell mergedCell = worksheet.GetMergedCellOfRange(newCell);
             if (newCell.InsideMergedRange)
             {
-                rowMainIndex = newMerge.PositionAsRange.Row;
+                rowMainIndex = mergedCell.PositionAsRange.Row;
             }
             return rowMainIndex;
         }
-        private void InsertZoneRow(Worksheet worksheet, CxModel.Model.Zone Zone, int rowIndex, ZoneType ZoneType)
+        private void InsertZoneRow(Worksheet worksheet, CxModel.Model.Zone zone, int rowIndex, ZoneType zoneType)
         {
             string zoneName = string.Empty;
-            switch (ZoneType)
+            switch (zoneType)
             {
                 case ZoneType.HeadRow:
                     zoneName = "表格页头行";
@@ -1605,10 +1602,10 @@ namespace CxReportDesigner.Views
                     break;
             }
             worksheet.InsertRows(rowIndex, 1);
-            worksheet.SetCellData(rowIndex, 0, this.zoneHelper.GetRowName(Zone, zoneName));
+            worksheet.SetCellData(rowIndex, 0, this.zoneHelper.GetRowName(zone, zoneName));
             worksheet.RowHeaders[rowIndex].IsAutoHeight = false;
             worksheet.SetRowsHeight(rowIndex, 1, 25);
-            ZoneRow newRow = this.zoneHelper.AddDataRow(Zone, ZoneType);
+            ZoneRow newRow = this.zoneHelper.AddDataRow(zone, zoneType);
             worksheet.Cells[rowIndex, 0].Tag = newRow;
         }
         private void Properties_Click(object sender, EventArgs e)
@@ -1625,7 +1622,7 @@ namespace CxReportDesigner.Views
         }
         private void Worksheet_CellMouseDown(object sender, CellMouseEventArgs e)
         {
-            Worksheet w = currentGrid.CurrentWorksheet;
+            Worksheet worksheet = currentGrid.CurrentWorksheet;
             if (lastGrid != currentGrid)
             {
                 lastCellPosition = new CellPosition();
@@ -1643,7 +1640,7 @@ namespace CxReportDesigner.Views
             if (currentGrid == mainGrid)
             {
                 #region change
-                ZoneRow zonerow = w.Cells[e.CellPosition.Row, 0].Tag as ZoneRow;
+                ZoneRow zonerow = worksheet.Cells[e.CellPosition.Row, 0].Tag as ZoneRow;
                 if (lastCellPosition == e.CellPosition)
                 {
                     RangePosition rp = new RangePosition(0, 0, e.Worksheet.Rows, 1);
@@ -1700,10 +1697,10 @@ namespace CxReportDesigner.Views
             deleteSelectedRowsMenuItem.Enabled = true;
             editSourceMenuItem.Enabled = true;
             Worksheet worksheet = currentGrid.CurrentWorksheet;
-            ZoneRow Row = worksheet.Cells[needRowIndex, 0].Tag as ZoneRow;
+            ZoneRow zoneRow = worksheet.Cells[needRowIndex, 0].Tag as ZoneRow;
             if (currentGrid == mainGrid)
             {
-                if (Row == null || (Row.ZoneType == ZoneType.MainRow && !this.zoneHelper.IsDelRow(Row.Zone)))
+                if (zoneRow == null || (zoneRow.ZoneType == ZoneType.MainRow && !this.zoneHelper.IsDelRow(zoneRow.Zone)))
                 {
                     removeRowMenuItem.Enabled = false;
                 }
@@ -1711,17 +1708,17 @@ namespace CxReportDesigner.Views
             else
             {
                 removeRowMenuItem.Enabled = false;
-                String source = Row?.Zone?.SourceName;
+                String source = zoneRow?.Zone?.SourceName;
                 if (string.IsNullOrEmpty(source))
                 {
                     editSourceMenuItem.Enabled = false;
                 }
             }
-            Cell newClick = worksheet.GetCell(needRowIndex, 0);
-            if (newClick.InsideMergedRange)
+            Cell labelCell = worksheet.GetCell(needRowIndex, 0);
+            if (labelCell.InsideMergedRange)
             {
-                Cell newMerge = worksheet.GetMergedCellOfRange(newClick);
-                if (newMerge.PositionAsRange.Rows == 1)
+                Cell mergedCell = worksheet.GetMergedCellOfRange(labelCell);
+                if (mergedCell.PositionAsRange.Rows == 1)
                 {
                     deleteSelectedRowsMenuItem.Enabled = false;
                 }
@@ -1897,27 +1894,27 @@ namespace CxReportDesigner.Views
         private void RefreshZoneRows()
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
-            List<ZoneRow> zoneRowsS = null;
+            List<ZoneRow> zoneRows = null;
             if (currentGrid == mainGrid)
             {
-                zoneRowsS = designerData.ZoneRows;
+                zoneRows = designerData.ZoneRows;
             }
             else if (currentGrid == topGrid)
             {
-                zoneRowsS = designerData.TopRows;
+                zoneRows = designerData.TopRows;
             }
             else if (currentGrid == footGrid)
             {
-                zoneRowsS = designerData.FootRows;
+                zoneRows = designerData.FootRows;
             }
-            zoneRowsS.Clear();
+            zoneRows.Clear();
             for (int i = 0; i < worksheet.RowCount; i++)
             {
                 ZoneRow zoneRow = (ZoneRow)worksheet.Cells[i, 0].Tag;
                 if (zoneRow != null)
                 {
                     zoneRow.ID = i;
-                    zoneRowsS.Add(zoneRow);
+                    zoneRows.Add(zoneRow);
                 }
             }
         }
@@ -1996,11 +1993,11 @@ namespace CxReportDesigner.Views
         {
 
             Worksheet worksheet = mainGrid.CurrentWorksheet;
-            Cell newClick = worksheet.GetCell(worksheet.FocusPos.Row, 0);
-            ZoneRow ZoneRows = newClick.Tag as ZoneRow;
-            if (ZoneRows != null)
+            Cell labelCell = worksheet.GetCell(worksheet.FocusPos.Row, 0);
+            ZoneRow zoneRow = labelCell.Tag as ZoneRow;
+            if (zoneRow != null)
             {
-                ZoneRows.Zone.从新页开始 = !ZoneRows.Zone.从新页开始;
+                zoneRow.Zone.从新页开始 = !zoneRow.Zone.从新页开始;
             }
         }
 
@@ -2008,11 +2005,11 @@ namespace CxReportDesigner.Views
         {
 
             Worksheet worksheet = currentGrid.CurrentWorksheet;
-            Cell newClick = worksheet.GetCell(worksheet.FocusPos.Row, 0);
-            ZoneRow Row = newClick.Tag as ZoneRow;
-            if (Row != null)
+            Cell labelCell = worksheet.GetCell(worksheet.FocusPos.Row, 0);
+            ZoneRow zoneRow = labelCell.Tag as ZoneRow;
+            if (zoneRow != null)
             {
-                Row.自动扩大 = !Row.自动扩大;
+                zoneRow.自动扩大 = !zoneRow.自动扩大;
             }
         }
 
@@ -2020,22 +2017,22 @@ namespace CxReportDesigner.Views
         {
 
             Worksheet worksheet = currentGrid.CurrentWorksheet;
-            Cell newClick = worksheet.GetCell(worksheet.FocusPos.Row, 0);
-            ZoneRow Row = newClick.Tag as ZoneRow;
-            if (Row != null)
+            Cell labelCell = worksheet.GetCell(worksheet.FocusPos.Row, 0);
+            ZoneRow zoneRow = labelCell.Tag as ZoneRow;
+            if (zoneRow != null)
             {
-                Row.填充至底部 = !Row.填充至底部;
+                zoneRow.填充至底部 = !zoneRow.填充至底部;
             }
         }
 
         private void AllowPageBreak_Click(object sender, EventArgs e)
         {
             Worksheet worksheet = mainGrid.CurrentWorksheet;
-            Cell newClick = worksheet.GetCell(worksheet.FocusPos.Row, 0);
-            ZoneRow ZoneRows = newClick.Tag as ZoneRow;
-            if (ZoneRows != null)
+            Cell labelCell = worksheet.GetCell(worksheet.FocusPos.Row, 0);
+            ZoneRow zoneRow = labelCell.Tag as ZoneRow;
+            if (zoneRow != null)
             {
-                ZoneRows.Zone.允许跨页断行 = !ZoneRows.Zone.允许跨页断行;
+                zoneRow.Zone.允许跨页断行 = !zoneRow.Zone.允许跨页断行;
             }
 
         }
@@ -2043,12 +2040,12 @@ namespace CxReportDesigner.Views
         private void ContextMenuStrip_Opening(object sender, CancelEventArgs e)
         {
             Worksheet worksheet = currentGrid.CurrentWorksheet;
-            Cell newClick = worksheet.GetCell(worksheet.FocusPos.Row, 0);
-            ZoneRow ZoneRow = newClick.Tag as ZoneRow;
-            if (ZoneRow != null)
+            Cell labelCell = worksheet.GetCell(worksheet.FocusPos.Row, 0);
+            ZoneRow zoneRow = labelCell.Tag as ZoneRow;
+            if (zoneRow != null)
             {
                 #region 操作菜单勾选
-                if (ZoneRow.Zone != null && ZoneRow.Zone.从新页开始)
+                if (zoneRow.Zone != null && zoneRow.Zone.从新页开始)
                 {
                     this.startNewPageMenuItem.Checked = true;
                 }
@@ -2056,7 +2053,7 @@ namespace CxReportDesigner.Views
                 {
                     this.startNewPageMenuItem.Checked = false;
                 }
-                if (ZoneRow.自动扩大)
+                if (zoneRow.自动扩大)
                 {
                     this.autoExpandMenuItem.Checked = true;
                 }
@@ -2064,7 +2061,7 @@ namespace CxReportDesigner.Views
                 {
                     this.autoExpandMenuItem.Checked = false;
                 }
-                if (ZoneRow.填充至底部)
+                if (zoneRow.填充至底部)
                 {
                     this.fillToBottomMenuItem.Checked = true;
                 }
@@ -2072,7 +2069,7 @@ namespace CxReportDesigner.Views
                 {
                     this.fillToBottomMenuItem.Checked = false;
                 }
-                if (ZoneRow.Zone != null && ZoneRow.Zone.允许跨页断行)
+                if (zoneRow.Zone != null && zoneRow.Zone.允许跨页断行)
                 {
                     this.allowPageBreakMenuItem.Checked = true;
                 }
@@ -2096,9 +2093,9 @@ namespace CxReportDesigner.Views
                     }
                     Cell cell = worksheet.Cells[worksheet.FocusPos];
                     int needRowIndex = worksheet.FocusPos.Row;
-                    Cell newClick = worksheet.Cells[needRowIndex, 0];
-                    ZoneRow zoneRows = worksheet.Cells[needRowIndex, 0].Tag as ZoneRow;
-                    if (zoneRows == null)
+                    Cell labelCell = worksheet.Cells[needRowIndex, 0];
+                    ZoneRow zoneRow = worksheet.Cells[needRowIndex, 0].Tag as ZoneRow;
+                    if (zoneRow == null)
                         return;
                     int row = needRowIndex + 1;
                     string name = string.Empty;
@@ -2112,27 +2109,27 @@ namespace CxReportDesigner.Views
                             {
 
                                 worksheet.Cells[row + i, 0].Style = worksheet.Cells[needRowIndex, 0].Style;
-                                ZoneRow newRow = this.zoneHelper.AddDataRow(zoneRows.Zone, zoneRows.ZoneType);
+                                ZoneRow newRow = this.zoneHelper.AddDataRow(zoneRow.Zone, zoneRow.ZoneType);
 
                                 worksheet.Cells[row + i, 0].Tag = newRow;
                             }
-                            this.MergeZoneCells(worksheet, newClick, true, needRowIndex, insertRowOrCol.SetRowNum);
+                            this.MergeZoneCells(worksheet, labelCell, true, needRowIndex, insertRowOrCol.SetRowNum);
                             worksheet.SetCellData(row, 0, name);
                             this.RefreshCurrent();
                         }
                         else
                         {
 
-                            name = newClick.DisplayText;
+                            name = labelCell.DisplayText;
                             worksheet.InsertRows(row, insertRowOrCol.SetRowNum);
                             worksheet.Cells[row, 1].Style = worksheet.Cells[needRowIndex, 1].Style;
-                            this.MergeZoneCell(worksheet, newClick, true, needRowIndex);
+                            this.MergeZoneCell(worksheet, labelCell, true, needRowIndex);
 
                             worksheet.SetCellData(row, 0, name);
                             this.ApplyTextWrap(null);
                             for (int i = 0; i < insertRowOrCol.SetRowNum; i++)
                             {
-                                worksheet.Cells[row + i, 0].Tag = this.zoneHelper.AddDataRow(zoneRows.Zone, zoneRows.ZoneType);
+                                worksheet.Cells[row + i, 0].Tag = this.zoneHelper.AddDataRow(zoneRow.Zone, zoneRow.ZoneType);
                             }
                             this.RefreshZoneRows();
                         }
@@ -2191,11 +2188,11 @@ namespace CxReportDesigner.Views
                 {
                     return;
                 }
-                Cell AddRow = worksheet.Cells[0, 0];
-                Cell newMerge = worksheet.GetMergedCellOfRange(AddRow);
-                if (AddRow.InsideMergedRange)
+                Cell firstCell = worksheet.Cells[0, 0];
+                Cell mergedCell = worksheet.GetMergedCellOfRange(firstCell);
+                if (firstCell.InsideMergedRange)
                 {
-                    for (int i = newMerge.PositionAsRange.EndRow; i >= 0; i--)
+                    for (int i = mergedCell.PositionAsRange.EndRow; i >= 0; i--)
                     {
                         worksheet.DeleteRows(i, 1);
                     }
@@ -2333,11 +2330,11 @@ namespace CxReportDesigner.Views
                 }
                 if (row > -1)
                 {
-                    Cell newClick = worksheet.Cells[row, 0];
-                    Cell newMerge = worksheet.GetMergedCellOfRange(newClick);
-                    if (newClick.InsideMergedRange)
+                    Cell labelCell = worksheet.Cells[row, 0];
+                    Cell mergedCell = worksheet.GetMergedCellOfRange(labelCell);
+                    if (labelCell.InsideMergedRange)
                     {
-                        worksheet.DeleteRows(row, newMerge.PositionAsRange.Rows);
+                        worksheet.DeleteRows(row, mergedCell.PositionAsRange.Rows);
                     }
                     else
                     {
@@ -2385,11 +2382,11 @@ namespace CxReportDesigner.Views
                 if (row > -1)
                 {
                     int index = row;
-                    Cell newClick = worksheet.Cells[row, 0];
-                    Cell newMerge = worksheet.GetMergedCellOfRange(newClick);
-                    if (newClick.InsideMergedRange)
+                    Cell labelCell = worksheet.Cells[row, 0];
+                    Cell mergedCell = worksheet.GetMergedCellOfRange(labelCell);
+                    if (labelCell.InsideMergedRange)
                     {
-                        index = newMerge.PositionAsRange.EndPos.Row;
+                        index = mergedCell.PositionAsRange.EndPos.Row;
                     }
                     for (int i = index; i >= row; i--)
                     {
