@@ -41,14 +41,14 @@ namespace CxReportDesigner.Business
         private readonly ReportDesignerData _reportData;
         XElement _dataSourcesElement;
         XElement _reportPageElement;
-        Hashtable newGuids;
+        Hashtable dataBandNames;
         int aggregateIndex;
 
         public DataWriteHelper(ReportDesignerData myReportDesignerData, string designFilename)
             : base()
         {
 
-            newGuids = new Hashtable();
+            dataBandNames = new Hashtable();
             hdfSource = string.Empty;
             pageSize = string.Empty;
             aggregateIndex = 1;
@@ -336,9 +336,9 @@ namespace CxReportDesigner.Business
 
                 var mainConnstaintName = zoneInfo.SourceName + zoneInfo.SourceNameXh;
 
-                if (!newGuids.ContainsKey(mainConnstaintName))
+                if (!dataBandNames.ContainsKey(mainConnstaintName))
                 {
-                    newGuids.Add(mainConnstaintName, resultName);
+                    dataBandNames.Add(mainConnstaintName, resultName);
                 }
                 AddAttribute(xdata, StringResources.ReportStringTable.Get(35516), GetFilterExpression(zoneInfo?.dataFilter));
                 if (zoneInfo.IsHeadRow)
@@ -1068,9 +1068,9 @@ namespace CxReportDesigner.Business
                     condition = condition.TrimEnd(',').Replace(StringResources.ReportStringTable.Get(37842), StringResources.ReportStringTable.Get(39442));
                     this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(36282), condition);
                 }
-                if (this.newGuids.ContainsKey(array[0]))
+                if (this.dataBandNames.ContainsKey(array[0]))
                 {
-                    this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(36260), this.newGuids[array[0]].ToString());
+                    this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(36260), this.dataBandNames[array[0]].ToString());
                 }
                 this.AddAttribute(xTotal, StringResources.ReportStringTable.Get(36320), printOn);
                 return currentZoneName2;
