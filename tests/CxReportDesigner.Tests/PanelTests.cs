@@ -186,6 +186,12 @@ namespace CxReportDesigner.Tests
                 Field<TextBox>(form, "textBoxCild").Text = "[人材机汇总.Hj] > 0";
                 Assert.False(filters.Enabled);
                 Assert.Equal("[人材机汇总.Hj] > 0", ExportedFilter(session));
+
+                // 点到没有带区的表格后，面板不再改动先前带区的过滤条件
+                session.Click(session.Top, 0, 1);
+                Assert.False(Field<TextBox>(form, "textBoxCild").Enabled);
+                Field<TextBox>(form, "textBoxCild").Text = "[人材机汇总.Hj] < 0";
+                Assert.Equal("[人材机汇总.Hj] > 0", ExportedFilter(session));
             }
         }
 

@@ -28,9 +28,11 @@ namespace CxReportDesigner.Forms
 
             try
             {
+                this._Zone = null;
                 this.checkedListBox.Items.Clear();
                 this.cbExpressionMode.Checked = false;
                 this.textBoxCild.Text = "";
+                LayoutChildren();
 
                 if ((zoneRow == null) || zoneRow.ZoneType != ZoneType.MainRow)
                     return;
