@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using CxModel.Model;
+using CxReportDesigner.Business;
 using unvell.ReoGrid;
 using Xunit;
 
@@ -25,6 +29,40 @@ namespace CxReportDesigner.Tests
                 session.Click(session.Top, 0, 1);
                 Assert.Equal(new CellPosition(0, 1), session.Top.CurrentWorksheet.FocusPos);
             }
+        }
+
+        [Fact]
+        public void MalformedConfigFilesAreReportedNotSwallowed()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(Path.Combine(folder, "配置文件"));
+            foreach (string name in new[] { "ViewDataSource.xml", "FuncConfigFile.xml", "PaperConfigFile.xml" })
+            {
+                File.WriteAllText(Path.Combine(folder, "配置文件", name), "<Root><DataSource>");
+            }
+            string basePath = MainForm.BasePath, baseZyPath = MainForm.BaseZyPath;
+            MainForm.BasePath = MainForm.BaseZyPath = folder;
+            var seen = new List<string>();
+            try
+            {
+                foreach (Action load in new Action[] {
+                    () => new ViewDataSourceHelper().GetViewDataSources(null, null, ""),
+                    () => new FuncHelper().LoadConfigData(),
+                    () => new PaperHelper().LoadConfigData() })
+                {
+                    CommandHelper.MessageBox(DialogResult.OK, (title, text) => seen.Add(text));
+                    load();
+                }
+            }
+            finally
+            {
+                CommandHelper.Stop();
+                MainForm.BasePath = basePath;
+                MainForm.BaseZyPath = baseZyPath;
+                Directory.Delete(folder, true);
+            }
+            Assert.Equal(3, seen.Count);
+            Assert.StartsWith("视图数据源配置读取失败", seen[0]);
         }
 
         [Fact]

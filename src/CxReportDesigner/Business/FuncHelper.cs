@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using System.Xml.Linq;
 
 namespace CxReportDesigner.Business
@@ -47,9 +48,9 @@ namespace CxReportDesigner.Business
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show("函数配置读取失败：" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return list;

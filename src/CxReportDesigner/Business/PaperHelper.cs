@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using System.Xml.Linq;
 
 namespace CxReportDesigner.Business
@@ -34,9 +35,9 @@ namespace CxReportDesigner.Business
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show("纸张配置读取失败：" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return list;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using System.IO;
+using System.Windows.Forms;
 namespace CxReportDesigner.Business
 {
     /// <summary>
@@ -82,6 +83,7 @@ namespace CxReportDesigner.Business
             }
             catch (Exception ex)
             {
+                MessageBox.Show("视图数据源配置读取失败：" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using System.IO;
+using System.Windows.Forms;
 
 namespace CxReportDesigner.Business
 {
@@ -54,6 +55,7 @@ namespace CxReportDesigner.Business
             }
             catch (Exception ex)
             {
+                MessageBox.Show("视图关系配置读取失败：" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
