@@ -177,8 +177,6 @@ namespace CxReportDesigner.Views
             {
                 this.mainGrid.Worksheets[0].RowCount += 1;
                 this.mainGrid.Worksheets[0].ColumnCount += 1;
-                this.mainGrid.Worksheets[0].RowCount += 1;
-                this.mainGrid.Worksheets[0].ColumnCount += 1;
                 WorkbookHelper.ReSetMaxRowAndCol(this.mainGrid);
             }
             else
