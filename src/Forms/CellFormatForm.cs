@@ -42,6 +42,9 @@ namespace CxReportDesigner.Forms
             e.Graphics.DrawString(StringResources.StringTable.Get(31018), tabFont, brush, rect0, format);
             e.Graphics.DrawString(StringResources.StringTable.Get(31026), tabFont, brush, rect1, format);
             e.Graphics.DrawString(StringResources.StringTable.Get(31034), tabFont, brush, rect2, format);
+            tabFont.Dispose();
+            format.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
