@@ -238,7 +238,7 @@ namespace CxReportDesigner.Tests
         }
 
         [Fact]
-        public void CancelledBandDialogChangesNothing()
+        public void CancelledOrBlankNamedBandDialogChangesNothing()
         {
             using (var session = CommandHelper.Nested())
             {
@@ -246,6 +246,13 @@ namespace CxReportDesigner.Tests
                 string[] labels = CommandHelper.Labels(session);
                 session.Click(session.Main, 2, 1, MouseButtons.Right);
                 CommandHelper.When<RangeForm>(form => DesignerSession.Invoke(form, "btnCancel_Click", null, System.EventArgs.Empty));
+                session.Menu(session.Main, "增加子级节点");
+                CommandHelper.When<RangeForm>(form =>
+                {
+                    CommandHelper.Field<TextBox>(form, "txtSourceName").Text = "  ";
+                    DesignerSession.Invoke(form, "btnOK_Click", null, System.EventArgs.Empty);
+                    DesignerSession.Invoke(form, "btnCancel_Click", null, System.EventArgs.Empty);
+                });
                 session.Menu(session.Main, "增加子级节点");
 
                 Assert.Equal(labels, CommandHelper.Labels(session));

@@ -111,7 +111,7 @@ namespace CxReportDesigner.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(this.txtSourceName.Text)) return;
+            if (string.IsNullOrWhiteSpace(this.txtSourceName.Text)) return;
             string sourceName = this.txtSourceName.Text.Trim();
             Zone zone;
             if (this.ZoneOperate == ZoneOperate.Current)
