@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using CxModel;
 using CxModel.Model;
@@ -64,6 +65,32 @@ namespace CxReportDesigner.Tests
                 Assert.NotNull(page.Descendants("ColumnFooterBand").SingleOrDefault());
                 Assert.NotNull(page.Descendants("ReportSummaryBand").SingleOrDefault());
                 Assert.NotNull(page.Element("PageFooterBand"));
+            }
+        }
+
+        /// <summary>
+        /// 带区的上边（空为 0）
+        /// </summary>
+        private static double Top(XElement band)
+        {
+            string top = (string)band.Attribute("Top");
+            return top == "" ? 0 : double.Parse(top);
+        }
+
+        [Fact]
+        public void BandsAfterHeaderAndFooterStartBelowTheirHeights()
+        {
+            using (var session = CommandHelper.Nested())
+            {
+                session.Click(session.Main, 2, 1, MouseButtons.Right);
+                CommandHelper.Range("分部分项", head: true, foot: true);
+                session.Menu(session.Main, "编辑数据源");
+
+                XElement page = session.Export().Element("ReportPage");
+                XElement header = page.Descendants("DataHeaderBand").Single();
+                XElement footer = page.Descendants("DataFooterBand").Single();
+                Assert.Equal(Top(header) + (double)header.Attribute("Height") + 4, Top(footer));
+                Assert.Equal(Top(footer) + (double)footer.Attribute("Height") + 4, Top(page.Element("PageFooterBand")));
             }
         }
 

@@ -492,7 +492,6 @@ namespace CxReportDesigner.Business
             AddAttribute(xdata2, StringResources.ReportStringTable.Get(36704), SumZoneHeight);
 
 
-            SumZoneHeight += addheight;
             AddAttribute(xdata2, StringResources.ReportStringTable.Get(36714), _reportData.ReportWidth);
 
             AddAttribute(xdata2, StringResources.ReportStringTable.Get(36744), true);
@@ -517,6 +516,7 @@ namespace CxReportDesigner.Business
                 }
                 AddAttribute(xdata2, StringResources.ReportStringTable.Get(36728), (double)addheight);
             }
+            SumZoneHeight += addheight;
         }
 
         private void AddFooterBand(XElement xdata, Zone zoneInfo, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber)
@@ -529,7 +529,6 @@ namespace CxReportDesigner.Business
             AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36704), SumZoneHeight);
 
 
-            SumZoneHeight += addheight;
             AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36714), _reportData.ReportWidth);
 
             AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36744), true);
@@ -555,6 +554,7 @@ namespace CxReportDesigner.Business
                 AddAttribute(FooterBand, StringResources.ReportStringTable.Get(36728), (double)addheight);
 
             }
+            SumZoneHeight += addheight;
         }
 
         private void AddRowsUntilNextLabel(XElement xdata, unvell.ReoGrid.Worksheet currentWorksheet, ref int rowNumber, string zonetype = "", double zoneHeight = 0)
