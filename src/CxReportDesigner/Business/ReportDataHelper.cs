@@ -130,14 +130,17 @@ namespace CxReportDesigner.Business
 
             string connStr = GetConnectionString(dbpath, "<database-password>");
 
-            SQLiteConnection Conn = new SQLiteConnection(connStr);
-
-            foreach (string SqlStringKey in SqlStringHst.Keys)
+            using (SQLiteConnection Conn = new SQLiteConnection(connStr))
             {
-                SQLiteDataAdapter myCommand = new SQLiteDataAdapter(SqlStringHst[SqlStringKey].ToString(), Conn);
-                DataTable myTable = new DataTable(SqlStringKey);
-                myCommand.Fill(myTable);
-                dict.Add(SqlStringKey, myTable);
+                foreach (string SqlStringKey in SqlStringHst.Keys)
+                {
+                    using (SQLiteDataAdapter myCommand = new SQLiteDataAdapter(SqlStringHst[SqlStringKey].ToString(), Conn))
+                    {
+                        DataTable myTable = new DataTable(SqlStringKey);
+                        myCommand.Fill(myTable);
+                        dict.Add(SqlStringKey, myTable);
+                    }
+                }
             }
             return dict;
         }
