@@ -75,13 +75,14 @@ namespace CxReportDesigner.Tests
         }
 
         [Fact]
-        public void ClonedZoneKeepsItsOwnChildList()
+        public void ClonedZoneKeepsItsOwnChildListAndLoopID()
         {
             var zone = new Zone();
             zone.ChildRow.Add(new Zone());
             Zone clone = zone.Clone();
             clone.ChildRow.Add(new Zone());
             Assert.Single(zone.ChildRow);
+            Assert.NotEqual(zone.DistintID, clone.DistintID);
         }
 
         [Fact]

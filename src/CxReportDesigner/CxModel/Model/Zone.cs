@@ -86,7 +86,6 @@ namespace CxModel.Model
 				this.IsPageRow = zone.IsPageRow;
 				this.IsTableRow = zone.IsTableRow;
 				this.ChildRow = new List<Zone>(zone.ChildRow);
-				this.DistintID = zone.DistintID;
 			}
 		}
 
