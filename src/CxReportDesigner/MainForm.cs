@@ -148,7 +148,10 @@ namespace CxReportDesigner
             this.ReportData = data;
             this.ReportFileName = fileName;
             this.Text = "报表设计器 - " + (fileName == null ? "新报表" : Path.GetFileName(fileName));
-            this.tbDesigner.Controls.Clear();
+            while (this.tbDesigner.Controls.Count > 0)
+            {
+                this.tbDesigner.Controls[0].Dispose();
+            }
             this.Designer = new DesignerForm(this, this.tbDesigner, data);
             this.Designer._dataSourceRightForm = this.dataSourceRightForm;
             this.Designer._publicFieldsForm = this.publicFieldsForm;
