@@ -76,7 +76,7 @@ namespace CxReportDesigner.Details
             var row = cell.Row;
             var checkData = cell.Worksheet.GetCell(row, 0).DisplayText
                 .Trim();
-            if (checkData.Contains("#"))
+            if (checkData.Contains("#") && !(checkData.Contains("#N") || checkData.Contains("#C") || checkData.Contains("#P")))
             {
                 cell.Data = rawData.FirstOrDefault();
                 string checkDataNext;
